@@ -1,0 +1,11 @@
+namespace CWUIControlsLib
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Mirrors PlotAreaMouseMove; positions are VARIANTs, so check their type before casting.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _DCWGraphEvents_PlotAreaMouseMoveEventHandler(ref short Button, ref short Shift, [MarshalAs(UnmanagedType.Struct)] ref object XPos, [MarshalAs(UnmanagedType.Struct)] ref object YPos);
+}

@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+
+namespace GarveZa.lib
+{
+	public class ConvertBatteryt : IConvertUnits
+	{	
+		public static UnitType m_unitType = UnitType.ALL_STD;
+		public static MenuItem m_unitMenu = null;
+
+		public override double ConvertRaw(ushort raw)
+		{
+			// Scales by one tenth: raw 33 gives 3.3, labelled v only under ALL_STD.
+			return raw / 10.0;			
+		}
+
+		public override MenuItem UnitMenu()
+		{
+			return m_unitMenu;
+		}
+
+		public override UnitType ConvertTo()
+		{					
+			return m_unitType;
+		}
+		
+		public override string UnitName()
+		{
+			switch (m_unitType)
+			{
+				case UnitType.ALL_STD:
+					return "v";
+
+				case UnitType.ALL_RAW:
+				default:
+					return "";
+			}
+		}
+	}
+
+}
