@@ -1,0 +1,10 @@
+using Xunit;
+
+public class SmokeTests
+{
+    [Fact]
+    public void StdPictureHoldsImage()
+    {
+        Assert.Null(new stdole.StdPicture().Image);
+    }
+}
