@@ -22,7 +22,7 @@ namespace Pelmetra.MoteView.lib
 		int     i_forward = 1;
 		int     i_back    = 1;
 
-		public FormTimeInterval formTimeInterval;
+		public FormTimeInterval formTimeInterval = new FormTimeInterval();
 		private System.Windows.Forms.Panel PanelTimeAll;
 		private System.Windows.Forms.Panel PanelPlayCtrls;
 		private System.Windows.Forms.Panel PanelTimeBar;
