@@ -28,7 +28,6 @@ namespace GarveZa.lib
 
         private Process  process;
 
-        public delegate void DataReceivedHandler(Object obj, DataReceivedEventArgs e);
         public event         DataReceivedHandler StdOutReceived;
         public event         DataReceivedHandler StdErrReceived;
 
@@ -40,6 +39,11 @@ namespace GarveZa.lib
 
         // prevent instantiation
         protected ProcessCaller() {
+        }
+
+        public Process GetProcess()
+        {
+            return process;
         }
 
         // DoWork is the top level function for the background thread

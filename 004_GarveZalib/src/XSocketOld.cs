@@ -19,7 +19,6 @@ namespace GarveZa.lib
 		private XSocketXml     xsock = null;
 		private bool             m_Connect = false;
 
-		public delegate void DataReceived(byte[] packet, int count);
 		public event DataReceived XPacketReceived;
 
 		// To xserver

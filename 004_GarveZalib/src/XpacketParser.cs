@@ -3,7 +3,6 @@ using System.Data;
 using System.Text;
 using System.Xml;
 using GarveZa.lib.Data;
-using GarveZa.MPR_MIB_ide;
 
 namespace GarveZa.lib
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GarveZa.lib.PluginFramework;
-using GarveZa.MPR_MIB_ide;
 
 namespace GarveZa.lib.Alert
 {

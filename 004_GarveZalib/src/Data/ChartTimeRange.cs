@@ -1,4 +1,3 @@
-using GarveZa.MPR_MIB_ide;
 
 namespace GarveZa.lib.Data
 {

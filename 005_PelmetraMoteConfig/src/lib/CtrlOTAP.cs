@@ -518,11 +518,11 @@ namespace Pelmetra.MoteConfig.lib
 		#endregion
 
 		#region // events
-		private void receiveXServeInfo(object sender, DataReceivedEventArgs e)
+		private void receiveXServeInfo(object sender, GarveZa.lib.DataReceivedEventArgs e)
 		{
 		}
 
-		private void XServeError(object sender, DataReceivedEventArgs e)
+		private void XServeError(object sender, GarveZa.lib.DataReceivedEventArgs e)
 		{
 		}
 
@@ -801,7 +801,7 @@ namespace Pelmetra.MoteConfig.lib
 			pc.Start();			
 		}
 
-		private void buidDataHashTbl(object sender, DataReceivedEventArgs e)
+		private void buidDataHashTbl(object sender, GarveZa.lib.DataReceivedEventArgs e)
 		{
 			string text=e.Text;
 			string pattern;
@@ -892,7 +892,7 @@ namespace Pelmetra.MoteConfig.lib
 			pc.Start();
 		}
 
-		private void findDataSection(object sender, DataReceivedEventArgs e)
+		private void findDataSection(object sender, GarveZa.lib.DataReceivedEventArgs e)
 		{
 			string text=e.Text;
 			string pattern;
@@ -1262,7 +1262,7 @@ namespace Pelmetra.MoteConfig.lib
 
 		//--- general function ---
 
-		private void XOTAPMsgReceived(object sender, DataReceivedEventArgs e)
+		private void XOTAPMsgReceived(object sender, GarveZa.lib.DataReceivedEventArgs e)
 		{
 			string text=e.Text;
 
@@ -1343,7 +1343,7 @@ namespace Pelmetra.MoteConfig.lib
 			}
 		}
 
-		private void XOTAPErrReceived(object sender, DataReceivedEventArgs e)
+		private void XOTAPErrReceived(object sender, GarveZa.lib.DataReceivedEventArgs e)
 		{
 			string text=e.Text;
 			// These stderr lines are dropped silently. Lines that pass are echoed first and then
