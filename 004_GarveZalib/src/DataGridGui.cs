@@ -181,7 +181,7 @@ namespace GarveZa.lib
         // Alerts are checked against the standard-unit conversion, not the display one, and only
         // in LIVE mode.
         DataSet SensorSTD = Units.Convert2Std(p_t);
-        Alert.theAlertManager alertManager = Alert.theAlertManager.GetInstance();
+        Alert.AlertManager alertManager = Alert.theAlertManager.GetInstance();
         alertManager.SensorDataCheck(SensorSTD);
       }
       CurrentResults = Units.ConvertDataSet(p_t);
@@ -265,7 +265,7 @@ namespace GarveZa.lib
       if (MVTime.Mode == MVMode.LIVE)
       {
         DataSet SensorSTD = Units.Convert2Std(p_t);
-        Alert.theAlertManager alertManager = Alert.theAlertManager.GetInstance();
+        Alert.AlertManager alertManager = Alert.theAlertManager.GetInstance();
         alertManager.SensorDataCheck(SensorSTD);
         SensorSTD.Dispose();
       }

@@ -23,7 +23,7 @@ namespace GarveZa.lib.Alert
 		private System.Windows.Forms.ComboBox ConditionBox;
 		private System.Windows.Forms.ComboBox ActionBox;
 		private System.Windows.Forms.ComboBox IntervalBox;
-		private  GarveZa.lib.NumericTextBox ThresholdBox;
+		private  NumericTextBox ThresholdBox;
 		public ListViewEx AlertListView;
 		private System.Windows.Forms.ColumnHeader AlertInterval;
 		private System.Windows.Forms.Button ButtonMotePropCancel;
@@ -97,7 +97,7 @@ namespace GarveZa.lib.Alert
 			this.ConditionBox = new System.Windows.Forms.ComboBox();
 			this.ActionBox = new System.Windows.Forms.ComboBox();
 			this.IntervalBox = new System.Windows.Forms.ComboBox();
-			this.ThresholdBox = new GarveZa.lib.NumericTextBox();
+			this.ThresholdBox = new NumericTextBox();
 			this.ButtonMotePropCancel = new System.Windows.Forms.Button();
 			this.DurationBox = new System.Windows.Forms.ComboBox();
 			this.SuspendLayout();
@@ -766,7 +766,7 @@ namespace GarveZa.lib.Alert
 				{
 					if (theAlertManager.GetInstance().ContainsKey(i.ToString())) 
 					{
-						IAlert alert = (IAlert)GarveZa.lib.theAlertManager.GetInstance()[i.ToString()];
+						IAlert alert = (IAlert)theAlertManager.GetInstance()[i.ToString()];
 						XmlElement pItem = doc.CreateElement("AlertItem");
 						XmlElement p = doc.CreateElement("AlertID");
 						p.InnerText = alert.AlertID.ToString();
@@ -899,7 +899,7 @@ namespace GarveZa.lib.Alert
 			double y;
 			foreach (ListViewItem item in this.AlertListView.Items) {
 				if (!item.SubItems[2].Text.Equals("")) {
-					alert = (IAlert)GarveZa.lib.theAlertManager.GetInstance()[item.SubItems[0].Text];
+					alert = (IAlert)theAlertManager.GetInstance()[item.SubItems[0].Text];
 					if (!alert.Threshold.Equals(Double.NaN)) {
 						SensorInfo sensor = (SensorInfo)GarveZa.lib.theSensorTable.Instance[item.SubItems[2].Text];
 						
