@@ -25,3 +25,5 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='tele'\"" | gr
   su postgres -c "psql -qc 'create role tele login superuser'"
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='task'\"" | grep -q 1 ||
   su postgres -c "psql -qc 'create database task owner tele'"
+# The tables MoteView reads (CREATE TABLE IF NOT EXISTS, so loading again changes nothing).
+PGOPTIONS='-c client_min_messages=warning' psql -h localhost -U tele -d task -q -v ON_ERROR_STOP=1 -f 004_GarveZalib/sql/schema.sql
