@@ -1091,7 +1091,7 @@ namespace GarveZa.Plugin.Command
             mote3 = this.motecfgcomb.SelectedIndex;
             destid = this.SetMote.Text.Trim();
             groupid = this.SetGroup.Text;
-            ParameterType paraType = ParameterType.NODEID;
+            ParameterType paraType = ParameterType.NODE_ID;
 
             if (destid != "")
             {
@@ -1208,7 +1208,7 @@ namespace GarveZa.Plugin.Command
                     causesShortCmd = true;
                     // The new ID is normalised, so "0042" is sent as "42".
                     mote2 = Convert.ToString(System.Convert.ToUInt16(mote2, 10), 10);
-                    paraType = ParameterType.NODEID;
+                    paraType = ParameterType.NODE_ID;
                     break;
 
                 case 2:
@@ -1239,7 +1239,7 @@ namespace GarveZa.Plugin.Command
                     }
                     causesShortCmd = true;
                     mote2 = Convert.ToString(System.Convert.ToUInt16(mote2, 10), 10);
-                    paraType = ParameterType.RFPOWER;
+                    paraType = ParameterType.RADIO_POWER;
                     break;
 
                 case 0:
@@ -1279,7 +1279,7 @@ namespace GarveZa.Plugin.Command
                         return;
                     }
                     causesShortCmd = true;
-                    paraType = ParameterType.RATE;
+                    paraType = ParameterType.DATA_RATE;
                     break;
 
                 default:
@@ -1302,15 +1302,15 @@ namespace GarveZa.Plugin.Command
             string str2 = "";
             string str3 = "";
 
-            if (paraType == ParameterType.RATE)
+            if (paraType == ParameterType.DATA_RATE)
             {
                 str3 = " Set Update Rate to ";
             }
-            else if (paraType == ParameterType.NODEID)
+            else if (paraType == ParameterType.NODE_ID)
             {
                 str3 = " Set Node ID to ";
             }
-            else if (paraType == ParameterType.RFPOWER)
+            else if (paraType == ParameterType.RADIO_POWER)
             {
                 str3 = " Set Radio Power to ";
             }
@@ -1322,7 +1322,7 @@ namespace GarveZa.Plugin.Command
                     this.CommandSleep(sender, 0, false, false);
                     str2 = "all nodes: ";
                     this.AppendMsg("\n" + str1 + str2 + str3 + this.motecfgedit.Text);
-                    if (paraType == ParameterType.RATE)
+                    if (paraType == ParameterType.DATA_RATE)
                     {
                         this.AppendMsg(" seconds");
                     }
@@ -1378,7 +1378,7 @@ namespace GarveZa.Plugin.Command
 
                 str2 = "node " + destid.ToString() + ":";
                 this.AppendMsg("\n" + str1 + str2 + str3 + this.motecfgedit.Text);
-                if (paraType == ParameterType.RATE)
+                if (paraType == ParameterType.DATA_RATE)
                 {
                     this.AppendMsg(" seconds");
                 }
