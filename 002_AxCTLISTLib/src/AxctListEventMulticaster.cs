@@ -7,7 +7,7 @@ namespace AxCTLISTLib
 	/// through the _DctListEvents interface it implements.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(false)]
-	internal class AxctListEventMulticaster
+	internal partial class AxctListEventMulticaster
 		: CTLISTLib._DctListEvents
 	{
 		/// <summary>

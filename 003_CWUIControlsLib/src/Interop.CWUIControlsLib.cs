@@ -792,7 +792,7 @@ namespace CWUIControlsLib
         {
             // Runs the finalization cleanup now, then suppresses the finalizer so it does not run
             // a second time.
-            Finalize();
+            Release();
             GC.SuppressFinalize(this);
         }
     } // CWUIControlsLib._DCWKnobEvents_EventProvider

@@ -8,7 +8,7 @@ namespace CWUIControlsLib
     /// This class helps implement the IConnectionPoint mechanism needed to deal with event handling for the COM events.
     /// Basically, it wraps an ArrayList that holds the sink helpers with their delegates.
     /// </summary>
-    internal sealed class _DCWGraphEvents_EventProvider : _DCWGraphEvents_Event, IDisposable
+    internal sealed partial class _DCWGraphEvents_EventProvider : _DCWGraphEvents_Event, IDisposable
     {
 
         // Declare a connection point container so that the sinks can be registered for events.

@@ -713,7 +713,7 @@ namespace CWUIControlsLib
 		/// </summary>
 		public void Dispose ()
 		{
-			Finalize ();
+			Release();
 			System.GC.SuppressFinalize (this);
 		}
 	}

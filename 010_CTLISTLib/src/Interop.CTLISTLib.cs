@@ -185,8 +185,7 @@ namespace CTLISTLib
         /// <summary>
         /// FirstDraw is DispId 17, the highest ID declared here. Each delegate below mirrors one of
         /// these methods parameter for parameter, including ref and the marshaling attributes.
-        /// ComVisible(false) keeps the delegates out of COM exposure, and FHidden marks them hidden
-        /// in type-library terms.
+        /// ComVisible(false) keeps the delegates out of COM exposure.
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(17)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
@@ -197,174 +196,149 @@ namespace CTLISTLib
     /// _DctListEvents_KeyDownEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_KeyDownEventHandler(ref short KeyCode, short Shift);
     
     /// <summary>
     /// _DctListEvents_KeyPressEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_KeyPressEventHandler(ref short KeyAscii);
     
     /// <summary>
     /// _DctListEvents_KeyUpEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_KeyUpEventHandler(ref short KeyCode, short Shift);
     
     /// <summary>
     /// _DctListEvents_MouseDownEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_MouseDownEventHandler(short Button, short Shift, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
     
     /// <summary>
     /// _DctListEvents_MouseMoveEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_MouseMoveEventHandler(short Button, short Shift, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
     
     /// <summary>
     /// _DctListEvents_MouseUpEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_MouseUpEventHandler(short Button, short Shift, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_XPOS_PIXELS")] int x, [System.Runtime.InteropServices.ComAliasNameAttribute("stdole.OLE_YPOS_PIXELS")] int y);
     
     /// <summary>
     /// _DctListEvents_AfterLabelEditEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_AfterLabelEditEventHandler(int nIndex, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string strText);
     
     /// <summary>
     /// _DctListEvents_BeforeLabelEditEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_BeforeLabelEditEventHandler(int nIndex);
     
     /// <summary>
     /// _DctListEvents_ChangeEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_ChangeEventHandler(int nIndex);
     
     /// <summary>
     /// _DctListEvents_CheckClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_CheckClickEventHandler(int nIndex, short nColumn, short nValue);
     
     /// <summary>
     /// _DctListEvents_ClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_ClickEventHandler();
     
     /// <summary>
     /// _DctListEvents_ColumnResizeEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_ColumnResizeEventHandler(short nColumn, short nWidth);
     
     /// <summary>
     /// _DctListEvents_CtrlErrorEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_CtrlErrorEventHandler(short nError, int nPosn);
     
     /// <summary>
     /// _DctListEvents_DblClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_DblClickEventHandler();
     
     /// <summary>
     /// _DctListEvents_DragListEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_DragListEventHandler(int nIndex, short nColumn);
     
     /// <summary>
     /// _DctListEvents_DropListEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_DropListEventHandler(int nIndex, short nColumn);
     
     /// <summary>
     /// _DctListEvents_FirstDrawEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_FirstDrawEventHandler();
     
     /// <summary>
     /// _DctListEvents_HeaderClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_HeaderClickEventHandler(short nColumn);
     
     /// <summary>
     /// _DctListEvents_HeaderDblClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_HeaderDblClickEventHandler(short nColumn);
     
     /// <summary>
     /// _DctListEvents_ItemClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_ItemClickEventHandler(int nIndex, short nColumn);
     
     /// <summary>
     /// _DctListEvents_ItemDblClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_ItemDblClickEventHandler(int nIndex, short nColumn);
     
     /// <summary>
     /// _DctListEvents_PreSortEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_PreSortEventHandler(short nColumn);
     
     /// <summary>
     /// _DctListEvents_RightClickEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_RightClickEventHandler(int nIndex, short nColumn);
     
     /// <summary>
     /// _DctListEvents_SetTipsEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_SetTipsEventHandler(int nIndex);
     
     /// <summary>
     /// _DctListEvents_StartDragOutEventHandler
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void _DctListEvents_StartDragOutEventHandler();
 }

@@ -9,7 +9,7 @@ namespace CTLISTLib;
 [System.Runtime.InteropServices.TypeLibTypeAttribute((short)4112)]
 [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
 [System.Runtime.InteropServices.GuidAttribute("D8D562C4-878C-11D2-943F-444553540000")]
-public interface _DctList
+public partial interface _DctList
 {
     /// <summary>
     /// Column counts, widths and column indexes are 16-bit in every column member here, while row

@@ -1438,7 +1438,7 @@ namespace CTLISTLib
 
         public void Dispose()
         {
-            Finalize();
+            Release();
             System.GC.SuppressFinalize(this);
         }
 

@@ -11,7 +11,7 @@ namespace CTLISTLib {
     [ComSourceInterfacesAttribute("CTLISTLib._DctListEvents\0\0")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComImportAttribute()]
-    public class ctListClass : _DctList, ctList, _DctListEvents_Event {
+    public partial class ctListClass : _DctList, ctList, _DctListEvents_Event {
         
         /// <summary>
         /// Returns how many columns the list box has. Column positions throughout this class are
