@@ -2277,16 +2277,16 @@ namespace Pelmetra.MoteView.app
             this.MnUnitTemp_Clear();
             switch (Units.TempType)
             {
-                case UnitType.SCALED_TEMP_C:
+                case UnitType.TEMP_C:
                     this.MnUnitTempC.Checked = true;
                     break;
-                case UnitType.SCALED_TEMP_F:
+                case UnitType.TEMP_F:
                     this.MnUnitTempF.Checked = true;
                     break;
-                case UnitType.SCALED_TEMP_K:
+                case UnitType.TEMP_K:
                     this.MnUnitTempK.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitTempRaw.Checked = true;
                     break;
             }
@@ -2295,22 +2295,22 @@ namespace Pelmetra.MoteView.app
             this.MnUnitPress_Clear();
             switch (Units.PressType)
             {
-                case UnitType.SCALED_PRESS_ATM:
+                case UnitType.PRESS_ATM:
                     this.MnUnitPressAtm.Checked = true;
                     break;
-                case UnitType.SCALED_PRESS_BAR:
+                case UnitType.PRESS_MBAR:
                     this.MnUnitPressBar.Checked = true;
                     break;
-                case UnitType.SCALED_PRESS_PA:
+                case UnitType.PRESS_PA:
                     this.MnUnitPressPa.Checked = true;
                     break;
-                case UnitType.SCALED_PRESS_PSI:
+                case UnitType.PRESS_PSI:
                     this.MnUnitPressPsi.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitPressRaw.Checked = true;
                     break;
-                case UnitType.SCALED_PRESS_TORR:
+                case UnitType.PRESS_TORR:
                     this.MnUnitPressTorr.Checked = true;
                     break;
             }
@@ -2319,13 +2319,13 @@ namespace Pelmetra.MoteView.app
             this.MnUnitAccel_Clear();
             switch (Units.AccelType)
             {
-                case UnitType.SCALED_ACCEL_MPSS:
+                case UnitType.ACCEL_MPS2:
                     this.MnUnitAccelMpss.Checked = true;
                     break;
-                case UnitType.SCALED_ACCEL_G:
+                case UnitType.ACCEL_G:
                     this.MnUnitAccelG.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitAccelRaw.Checked = true;
                     break;
             }
@@ -2335,14 +2335,14 @@ namespace Pelmetra.MoteView.app
             this.MnUnitVoltage_Clear();
             switch (Units.VoltageType)
             {
-                case UnitType.SCALED_VOLTAGE:
+                case UnitType.ALL_STD:
                     this.MnUnitVoltageStd.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitVoltageRaw.Checked = true;
                     break;
 
-                case UnitType.SCALED_VOLTAGE2:
+                case UnitType.ALL_SCALED:
                     this.MnUnitVoltageScaled.Checked = true;
                     break;
             }
@@ -2354,8 +2354,8 @@ namespace Pelmetra.MoteView.app
             {
                 // Both the raw type and the LED-scaled light type check the Light menu's single
                 // item, Raw Units.
-                case UnitType.RAW:
-                case UnitType.SCALED_MICRO_LED_LIGHT:
+                case UnitType.ALL_RAW:
+                case UnitType.ALL_STD:
                     this.MnUnitLightRaw.Checked = true;
                     break;
             }
@@ -2364,10 +2364,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitSpeed_Clear();
             switch (Units.SpeedType)
             {
-                case UnitType.SCALED_SPEED_STD:
+                case UnitType.ALL_STD:
                     this.MnUnitSpeedStd.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitSpeedRaw.Checked = true;
                     break;
             }
@@ -2376,10 +2376,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitHumidity_Clear();
             switch (Units.HumidityType)
             {
-                case UnitType.SCALED_HUMIDITY_STD:
+                case UnitType.ALL_STD:
                     this.MnUnitHumidityStd.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitHumidityRaw.Checked = true;
                     break;
             }
@@ -2388,10 +2388,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitEcho10_Clear();
             switch (Units.Echo10Type)
             {
-                case UnitType.SCALED_ECHO_STD:
+                case UnitType.ALL_STD:
                     this.MnUnitEcho10Std.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitEcho10Raw.Checked = true;
                     break;
             }
@@ -2400,10 +2400,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitEcho20_Clear();
             switch (Units.Echo20Type)
             {
-                case UnitType.SCALED_ECHO_STD:
+                case UnitType.ALL_STD:
                     this.MnUnitEcho20Std.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitEcho20Raw.Checked = true;
                     break;
             }
@@ -2412,10 +2412,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitMagnetometer_Clear();
             switch (Units.MagnetometerType)
             {
-                case UnitType.SCALED_MAGNETOMETER_STD:
+                case UnitType.ALL_STD:
                     this.MnUnitMagnetometerStd.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitMagnetometerRaw.Checked = true;
                     break;
             }
@@ -2424,10 +2424,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitQuality_Clear();
             switch(Units.QualityType)
             {
-                case UnitType.SCALED_QUAL:
+                case UnitType.ALL_STD:
                     this.MnUnitQualityStd.Checked = true;
                 break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitQualityRaw.Checked = true;
                 break;
             }
@@ -2437,10 +2437,10 @@ namespace Pelmetra.MoteView.app
             this.MnUnitPathcost_Clear();
             switch(Units.PathcostType)
             {
-                case UnitType.SCALED_PATHCOST:
+                case UnitType.ALL_STD:
                     this.MnUnitPathcostStd.Checked = true;
                 break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitPathcostRaw.Checked = true;
                 break;
             }
@@ -2449,21 +2449,21 @@ namespace Pelmetra.MoteView.app
             this.MnUnitHealthPacket_Clear();
             switch (Units.HealthPacketType)
             {
-                case UnitType.SCALED_HEALTHPACKET:
+                case UnitType.ALL_STD:
                     this.MnUnitHealthStd.Checked = true;
                     break;
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitHealthRaw.Checked = true;
                     break;
             }
             
             switch (Units.LightCType)
             {
-                case UnitType.SCALED_LIGHT_LUX:
+                case UnitType.ALL_STD:
                     this.MnUnitLightCStd.Checked = true;
                     break;
                 
-                case UnitType.RAW:
+                case UnitType.ALL_RAW:
                     this.MnUnitLightCRaw.Checked = true;
                     break;
             }
@@ -2497,7 +2497,7 @@ namespace Pelmetra.MoteView.app
         {
             // Every unit handler keeps the same order: store the type in Units, clear the group,
             // check the chosen item, then refresh. The redraw therefore already sees the new type.
-            Units.MagnetometerType = UnitType.SCALED_MAGNETOMETER_STD;
+            Units.MagnetometerType = UnitType.ALL_STD;
             this.MnUnitMagnetometer_Clear();
             this.MnUnitMagnetometerStd.Checked = true;
             this.MnUnitRefresh();
@@ -2505,7 +2505,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitMagnetometerRaw_Click(object sender, System.EventArgs e)
         {
-            Units.MagnetometerType = UnitType.RAW;
+            Units.MagnetometerType = UnitType.ALL_RAW;
             this.MnUnitMagnetometer_Clear();
             this.MnUnitMagnetometerRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2520,7 +2520,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitEcho20Std_Click(object sender, System.EventArgs e)
 		{
-			Units.Echo20Type = UnitType.SCALED_ECHO_STD;
+			Units.Echo20Type = UnitType.ALL_STD;
 			this.MnUnitEcho20_Clear();
 			this.MnUnitEcho20Std.Checked = true;
             this.MnUnitRefresh();
@@ -2528,7 +2528,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitEcho20Raw_Click(object sender, System.EventArgs e)
 		{
-			Units.Echo20Type = UnitType.RAW;
+			Units.Echo20Type = UnitType.ALL_RAW;
 			this.MnUnitEcho20_Clear();
 			this.MnUnitEcho20Raw.Checked = true;
             this.MnUnitRefresh();
@@ -2543,7 +2543,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitEcho10Std_Click(object sender, System.EventArgs e)
 		{
-			Units.Echo10Type = UnitType.SCALED_ECHO_STD;
+			Units.Echo10Type = UnitType.ALL_STD;
 			this.MnUnitEcho10_Clear();
 			this.MnUnitEcho10Std.Checked = true;
             this.MnUnitRefresh();
@@ -2551,7 +2551,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitEcho10Raw_Click(object sender, System.EventArgs e)
 		{
-			Units.Echo10Type = UnitType.RAW;
+			Units.Echo10Type = UnitType.ALL_RAW;
 			this.MnUnitEcho10_Clear();
 			this.MnUnitEcho10Raw.Checked = true;
             this.MnUnitRefresh();
@@ -2566,7 +2566,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitHumidityStd_Click(object sender, System.EventArgs e)
 		{
-			Units.HumidityType = UnitType.SCALED_HUMIDITY_STD;
+			Units.HumidityType = UnitType.ALL_STD;
 			this.MnUnitHumidity_Clear();
 			this.MnUnitHumidityStd.Checked = true;
             this.MnUnitRefresh();
@@ -2574,7 +2574,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitHumidityRaw_Click(object sender, System.EventArgs e)
 		{
-			Units.HumidityType = UnitType.RAW;
+			Units.HumidityType = UnitType.ALL_RAW;
 			this.MnUnitHumidity_Clear();
 			this.MnUnitHumidityRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2589,7 +2589,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitSpeedStd_Click(object sender, System.EventArgs e)
 		{
-			Units.SpeedType = UnitType.SCALED_SPEED_STD;
+			Units.SpeedType = UnitType.ALL_STD;
 			this.MnUnitSpeed_Clear();
 			this.MnUnitSpeedStd.Checked = true;
             this.MnUnitRefresh();
@@ -2597,7 +2597,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitSpeedRaw_Click(object sender, System.EventArgs e)
 		{
-			Units.SpeedType = UnitType.RAW;
+			Units.SpeedType = UnitType.ALL_RAW;
 			this.MnUnitSpeed_Clear();
 			this.MnUnitSpeedRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2613,7 +2613,7 @@ namespace Pelmetra.MoteView.app
 		private void MnUnitLightRaw_Click(object sender, System.EventArgs e)
 		{
 
-			Units.LightType = UnitType.RAW;
+			Units.LightType = UnitType.ALL_RAW;
 			this.MnUnitLight_Clear();
 			this.MnUnitLightRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2633,7 +2633,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitVoltageScaled_Click(object sender, System.EventArgs e)
 		{
-			Units.VoltageType = UnitType.SCALED_VOLTAGE2;
+			Units.VoltageType = UnitType.ALL_SCALED;
 			this.MnUnitVoltage_Clear();
 			this.MnUnitVoltageScaled.Checked = true;
             this.MnUnitRefresh();
@@ -2641,7 +2641,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitVoltageStd_Click(object sender, System.EventArgs e)
 		{
-			Units.VoltageType = UnitType.SCALED_VOLTAGE;
+			Units.VoltageType = UnitType.ALL_STD;
 			this.MnUnitVoltage_Clear();
 			this.MnUnitVoltageStd.Checked = true;
             this.MnUnitRefresh();
@@ -2651,7 +2651,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitVoltageRaw_Click(object sender, System.EventArgs e)
 		{
-			Units.VoltageType = UnitType.RAW;
+			Units.VoltageType = UnitType.ALL_RAW;
 			this.MnUnitVoltage_Clear();
 			this.MnUnitVoltageRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2668,7 +2668,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitTempF_Click(object sender, System.EventArgs e)
 		{
-			Units.TempType = UnitType.SCALED_TEMP_F;
+			Units.TempType = UnitType.TEMP_F;
 			MnUnitTemp_Clear();
 			this.MnUnitTempF.Checked = true;
             this.MnUnitRefresh();
@@ -2676,7 +2676,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitTempC_Click(object sender, System.EventArgs e)
 		{
-			Units.TempType = UnitType.SCALED_TEMP_C;
+			Units.TempType = UnitType.TEMP_C;
 			MnUnitTemp_Clear();
 			this.MnUnitTempC.Checked = true;
             this.MnUnitRefresh();
@@ -2684,7 +2684,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitTempK_Click(object sender, System.EventArgs e)
 		{
-			Units.TempType = UnitType.SCALED_TEMP_K;
+			Units.TempType = UnitType.TEMP_K;
 			MnUnitTemp_Clear();
 			this.MnUnitTempK.Checked = true;
             this.MnUnitRefresh();
@@ -2692,7 +2692,7 @@ namespace Pelmetra.MoteView.app
 		
 		private void MnUnitTempRaw_Click(object sender, System.EventArgs e)
 		{
-			Units.TempType = UnitType.RAW;
+			Units.TempType = UnitType.ALL_RAW;
 			MnUnitTemp_Clear();
 			this.MnUnitTempRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2711,7 +2711,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitPressAtm_Click(object sender, System.EventArgs e)
 		{
-			Units.PressType = UnitType.SCALED_PRESS_ATM;
+			Units.PressType = UnitType.PRESS_ATM;
 			MnUnitPress_Clear();
 			this.MnUnitPressAtm.Checked = true;
             this.MnUnitRefresh();
@@ -2719,7 +2719,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitPressBar_Click(object sender, System.EventArgs e)
 		{
-			Units.PressType = UnitType.SCALED_PRESS_BAR;
+			Units.PressType = UnitType.PRESS_MBAR;
 			MnUnitPress_Clear();
 			this.MnUnitPressBar.Checked = true;
             this.MnUnitRefresh();
@@ -2727,7 +2727,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitPressPa_Click(object sender, System.EventArgs e)
 		{
-			Units.PressType = UnitType.SCALED_PRESS_PA;
+			Units.PressType = UnitType.PRESS_PA;
 			MnUnitPress_Clear();
 			this.MnUnitPressPa.Checked = true;
             this.MnUnitRefresh();
@@ -2735,7 +2735,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitPressTorr_Click(object sender, System.EventArgs e)
 		{
-			Units.PressType = UnitType.SCALED_PRESS_TORR;
+			Units.PressType = UnitType.PRESS_TORR;
 			MnUnitPress_Clear();
 			this.MnUnitPressTorr.Checked = true;
             this.MnUnitRefresh();
@@ -2744,7 +2744,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitPressPsi_Click(object sender, System.EventArgs e)
 		{
-			Units.PressType = UnitType.SCALED_PRESS_PSI;
+			Units.PressType = UnitType.PRESS_PSI;
 			MnUnitPress_Clear();
 			this.MnUnitPressPsi.Checked = true;
             this.MnUnitRefresh();
@@ -2752,7 +2752,7 @@ namespace Pelmetra.MoteView.app
 		
 		private void MnUnitPressRaw_Click(object sender, System.EventArgs e)
 		{
-			Units.PressType = UnitType.RAW;
+			Units.PressType = UnitType.ALL_RAW;
 			MnUnitPress_Clear();
 			this.MnUnitPressRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2771,7 +2771,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitAccelMpss_Click(object sender, System.EventArgs e)
 		{
-			Units.AccelType = UnitType.SCALED_ACCEL_MPSS;
+			Units.AccelType = UnitType.ACCEL_MPS2;
 			MnUnitAccel_Clear();
 			this.MnUnitAccelMpss.Checked = true;
             this.MnUnitRefresh();
@@ -2779,7 +2779,7 @@ namespace Pelmetra.MoteView.app
 
 		private void MnUnitAccelG_Click(object sender, System.EventArgs e)
 		{
-			Units.AccelType = UnitType.SCALED_ACCEL_G;
+			Units.AccelType = UnitType.ACCEL_G;
 			MnUnitAccel_Clear();
 			this.MnUnitAccelG.Checked = true;
             this.MnUnitRefresh();
@@ -2787,7 +2787,7 @@ namespace Pelmetra.MoteView.app
 		
 		private void MnUnitAccelRaw_Click(object sender, System.EventArgs e)
 		{
-			Units.AccelType = UnitType.RAW;
+			Units.AccelType = UnitType.ALL_RAW;
 			MnUnitAccel_Clear();
 			this.MnUnitAccelRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2805,7 +2805,7 @@ namespace Pelmetra.MoteView.app
         
         private void MnUnitQualityStd_Click(object sender, EventArgs e)
         {
-            Units.QualityType = UnitType.SCALED_QUAL;
+            Units.QualityType = UnitType.ALL_STD;
             this.MnUnitQuality_Clear();
             this.MnUnitQualityStd.Checked = true;
             this.MnUnitRefresh();
@@ -2813,7 +2813,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitQualityRaw_Click(object sender, System.EventArgs e)
         {
-            Units.QualityType = UnitType.RAW;
+            Units.QualityType = UnitType.ALL_RAW;
             this.MnUnitQuality_Clear();
             this.MnUnitQualityRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2829,7 +2829,7 @@ namespace Pelmetra.MoteView.app
         
         private void MnUnitPathcostStd_Click(object sender, EventArgs e)
         {
-            Units.PathcostType = UnitType.SCALED_PATHCOST;
+            Units.PathcostType = UnitType.ALL_STD;
             this.MnUnitPathcost_Clear();
             this.MnUnitPathcostStd.Checked = true;
             this.MnUnitRefresh();
@@ -2839,7 +2839,7 @@ namespace Pelmetra.MoteView.app
         {
             // In this group the Raw item is the one labelled parent path cost, and the Std item is
             // labelled node path cost.
-            Units.PathcostType = UnitType.RAW;
+            Units.PathcostType = UnitType.ALL_RAW;
             this.MnUnitPathcost_Clear();
             this.MnUnitPathcostRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2855,7 +2855,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitBatteryStd_Click(object sender, EventArgs e)
         {
-            Units.BatteryType = UnitType.SCALED_BATTERY_VOLTAGE;
+            Units.BatteryType = UnitType.ALL_STD;
             this.MnUnitBattery_Clear();
             this.MnUnitBatteryStd.Checked = true;
             this.MnUnitRefresh();
@@ -2863,7 +2863,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitBatteryRaw_Click(object sender, System.EventArgs e)
         {
-            Units.BatteryType = UnitType.RAW;
+            Units.BatteryType = UnitType.ALL_RAW;
             this.MnUnitBattery_Clear();
             this.MnUnitBatteryRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2879,7 +2879,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitPowersumStd_Click(object sender, EventArgs e)
         {
-            Units.PowsumType = UnitType.SCALED_POWSUM;
+            Units.PowsumType = UnitType.ALL_STD;
             this.MnUnitPowersum_Clear();
             this.MnUnitPowsumStd.Checked = true;
             this.MnUnitRefresh();
@@ -2888,7 +2888,7 @@ namespace Pelmetra.MoteView.app
         private void MnUnitPowersum_Click(object sender, System.EventArgs e)
         {
             // This handler belongs to the Raw Units item of Power Sum.
-            Units.PowsumType = UnitType.RAW;
+            Units.PowsumType = UnitType.ALL_RAW;
             this.MnUnitPowersum_Clear();
             this.MnUnitPowsumRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2906,7 +2906,7 @@ namespace Pelmetra.MoteView.app
         
         private void MnUnitHealthStd_Click(object sender, EventArgs e)
         {
-            Units.HealthPacketType = UnitType.SCALED_HEALTHPACKET;
+            Units.HealthPacketType = UnitType.ALL_STD;
             this.MnUnitHealthPacket_Clear();
             this.MnUnitHealthStd.Checked = true;
             this.MnUnitRefresh();
@@ -2914,14 +2914,14 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitHealthNode_Click(object sender, EventArgs e)
         {
-            Units.HealthPacketType = UnitType.SCALED_NODE_HEALTH;
+            Units.HealthPacketType = UnitType.PKTS_NODE;
             this.MnUnitHealthPacket_Clear();
             this.MnUnitHealthNode.Checked = true;
             this.MnUnitRefresh();
         }
         private void MnUnitHealthSent_Click(object sender, EventArgs e)
         {
-            Units.HealthPacketType = UnitType.SCALED_SENT_HEALTH;
+            Units.HealthPacketType = UnitType.PKTS_SENT;
             this.MnUnitHealthPacket_Clear();
             this.MnUnitHealthSent.Checked = true;
             this.MnUnitRefresh();
@@ -2929,7 +2929,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitHealthRaw_Click(object sender, System.EventArgs e)
         {
-            Units.HealthPacketType = UnitType.RAW;
+            Units.HealthPacketType = UnitType.ALL_RAW;
             this.MnUnitHealthPacket_Clear();
             this.MnUnitHealthRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2944,7 +2944,7 @@ namespace Pelmetra.MoteView.app
 
         public void MnUnitPhotoCStd_Click(object sender, System.EventArgs e)
         {
-            Units.PhotoCType = UnitType.SCALED_PHOTOC;
+            Units.PhotoCType = UnitType.ALL_STD;
             this.MnUnitPhotoC_Clear();
             this.MnUnitPhotoCStd.Checked = true;
             this.MnUnitRefresh();
@@ -2952,7 +2952,7 @@ namespace Pelmetra.MoteView.app
 
         public void MnUnitPhotoCRaw_Click(object sender, System.EventArgs e)
         {
-            Units.PhotoCType = UnitType.RAW;
+            Units.PhotoCType = UnitType.ALL_RAW;
             this.MnUnitPhotoC_Clear();
             this.MnUnitPhotoCRaw.Checked = true;
             this.MnUnitRefresh();
@@ -2967,7 +2967,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitLightCStd_Click(object sender, System.EventArgs e)
         {
-            Units.LightCType = UnitType.SCALED_LIGHT_LUX;
+            Units.LightCType = UnitType.ALL_STD;
             this.MnUnitLightC_Clear();
             this.MnUnitLightCStd.Checked = true;
             this.MnUnitRefresh();
@@ -2975,7 +2975,7 @@ namespace Pelmetra.MoteView.app
 
         private void MnUnitLightCRaw_Click(object sender, System.EventArgs e)
         {
-            Units.LightCType = UnitType.RAW;
+            Units.LightCType = UnitType.ALL_RAW;
             this.MnUnitLightC_Clear(); 
             this.MnUnitLightCRaw.Checked = true;
             this.MnUnitRefresh();
@@ -3574,30 +3574,30 @@ namespace Pelmetra.MoteView.app
             // The voltage unit is forced to the scaled setting before the dialog opens. The views
             // are redrawn only after the dialog closes, and if the dialog throws, that redraw is
             // skipped.
-            Units.VoltageType = UnitType.SCALED_VOLTAGE2;
+            Units.VoltageType = UnitType.ALL_SCALED;
             this.MnUnitVoltage_Clear();
             this.MnUnitVoltageScaled.Checked = true;
 
             // The board preset follows the selected table. Two table types share one board name,
             // and any other table gets an empty name.
-            if (MVTable.m_selectedTable == MVTableType.mda100_db)
+            if (MVTable.m_selectedTable == MVTableType.T_MDA100)
             {
                 formMDAConfig.SetSelectedBoard("MDA 100");
             }
-            else if (MVTable.m_selectedTable == MVTableType.mda300_db ||
-                    MVTable.m_selectedTable == MVTableType.mda330_db)
+            else if (MVTable.m_selectedTable == MVTableType.T_MDA300 ||
+                    MVTable.m_selectedTable == MVTableType.T_MDA300P)
             {
                 formMDAConfig.SetSelectedBoard("MDA 300");
             }
-            else if (MVTable.m_selectedTable == MVTableType.mda320_db)
+            else if (MVTable.m_selectedTable == MVTableType.T_MDA320)
             {
                 formMDAConfig.SetSelectedBoard("MDA 320");
             }
-            else if (MVTable.m_selectedTable == MVTableType.mda325_db)
+            else if (MVTable.m_selectedTable == MVTableType.T_XBWDA325)
             {
                 formMDAConfig.SetSelectedBoard("MDA 325");
             }
-            else if (MVTable.m_selectedTable == MVTableType.mda500_db)
+            else if (MVTable.m_selectedTable == MVTableType.T_MDA500)
             {
                 formMDAConfig.SetSelectedBoard("MDA 500");
             }
@@ -3696,7 +3696,7 @@ namespace Pelmetra.MoteView.app
 
             // This handler belongs to the Display None item. The heartbeat choice is stored in
             // MVSettings, and the three items are kept mutually exclusive.
-            MVSettings.HeartMode = MVHeartBeat.HEART_NONE;
+            MVSettings.HeartMode = MVHeartBeat.UNSHOW;
         }
 
         private void menufirst_Click(object sender, System.EventArgs e)
@@ -3705,7 +3705,7 @@ namespace Pelmetra.MoteView.app
             this.menuall.Checked = false;
             this.menuunshow.Checked = false;
 
-            MVSettings.HeartMode = MVHeartBeat.HEART_FIRST;
+            MVSettings.HeartMode = MVHeartBeat.FIRST;
 
         }
 
@@ -3715,7 +3715,7 @@ namespace Pelmetra.MoteView.app
             this.menuall.Checked = true;
             this.menuunshow.Checked = false;
 
-            MVSettings.HeartMode = MVHeartBeat.HEART_ALL;
+            MVSettings.HeartMode = MVHeartBeat.AlWAYS;
 
         }
 
@@ -3742,14 +3742,14 @@ namespace Pelmetra.MoteView.app
             this.menuunshow.Checked = false;
             switch (MVSettings.HeartMode)
             {
-                case MVHeartBeat.HEART_NONE:
+                case MVHeartBeat.UNSHOW:
                     this.menuunshow.Checked = true;
                     break;
-                case MVHeartBeat.HEART_FIRST:
+                case MVHeartBeat.FIRST:
                     this.menufirst.Checked = true;
                     break;
 
-                case MVHeartBeat.HEART_ALL:
+                case MVHeartBeat.AlWAYS:
                     this.menuall.Checked = true;
                     break;
                 default:
@@ -3844,7 +3844,7 @@ namespace Pelmetra.MoteView.app
                     // target here.
                     this.livemode();
                     m_livemode = false;
-                    MVTime.Mode = MVMode.MANUAL;
+                    MVTime.Mode = MVMode.HISTORICAL;
                     CheckBoxLive.Checked = false;
                     guiTimeBar1.Maximum = 200;
                     guiTimeBar1.Value = guiTimeBar1.Maximum;

@@ -2,16 +2,12 @@ using System;
 using System.Windows.Forms;
 
 using GarveZa.lib;
-using GarveZa.MoteView.lib;
 using GarveZa;
-using GarveZa.MoteView.options;
 using GarveZa.Plugin.Command;
-using GarveZa.Plugin.Mep;
-using GarveZa.MoteView.options.mep;
 
 namespace Pelmetra.MoteView.app
 {
-    public sealed class theMainForm : GarveZa.FormMain
+    public sealed class theMainForm : FormMain
     {
         private theMainForm ()
         {	

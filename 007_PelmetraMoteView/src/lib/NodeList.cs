@@ -174,11 +174,11 @@ namespace Pelmetra.MoteView.lib
             MoteInfo info = (MoteInfo) theMoteTable.Instance.GetByIndex(e.nIndex);
             if (e.nValue == 1)
             {
-                info.m_flags |= MoteFlags.HISTORY;
+                info.m_flags |= MoteFlags.MF_PLOT;
             }
             else
             {
-                info.m_flags &= ~MoteFlags.HISTORY;
+                info.m_flags &= ~MoteFlags.MF_PLOT;
             }
             this.CheckClick(sender, e);
         }
