@@ -14,7 +14,7 @@ namespace AxCTLISTLib
 		DesignTimeVisible(true),
 		AxHost.Clsid("{d8d562c6-878c-11d2-943f-444553540000}")
 	]
-	public class AxctList
+	public partial class AxctList
 	 : AxHost
 	{
 		/// <summary>
@@ -86,6 +86,7 @@ namespace AxCTLISTLib
 			// Registers AboutBox with AxHost so the control's about box can be opened from the
 			// designer.
 			SetAboutBoxDelegate(new AboutBoxDelegate(AboutBox));
+			AttachStandIn();
 		}
 		#region Property Hashtable
 
