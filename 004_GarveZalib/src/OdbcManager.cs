@@ -94,6 +94,9 @@ namespace GarveZa.lib
                     MVTable.m_selectedTable = TableType(m_Table);
                     MVTime.FirstTime = ScalarTime(Command("SELECT min(result_time) FROM " + SelectedTable));
                     MVTime.LastTime = GetUpdateLastTime();
+                    // The views open on the last hour of data, the window the time bar moves.
+                    MVTime.EndTime = MVTime.LastTime;
+                    MVTime.StartTime = MVTime.EndTime.AddHours(-1);
                 }
                 return m_connection;
             }
@@ -317,7 +320,7 @@ namespace GarveZa.lib
             }
             if (!allTime)
             {
-                sql += " AND result_time >= ? AND result_time <= ?";
+                sql += " AND result_time >= ? AND date_trunc('second', result_time) <= ?";
                 values.Add(MVDataExport.startTime);
                 values.Add(MVDataExport.endTime);
             }
@@ -403,10 +406,11 @@ namespace GarveZa.lib
             return values;
         }
 
+        // A time bound reaches the server in whole seconds, so the upper bound compares whole seconds.
         private OdbcCommand LastInRange(string table)
         {
             return Command("SELECT DISTINCT ON (nodeid) * FROM " + table
-                + " WHERE result_time >= ? AND result_time <= ? ORDER BY nodeid, result_time DESC",
+                + " WHERE result_time >= ? AND date_trunc('second', result_time) <= ? ORDER BY nodeid, result_time DESC",
                 MVTime.StartTime, MVTime.EndTime);
         }
 

@@ -47,6 +47,8 @@ namespace Pelmetra.MoteView.lib
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
+			MVTime.UpdateFirstTime += new MVTime.TimeUpdateHandler(this.guiTimeBar_UpdateFirstTime);
+			MVTime.UpdateLastTime += new MVTime.TimeUpdateHandler(this.guiTimeBar_UpdateLastTime);
 		}
 
 		/// <summary>
