@@ -124,6 +124,15 @@ namespace GarveZa.Plugin.Topology
 			this.Refresh();
 		}
 
+		/// <summary>
+		/// Repaints the map too: Mono's Refresh reaches only the direct children.
+		/// </summary>
+		public override void Refresh()
+		{
+			MoteMap1.Invalidate();
+			base.Refresh();
+		}
+
 		public void LiveUpdate()
 		{
 			ForceRefresh();		
@@ -287,7 +296,6 @@ namespace GarveZa.Plugin.Topology
 			// ComboBoxSensorSelect
 			// 
 			this.ComboBoxSensorSelect.Dock = System.Windows.Forms.DockStyle.Top;
-			this.ComboBoxSensorSelect.ItemHeight = 13;
 			this.ComboBoxSensorSelect.Location = new System.Drawing.Point(0, 0);
 			this.ComboBoxSensorSelect.Name = "ComboBoxSensorSelect";
 			this.ComboBoxSensorSelect.Size = new System.Drawing.Size(104, 21);

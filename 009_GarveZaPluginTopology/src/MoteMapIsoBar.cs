@@ -178,10 +178,10 @@ namespace GarveZa.Plugin.Topology
 							{
 								// With m_moteRadius at 10 or more, every paint rebuilds the
 								// bitmap. Below 10, the slow per-pixel masking runs only on a
-								// timer tick, in simulation mode, or when b_Redraw was set.
+								// timer tick, in historical mode, or when b_Redraw was set.
 								if(m_moteRadius >= 10)MoteMapXSM.b_Redraw = true;
 							}
-							if(MoteMapXSM.b_timedraw || MVTime.Mode==MVMode.MODE_SIM || MoteMapXSM.b_Redraw)//you can decide the speed of redrawing the isobar.
+							if(MoteMapXSM.b_timedraw || MVTime.Mode==MVMode.HISTORICAL || MoteMapXSM.b_Redraw)//you can decide the speed of redrawing the isobar.
 							{
 								// The timer is paused during the rebuild. b_timedraw is cleared
 								// before the timer restarts.
@@ -426,7 +426,7 @@ namespace GarveZa.Plugin.Topology
 										+ sensorValueConvertString 
 										+ Units.GetName(col.Caption);					
 								
-									if(sensor_info.m_convert.ConvertTo() != UnitType.ENG)
+									if(sensor_info.m_convert.ConvertTo() != UnitType.ALL_STD)
 									{
 									
 										sensorRawValue = sensor_info.m_convert.ConvertRaw(dr);
@@ -451,7 +451,7 @@ namespace GarveZa.Plugin.Topology
 
 					try
 					{
-						if(sensor_info.m_convert.ConvertTo() == UnitType.ENG)
+						if(sensor_info.m_convert.ConvertTo() == UnitType.ALL_STD)
 						{
 							sensorDelta = (sensorConvertValue - minValue) / (maxValue - minValue);	
 						}

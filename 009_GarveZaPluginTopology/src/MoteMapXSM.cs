@@ -106,7 +106,7 @@ namespace GarveZa.Plugin.Topology
 		/// </summary>
 		private void timertemp_Tick(object sender, ElapsedEventArgs e)
 		{
-			if(MVTime.Mode == MVMode.normal)
+			if(MVTime.Mode == MVMode.HISTORICAL)
 			{
 				timertemp.Enabled = false;
 				return;
@@ -127,7 +127,7 @@ namespace GarveZa.Plugin.Topology
 		{
 			// Gateway 0 without a sensor is cyan and a node with no row is gray. A recent
 			// detection keeps the base colour and an old one is blue.
-			if(MVTable.m_selectedTable == MVTableType.motiontest) 
+			if(MVTable.m_selectedTable == MVTableType.T_MSP410) 
 			{
 				try 
 				{
@@ -144,7 +144,7 @@ namespace GarveZa.Plugin.Topology
 					DateTime dt = Convert.ToDateTime(moteRow["Time"]);
 					// In live mode age is measured from now, otherwise from the playback end time.
 					TimeSpan span = 
-						(MVTime.Mode == MVMode.live) ? 
+						(MVTime.Mode == MVMode.LIVE) ? 
 						DateTime.Now.Subtract(dt) : 
 						MVTime.EndTime.Subtract(dt);
 					if(span.TotalSeconds < m_detect_timeout)
@@ -199,7 +199,7 @@ namespace GarveZa.Plugin.Topology
 		// function to draw the motion detect pies around a mote
 		public void DrawMoteDetect(Graphics g,MoteInfo moteInfo)
 		{
-			if(MVTable.m_selectedTable != MVTableType.motiontest) 
+			if(MVTable.m_selectedTable != MVTableType.T_MSP410) 
 				return;
 			try 
 			{
@@ -215,7 +215,7 @@ namespace GarveZa.Plugin.Topology
 
 				DateTime dt = Convert.ToDateTime(moteRow["Time"]);
 				TimeSpan span = 
-					(MVTime.Mode == MVMode.live) ? 
+					(MVTime.Mode == MVMode.LIVE) ? 
 					DateTime.Now.Subtract(dt) : 
 					MVTime.EndTime.Subtract(dt);
 				if((quad_id > 0) && (span.TotalSeconds < m_detect_timeout))
