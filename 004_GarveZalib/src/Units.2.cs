@@ -918,12 +918,12 @@ namespace GarveZa.lib
                 }
                 retTable.Columns.Add(newCol);
             }
-            // Without a source time column, Time is appended last as a string and filled at
-            // conversion time.
+            // Without a source time column, Time is appended last, typed as the database's
+            // times so live rows merge into the grid's rows, and filled at conversion time.
             if (!hasTime)
             {
                 DataColumn c = new DataColumn("Time");
-                c.DataType = Type.GetType("System.String");
+                c.DataType = Type.GetType("System.DateTime");
                 retTable.Columns.Add(c);
             }
             // Convert the data
@@ -1251,8 +1251,8 @@ namespace GarveZa.lib
                 if (!hasTime)
                 {
                     // Every row converted without a source time gets the local time at the moment
-                    // of conversion, in the current culture's format.
-                    newRow["Time"] = DateTime.Now.ToString();
+                    // of conversion.
+                    newRow["Time"] = DateTime.Now;
                 }
                 retTable.Rows.Add(newRow);
             }

@@ -1644,7 +1644,7 @@ namespace GarveZa.Plugin.Command
         {
             Process p = new Process();
             Process[] ProcessList;
-            ProcessList = Process.GetProcessesByName("xserve");
+            ProcessList = GarveZa.lib.XServe.XServeProcess.GetProcesses();
 
             if (ProcessList.Length > 0)
             {

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
+using System.IO;
 using System.Text;
 using System.Threading;
 
@@ -36,6 +38,27 @@ namespace GarveZa.lib.XServe
         public string _args;
 
         public XServeProcess() { }
+
+        /// <summary>
+        /// The running processes named xserve. Mono names a managed xserve.exe after the runtime
+        /// (mono-sgen), so there the program is found as the runtime's first argument.
+        /// </summary>
+        public static Process[] GetProcesses()
+        {
+            ArrayList found = new ArrayList(Process.GetProcessesByName("xserve"));
+            if (Directory.Exists("/proc"))
+                foreach (Process p in Process.GetProcesses())
+                {
+                    try
+                    {
+                        string[] cmd = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0');
+                        if (cmd.Length > 1 && Path.GetFileName(cmd[1]) == "xserve.exe")
+                            found.Add(p);
+                    }
+                    catch (Exception) { }
+                }
+            return (Process[])found.ToArray(typeof(Process));
+        }
 
         /// <summary>
         /// Matches any running process named xserve, not only one started here.
@@ -110,7 +133,7 @@ namespace GarveZa.lib.XServe
             string dir = Environment.CurrentDirectory;
             _args = args;
             _processCaller = new ProcessCaller(isi);
-            _processCaller.FileName = exe;
+            _processCaller.FileName = Path.Combine(dir, exe);
             _processCaller.Arguments = args;
             _processCaller.WorkingDirectory = dir + "\\xserve2\\bin";
             if (capture)
@@ -119,7 +142,7 @@ namespace GarveZa.lib.XServe
                 _processCaller.StdOutReceived += new DataReceivedHandler(writeStreamInfo);
             }
             // Completed and Cancelled both clear _processCaller, so a later GatewayStop skips
-            // Cancel.
+            // Cancel; a caller ending after a newer start leaves the newer one.
             _processCaller.Completed += new EventHandler(processCompletedOrCanceled);
             _processCaller.Cancelled += new EventHandler(processCompletedOrCanceled);
             _processCaller.Failed += new ThreadExceptionEventHandler(processFailed);
@@ -149,7 +172,8 @@ namespace GarveZa.lib.XServe
 
         private void processCompletedOrCanceled(object sender, EventArgs e)
         {
-            _processCaller = null;
+            if (sender == _processCaller)
+                _processCaller = null;
         }
 
         private void processFailed(object sender, ThreadExceptionEventArgs e)

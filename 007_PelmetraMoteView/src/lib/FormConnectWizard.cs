@@ -1653,7 +1653,7 @@ namespace Pelmetra.MoteView.lib
 		public bool GatewayDetect()
 		{
 			// See if XServe process is running
-			Process[] mprocs = Process.GetProcessesByName("xserve");
+			Process[] mprocs = XServeProcess.GetProcesses();
 			// Any process named xserve counts, including ones not started by this wizard.
 			if (mprocs.Length > 0)
 				return true;
