@@ -13,32 +13,16 @@ using Pelmetra.MoteView.app;
 using Pelmetra.MoteView.lib;
 using Xunit;
 
-// The tests share the program's singletons (main form, database manager, times): none run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-// MoteView's gateway jobs as a user runs them: the main form runs on a thread of its own, in a working
-// folder holding the first connection and the gateway server's stand-in (bin/xserve2/bin), whose
-// simulated motes 1, 2 and 3 log to mda100_results; their rows are removed afterwards.
+// MoteView's gateway jobs as a user runs them, in the program that App started: the gateway server's
+// stand-in's simulated motes 1, 2 and 3 log to mda100_results; their rows are removed afterwards.
 public class GatewayTests : IDisposable
 {
     static readonly ArrayList Errors = new ArrayList();
     static readonly DateTime T0 = DateTime.Now;
-    static readonly FormMain Main = Start();
+    static FormMain Main => App.Main;
     static FormConnectWizard Wizard => Main.formConnWizard;
 
-    static FormMain Start()
-    {
-        theErrorLog.AddListener(s => { lock (Errors) Errors.Add(s); });
-        string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../..")) + "/", dir = Path.GetTempPath() + "mv-gateway/";
-        Directory.CreateDirectory(dir + "xserve2/bin");
-        File.Copy(root + "bin/xserve2/bin/xserve.exe", dir + "xserve2/bin/xserve.exe", true);
-        File.Copy(root + "007_PelmetraMoteView/XServeConnect.xml", dir + "XServeConnect.xml", true);
-        Environment.CurrentDirectory = dir;
-        var shown = new ManualResetEvent(false);
-        new Thread(() => { theMainForm.Instance.Shown += (s, e) => shown.Set(); Application.Run(theMainForm.Instance); }) { IsBackground = true }.Start();
-        shown.WaitOne();
-        return theMainForm.Instance;
-    }
+    static GatewayTests() { theErrorLog.AddListener(s => { lock (Errors) Errors.Add(s); }); }
 
     public void Dispose()
     {

@@ -1,53 +1,83 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Odbc;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AxCTLISTLib;
 using GarveZa.lib;
 using Pelmetra.MoteView.app;
 using Xunit;
 
-// MoteView as its start runs it: the settings, then the main window with the first connection of
-// XServeConnect.xml (mda100_results in the database task), with motes of the test's own.
-[Collection("database")]
-public class MoteViewTests
-{
-    static readonly DateTime T = new DateTime(2030, 1, 1, 12, 0, 0);
+// The tests share the program's singletons (main form, database manager, times): none run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-    static void Run(string text)
+// MoteView started once for all the tests, as its Main starts it: the settings, then the main window on
+// a UI thread of its own, in a working folder holding the first connection of XServeConnect.xml
+// (mda100_results in the database task) and the gateway server's stand-in (bin/xserve2/bin). Two motes
+// of its own are in the table at the start; the node list as it stood then is kept in StartRows.
+static class App
+{
+    public static readonly DateTime T = new DateTime(2030, 1, 1, 12, 0, 0);
+    public static Dictionary<string, short> StartRows;
+    public static readonly FormMain Main = Start();
+
+    public static void Sql(string text, params object[] values)
     {
         using (var sql = new OdbcConnection("Driver={PostgreSQL};Server=localhost;Port=5432;Uid=tele;Database=task;"))
         {
             sql.Open();
-            new OdbcCommand(text, sql).ExecuteNonQuery();
+            var command = new OdbcCommand(text, sql);
+            foreach (object value in values)
+                command.Parameters.Add(new OdbcParameter { Value = value });
+            command.ExecuteNonQuery();
         }
     }
 
+    static FormMain Start()
+    {
+        string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../..")) + "/", dir = Path.GetTempPath() + "mv-test/";
+        Directory.CreateDirectory(dir + "xserve2/bin");
+        File.Copy(root + "bin/xserve2/bin/xserve.exe", dir + "xserve2/bin/xserve.exe", true);
+        File.Copy(root + "007_PelmetraMoteView/XServeConnect.xml", dir + "XServeConnect.xml", true);
+        Environment.CurrentDirectory = dir;
+        Sql("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002);"
+            + "INSERT INTO mda100_results (nodeid, result_time, temp) VALUES (61001, ?, 500), (61002, ?, 500)", T, T.AddDays(-3));
+        var shown = new ManualResetEvent(false);
+        var rows = new Dictionary<string, short>();   // filled on the UI thread, which must not touch App's statics
+        new Thread(() =>
+        {
+            FormMain app = theMainForm.Instance;
+            app.Shown += (s, e) =>
+            {
+                try
+                {
+                    AxctList list = app.NodeList1.Controls.OfType<AxctList>().Single();
+                    for (int i = 0; i < list.ListCount(); i++)
+                        rows[list.get_ListColumnText(i, 2)] = list.get_ListColumnPicture(i, 1);
+                }
+                finally { shown.Set(); }
+            };
+            app.Initialize();
+            Application.Run(app);
+        }) { IsBackground = true }.Start();
+        shown.WaitOne();
+        StartRows = rows;
+        Sql("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002)");
+        return theMainForm.Instance;
+    }
+}
+
+public class MoteViewTests
+{
     [Fact]
     public void StartShowsTheMotesInTheirHealthColours()
     {
-        Run("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002);"
-            + "INSERT INTO mda100_results (nodeid, result_time, temp) VALUES (61001, '" + T.ToString("s") + "', 500), (61002, '"
-            + T.AddDays(-3).ToString("s") + "', 500)");
-        try
-        {
-            FormMain app = theMainForm.Instance;
-            app.Initialize();
-            app.Show();
-            Application.DoEvents();
-
-            AxctList list = app.NodeList1.Controls.OfType<AxctList>().Single();
-            var rows = Enumerable.Range(0, list.ListCount())
-                .ToDictionary(i => list.get_ListColumnText(i, 2), i => list.get_ListColumnPicture(i, 1));
-            Assert.Equal(2, rows["Node 61001"]);   // GREEN: the latest reading
-            Assert.Equal(6, rows["Node 61002"]);   // RED: three days older
-            Assert.NotNull(app.vizPlugins.List["Health"]);
-            app.Hide();
-        }
-        finally
-        {
-            Run("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002)");
-        }
+        Assert.True(App.Main.Visible);
+        Assert.Equal(2, App.StartRows["Node 61001"]);   // GREEN: the latest reading
+        Assert.Equal(6, App.StartRows["Node 61002"]);   // RED: three days older
+        Assert.NotNull(App.Main.vizPlugins.List["Health"]);
     }
 
     [Fact]
@@ -67,7 +97,7 @@ public class MoteViewTests
 
         Assert.Equal((UnitType.TEMP_K, MVHeartBeat.UNSHOW, 45, 15),
             (Units.TempType, MVSettings.HeartMode, TimeRangeNodeList.timeRange3, FormTimeInterval.m_step));
-        System.IO.File.Delete("MoteViewConfig.xml");
+        File.Delete("MoteViewConfig.xml");
         Units.TempType = UnitType.TEMP_C;
         MVSettings.HeartMode = MVHeartBeat.FIRST;
         TimeRangeNodeList.timeRange3 = 40;

@@ -9,8 +9,6 @@ using GarveZa.lib;
 using GarveZa.Plugin.Topology;
 using Xunit;
 
-// The tests share theMoteTable, theSensorTable and the database's mote table.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The Topology tab in a window whose map is 1000 x 500 pixels (one pixel per map unit across,
 // half a pixel down), with two motes of its own; their rows in the mote table go afterwards.
