@@ -10,6 +10,7 @@ using Xunit;
 
 // Against the PostgreSQL database task (setup.sh): a result table of its own, made like
 // mts300_results, with nodes A and B; the motes' rows of those nodes are removed afterwards.
+[Collection("Database")]
 public class DatabaseTests : IDisposable
 {
     const ushort A = 60001, B = 60002;

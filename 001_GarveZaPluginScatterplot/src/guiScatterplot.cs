@@ -355,7 +355,7 @@ namespace GarveZa.Plugin.Scatterplot
 				//filter
 				ushort ii=mi.m_nodeid;
 
-				if ((mi.m_flags & 4) > 0)
+				if (((int)mi.m_flags & 4) > 0)
 				{
 					// A plot is built only when the node has none on the chart; an existing plot
 					// is not refilled with new data.

@@ -641,27 +641,27 @@ namespace GarveZa.Plugin.Scatterplot
             switch (theDbCache.Instance._startViewSelect)
             {
 
-                case ChartTimeRange.LastHour:
+                case ChartTimeRange.HOUR:
                     MnChartLastHour.Checked = true;
                     break;
 
-                case ChartTimeRange.LastDay:
+                case ChartTimeRange.DAY:
                     MnChartLastDay.Checked = true;
                     break;
 
-                case ChartTimeRange.LastWeek:
+                case ChartTimeRange.WEEK:
                     MnChartLastWeek.Checked = true;
                     break;
 
-                case ChartTimeRange.LastMonth:
+                case ChartTimeRange.MONTH:
                     MnChartLastMonth.Checked = true;
                     break;
 
-                case ChartTimeRange.LastQuarter:
+                case ChartTimeRange.QUARTER:
                     MnChartLastQuarter.Checked = true;
                     break;
 
-                case ChartTimeRange.AllData:
+                case ChartTimeRange.ALL:
                     MnChartLastAll.Checked = true;
                     break;
 
@@ -767,7 +767,7 @@ namespace GarveZa.Plugin.Scatterplot
                 MoteInfo moteInfo = (MoteInfo)theMoteTable.Instance[mote];
                 if (null != moteInfo)
                 {
-                    moteInfo.m_flags |= MoteFlags.CheckedForMap;
+                    moteInfo.m_flags |= MoteFlags.MF_PLOT;
                     theDbCache.Instance._checkedNodes.Add(mote);
                 }
             }
@@ -803,7 +803,7 @@ namespace GarveZa.Plugin.Scatterplot
             int plotted = 0;
             foreach (MoteInfo moteInfo in theMoteTable.Instance.Values)
             {
-                if ((moteInfo.m_flags & MoteFlags.CheckedForMap) > 0)
+                if ((moteInfo.m_flags & MoteFlags.MF_PLOT) > 0)
                     ++plotted;
             }
 
@@ -811,7 +811,7 @@ namespace GarveZa.Plugin.Scatterplot
             plotted = 0;
             foreach (MoteInfo moteInfo in theMoteTable.Instance.Values)
             {
-                if ((moteInfo.m_flags & MoteFlags.CheckedForMap) > 0)
+                if ((moteInfo.m_flags & MoteFlags.MF_PLOT) > 0)
                     m_config.PlottedNodes[plotted++] = moteInfo.m_nodeid;
             }
 
@@ -876,7 +876,7 @@ namespace GarveZa.Plugin.Scatterplot
             MnChartLastHour.Checked = true;
             // The range is stored in the shared cache before the update starts, so the query uses
             // it.
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LastHour;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.HOUR;
 
             theDbCache.Instance.chartUpdateAllStart();
         }
@@ -888,7 +888,7 @@ namespace GarveZa.Plugin.Scatterplot
 
             MnChartPopup_Clear();
             MnChartLastDay.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LastDay;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.DAY;
 
             theDbCache.Instance.chartUpdateAllStart();
         }
@@ -900,7 +900,7 @@ namespace GarveZa.Plugin.Scatterplot
 
             MnChartPopup_Clear();
             MnChartLastWeek.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LastWeek;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.WEEK;
 
             theDbCache.Instance.chartUpdateAllStart();
         }
@@ -912,7 +912,7 @@ namespace GarveZa.Plugin.Scatterplot
 
             MnChartPopup_Clear();
             MnChartLastMonth.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LastMonth;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.MONTH;
 
             theDbCache.Instance.chartUpdateAllStart();
         }
@@ -924,7 +924,7 @@ namespace GarveZa.Plugin.Scatterplot
 
             MnChartPopup_Clear();
             MnChartLastQuarter.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LastQuarter;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.QUARTER;
 
             theDbCache.Instance.chartUpdateAllStart();
         }
@@ -936,7 +936,7 @@ namespace GarveZa.Plugin.Scatterplot
 
             MnChartPopup_Clear();
             MnChartLastAll.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.AllData;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.ALL;
 
             theDbCache.Instance.chartUpdateAllStart();
 

@@ -266,7 +266,7 @@ namespace GarveZa.Plugin.Graph.NI
 
 				// Only nodes with flag bit 4 set are plotted; plots for the other nodes are
 				// removed.
-				if ((i.m_flags & 4) > 0)	
+				if (((int)i.m_flags & 4) > 0)	
 				{
 					// A plot is built only when the node has none or its plot has been cleared
 					// from the chart, such as after a sensor change.
@@ -413,7 +413,7 @@ namespace GarveZa.Plugin.Graph.NI
 			SortedList sl = (SortedList)theMoteTable.Instance.Clone();
 			foreach (MoteInfo i in sl.Values)
 			{
-				if ((i.m_flags & 4) > 0)	
+				if (((int)i.m_flags & 4) > 0)	
 				{
 					// FillLatest leaves both values untouched when no usable row is found, so -666
 					// on either one means there is nothing to append.

@@ -495,6 +495,8 @@ namespace GarveZa.Plugin.Graph.NI
  
         public void NodeListUpdate()
         {
+            // A node checked or unchecked in the node list adds or removes its plots.
+            theDbCache.Instance.chartUpdateNodeStart();
         }
 
         public void chartUpdateNodeDone()
@@ -737,27 +739,27 @@ namespace GarveZa.Plugin.Graph.NI
         {
             switch (theDbCache.Instance._startViewSelect)
             {
-                case ChartTimeRange.LAST_HOUR:
+                case ChartTimeRange.HOUR:
                     MnChartLastHour.Checked = true;
                     break;
 
-                case ChartTimeRange.LAST_DAY:
+                case ChartTimeRange.DAY:
                     MnChartLastDay.Checked = true;
                     break;
 
-                case ChartTimeRange.LAST_WEEK:
+                case ChartTimeRange.WEEK:
                     MnChartLastWeek.Checked = true;
                     break;
 
-                case ChartTimeRange.LAST_MONTH:
+                case ChartTimeRange.MONTH:
                     MnChartLastMonth.Checked = true;
                     break;
 
-                case ChartTimeRange.LAST_QUARTER:
+                case ChartTimeRange.QUARTER:
                     MnChartLastQuarter.Checked = true;
                     break;
 
-                case ChartTimeRange.ALL_DATA:
+                case ChartTimeRange.ALL:
                     MnChartLastAll.Checked = true;
                     break;
             }
@@ -866,7 +868,7 @@ namespace GarveZa.Plugin.Graph.NI
 
                 if (moteEntry != null)
                 {
-                    moteEntry.m_flags |= MoteFlags.CHART;
+                    moteEntry.m_flags |= MoteFlags.MF_PLOT;
                     theDbCache.Instance._checkedNodes.Add(node);
                 }
             }
@@ -903,7 +905,7 @@ namespace GarveZa.Plugin.Graph.NI
             int count = 0;
             foreach (MoteInfo mote in theMoteTable.Instance.Values)
             {
-                if ((mote.m_flags & MoteFlags.CHART) > 0)
+                if ((mote.m_flags & MoteFlags.MF_PLOT) > 0)
                 {
                     count++;
                 }
@@ -914,7 +916,7 @@ namespace GarveZa.Plugin.Graph.NI
             count = 0;
             foreach (MoteInfo mote in theMoteTable.Instance.Values)
             {
-                if ((mote.m_flags & MoteFlags.CHART) > 0)
+                if ((mote.m_flags & MoteFlags.MF_PLOT) > 0)
                 {
                     m_config.PlottedNodes[count++] = mote.m_nodeid;
                 }
@@ -980,7 +982,7 @@ namespace GarveZa.Plugin.Graph.NI
             MnChartLastHour.Checked = true;
             // The span is stored on theDbCache before chartUpdateAllStart, so the query it starts
             // uses the new span.
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LAST_HOUR;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.HOUR;
             theDbCache.Instance.chartUpdateAllStart();
         }
         
@@ -991,7 +993,7 @@ namespace GarveZa.Plugin.Graph.NI
 
             MnChartPopup_Clear();
             MnChartLastDay.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LAST_DAY;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.DAY;
             theDbCache.Instance.chartUpdateAllStart();
         }
 
@@ -1002,7 +1004,7 @@ namespace GarveZa.Plugin.Graph.NI
 
             MnChartPopup_Clear();
             MnChartLastWeek.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LAST_WEEK;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.WEEK;
             theDbCache.Instance.chartUpdateAllStart();
         }
 
@@ -1013,7 +1015,7 @@ namespace GarveZa.Plugin.Graph.NI
 
             MnChartPopup_Clear();
             MnChartLastMonth.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LAST_MONTH;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.MONTH;
             theDbCache.Instance.chartUpdateAllStart();
         }
 
@@ -1024,7 +1026,7 @@ namespace GarveZa.Plugin.Graph.NI
 
             MnChartPopup_Clear();
             MnChartLastQuarter.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.LAST_QUARTER;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.QUARTER;
             theDbCache.Instance.chartUpdateAllStart();
         }
             
@@ -1035,7 +1037,7 @@ namespace GarveZa.Plugin.Graph.NI
 
             MnChartPopup_Clear();
             MnChartLastAll.Checked = true;
-            theDbCache.Instance._startViewSelect = ChartTimeRange.ALL_DATA;
+            theDbCache.Instance._startViewSelect = ChartTimeRange.ALL;
             theDbCache.Instance.chartUpdateAllStart();
         }
 
