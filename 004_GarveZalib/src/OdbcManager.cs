@@ -94,9 +94,10 @@ namespace GarveZa.lib
                     MVTable.m_selectedTable = TableType(m_Table);
                     MVTime.FirstTime = ScalarTime(Command("SELECT min(result_time) FROM " + SelectedTable));
                     MVTime.LastTime = GetUpdateLastTime();
-                    // The views open on the last hour of data, the window the time bar moves.
+                    // The views open on the last hour of data, the window the time bar moves; an
+                    // empty table has no last time (DateTime 0), and no hour before it.
                     MVTime.EndTime = MVTime.LastTime;
-                    MVTime.StartTime = MVTime.EndTime.AddHours(-1);
+                    MVTime.StartTime = (MVTime.EndTime.Ticks > TimeSpan.TicksPerHour) ? MVTime.EndTime.AddHours(-1) : MVTime.EndTime;
                 }
                 return m_connection;
             }

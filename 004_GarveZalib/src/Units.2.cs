@@ -496,6 +496,7 @@ namespace GarveZa.lib
                             break;
                     }
                     break;
+                case MVTableType.T_MDA100:
                 case MVTableType.T_XBWDA100:
                     switch (sensor)
                     {

@@ -144,6 +144,9 @@ namespace Pelmetra.MoteView.app
 		public FormMDAConfiguration()
 		{
 			InitializeComponent();
+			// Mono's font scaling moves the right-anchored Modify buttons of the tab pages past
+			// their right edge; the designer sizes fit as they are.
+			this.AutoScaleMode = AutoScaleMode.None;
 		}
 
 		/// <summary>
@@ -1809,6 +1812,9 @@ namespace Pelmetra.MoteView.app
 				case "tabMDA500": MDA500CustomConvert.Instance.ValidateCustomConversion(); break;
 			}
 
+			// The editor closes by hiding itself, which under Mono ends its ShowDialog but leaves
+			// this form disabled.
+			this.Enabled = true;
 			// Refills every combo box on every tab, so conversions added or renamed in the editor
 			// appear everywhere. This also clears all error icons.
 			UpdateBoardConfigurations();

@@ -2467,6 +2467,14 @@ namespace Pelmetra.MoteView.app
                     this.MnUnitLightCRaw.Checked = true;
                     break;
             }
+
+            // power sum, battery and photo C units
+            this.MnUnitPowsumStd.Checked = (Units.PowsumType == UnitType.ALL_STD);
+            this.MnUnitPowsumRaw.Checked = (Units.PowsumType == UnitType.ALL_RAW);
+            this.MnUnitBatteryStd.Checked = (Units.BatteryType == UnitType.ALL_STD);
+            this.MnUnitBatteryRaw.Checked = (Units.BatteryType == UnitType.ALL_RAW);
+            this.MnUnitPhotoCStd.Checked = (Units.PhotoCType == UnitType.ALL_STD);
+            this.MnUnitPhotoCRaw.Checked = (Units.PhotoCType == UnitType.ALL_RAW);
         }
 
 

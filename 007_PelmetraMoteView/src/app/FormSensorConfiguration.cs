@@ -702,6 +702,7 @@ namespace Pelmetra.MoteView.app
 
 					m_curSensorConfig = new MDAPolyConversion("units", newPoly, GetNewSensorConfigName());
 					m_boardConfig.UpdateCustomConversion(m_curSensorConfig);
+					m_curSensorConfigName = m_curSensorConfig.ConversionName;
 					EnableDisplay();
 				}
 
