@@ -34,6 +34,7 @@ public class MoteViewTests
             FormMain app = theMainForm.Instance;
             app.Initialize();
             app.Show();
+            app.InitializeGUI();   // what the first Show's OnLoad runs, again if another test showed it first
             Application.DoEvents();
 
             AxctList list = app.NodeList1.Controls.OfType<AxctList>().Single();
