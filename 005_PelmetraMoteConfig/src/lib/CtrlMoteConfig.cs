@@ -1386,6 +1386,8 @@ namespace Pelmetra.MoteConfig.lib {
             goldenimgName = "\\GoldenImage\\OtapGold_mica2_916.exe";
             break;
          }
+         // avr-objdump and avr-objcopy are given this path too, so it takes the system's separator.
+         goldenimgName = goldenimgName.Replace('\\', Path.DirectorySeparatorChar);
 
          outExeFileName = exeFileName + ".out";
          srecFileName = outExeFileName + ".srec";

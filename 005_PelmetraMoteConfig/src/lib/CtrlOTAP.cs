@@ -354,6 +354,10 @@ namespace Pelmetra.MoteConfig.lib
 			this.btnReboot.Text = "&Reboot";
 			this.btnReboot.Click += new System.EventHandler(this.btnReboot_Click);
 			// 
+			// tmrWaiting
+			// 
+			this.tmrWaiting.Tick += new System.EventHandler(this.tmrWaiting_Tick);
+			// 
 			// openFileDialog1
 			// 
 			this.openFileDialog1.Filter = ".exe file(*.exe)|*.exe";

@@ -6,6 +6,19 @@ using System.Windows.Forms;
 
 namespace Pelmetra.MoteConfig.lib
 {
+	/// <summary>
+	/// A programming board as uisp addresses it: programmer name, part, and the serial device or
+	/// host and port it is reached by.
+	/// </summary>
+	public interface IMIBDevice
+	{
+		string prog { get; set; }
+		string part { get; set; }
+		string serial { get; set; }
+		string host { get; set; }
+		string port { get; set; }
+	}
+
 	#region MIB510
 
 	/// <summary>
