@@ -173,12 +173,12 @@ namespace Pelmetra.MoteConfig.app
 
         private void menuBoard_Click(object sender, EventArgs e)
         {
-            paraForm.ShowDialog();
+            paraForm.Show();
         }
 
         private void menuScan_Click(object sender, EventArgs e)
         {
-            scanSettings.ShowDialog();
+            scanSettings.Show();
         }
 
         private void menuTimeout_Click(object sender, EventArgs e)

@@ -128,7 +128,7 @@ namespace Pelmetra.MoteConfig.lib {
        * Save Configuration to MoteConfig.xml 
        */
       public void SettingsSave() {
-         FileStream fs          = File.Open(WorkingDir + "\\MoteConfig.xml", FileMode.OpenOrCreate);
+         FileStream fs          = File.Open(WorkingDir + "\\MoteConfig.xml", FileMode.Create);
          SoapFormatter sf = new SoapFormatter();
          sf.Serialize(fs,MCConfig);
          fs.Close();

@@ -1468,7 +1468,12 @@ namespace Pelmetra.MoteConfig.lib
 				if(XmlSock.Connect2Xserv("127.0.0.1",XmlPort) == true)
 				{
 					
-					XmlSock.XPacketReceived+=new DataReceived(this.XMLPacketReceived);
+					// The socket reports packets on a pool thread; they are handled on the control's
+					// thread, which the tree and the message box belong to.
+					XmlSock.XPacketReceived+=delegate(byte[] buffer, int size)
+					{
+						this.BeginInvoke(new DataReceived(this.XMLPacketReceived), new object[] {buffer,size});
+					};
 					XmlSock.BeginReceiveXPacket();
 					Utilities.PrintColorMessage(this.OTAPMsgBox,"Searching network ...\n",Color.Blue);
 				}
