@@ -197,7 +197,9 @@ public class MoteConfigTests
         string mote = Path.Combine(Bin, "motes", "9"), log = "OTAPMsgBox";
         if (Directory.Exists(mote)) Directory.Delete(mote, true);
         Directory.CreateDirectory(mote);
+        // A mote prepared for OTAP: booted from its golden image in slot 0.
         File.WriteAllText(Path.Combine(mote, "slot0.ihex"), ":00000001FF\n");
+        File.WriteAllText(Path.Combine(mote, "running"), "0");
 
         Packet(o, "9", true);
         Wait(() => NodeColor(o, "9") == Color.Gold);

@@ -27,6 +27,7 @@ namespace GarveZa.lib
         public  String   WorkingDirectory;
 
         private Process  process;
+        private Thread   outReader, errReader;
 
         public event         DataReceivedHandler StdOutReceived;
         public event         DataReceivedHandler StdErrReceived;
@@ -69,6 +70,12 @@ namespace GarveZa.lib
                 }
             }
 
+            // Completed is raised only after every line of output has been handed on.
+            if (process != null) {
+                outReader.Join();
+                errReader.Join();
+            }
+
             Thread.CurrentThread.Abort();
         }
 
@@ -91,8 +98,11 @@ namespace GarveZa.lib
 
             // Each pipe is drained on its own thread so the child cannot block on a full stream
             // while the other one is being read.
-            new MethodInvoker(ReadStdOut).BeginInvoke(null, null);
-            new MethodInvoker(ReadStdErr).BeginInvoke(null, null);
+            outReader = new Thread(new ThreadStart(ReadStdOut));
+            errReader = new Thread(new ThreadStart(ReadStdErr));
+            outReader.IsBackground = errReader.IsBackground = true;
+            outReader.Start();
+            errReader.Start();
         }
 
         protected virtual void ReadStdOut()

@@ -1,7 +1,8 @@
 // Stand-in for the over-the-air programming tool (xotap) and for the OTAP side of the motes it
 // talks to. Each mote keeps its image slots in motes/<id>/ beside this program (slot<N>.ihex) and
-// the slot it runs from (file "running"); slot 0 holds the golden image, whose OTAP service
-// answers queries and takes new images.
+// the slot it last booted from (file "running"); without it the mote runs the application it
+// was programmed with. Slot 0 holds the golden image, whose OTAP service answers queries and
+// takes new images, so a mote is prepared by rebooting it from slot 0.
 //   -s BAUD -c DEV -i SLOT -f FILE.ihex ID    load an image into a slot of the mote on the
 //                                             programming board (local programming)
 //   -sf HOST:PORT -i SLOT -p IDS...           reboot the motes from a slot (slot 0: prepare)
@@ -73,7 +74,7 @@ class Xotap
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "motes", id);
             Directory.CreateDirectory(dir);
             string running = Path.Combine(dir, "running");
-            bool gold = !File.Exists(running) || File.ReadAllText(running).Trim() == "0";
+            bool gold = File.Exists(running) && File.ReadAllText(running).Trim() == "0";
             if (query)
             {
                 Send(node, CMD_QUERY, 0);
