@@ -128,7 +128,7 @@ namespace Pelmetra.MoteConfig.lib {
        * Save Configuration to MoteConfig.xml 
        */
       public void SettingsSave() {
-         FileStream fs          = File.Open(WorkingDir + "\\MoteConfig.xml", FileMode.OpenOrCreate);
+         FileStream fs          = File.Open(WorkingDir + "\\MoteConfig.xml", FileMode.Create);
          SoapFormatter sf = new SoapFormatter();
          sf.Serialize(fs,MCConfig);
          fs.Close();
@@ -1386,6 +1386,8 @@ namespace Pelmetra.MoteConfig.lib {
             goldenimgName = "\\GoldenImage\\OtapGold_mica2_916.exe";
             break;
          }
+         // avr-objdump and avr-objcopy are given this path too, so it takes the system's separator.
+         goldenimgName = goldenimgName.Replace('\\', Path.DirectorySeparatorChar);
 
          outExeFileName = exeFileName + ".out";
          srecFileName = outExeFileName + ".srec";
