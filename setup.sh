@@ -3,7 +3,7 @@
 # through unixODBC and psqlODBC, the PostgreSQL client tools and the AVR binutils. Idempotent.
 set -euo pipefail
 cd "$(dirname "$0")"
-need="mono-complete xvfb xauth imagemagick postgresql postgresql-client unixodbc odbc-postgresql binutils-avr"
+need="mono-complete xvfb xauth imagemagick postgresql postgresql-client unixodbc odbc-postgresql binutils-avr cups printer-driver-cups-pdf"
 missing=""
 for p in $need; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
@@ -27,3 +27,17 @@ su postgres -c "psql -qtAc \"select 1 from pg_database where datname='task'\"" |
   su postgres -c "psql -qc 'create database task owner tele'"
 # The tables MoteView reads (CREATE TABLE IF NOT EXISTS, so loading again changes nothing).
 PGOPTIONS='-c client_min_messages=warning' psql -h localhost -U tele -d task -q -v ON_ERROR_STOP=1 -f 004_GarveZalib/sql/schema.sql
+# File > Import/Export SQL run psql.exe and pg_dump.exe from the bin folder beside the PostgreSQL data
+# folder named in the registry (Mono's store): links to Debian's client tools.
+pgbin=$(ls -d /usr/lib/postgresql/*/bin | tail -n 1)
+mkdir -p /opt/pgsql/bin /etc/mono/registry/LocalMachine/software/postgresql/services/pgsql-8.2
+ln -sf "$pgbin/psql" /opt/pgsql/bin/psql.exe
+ln -sf "$pgbin/pg_dump" /opt/pgsql/bin/pg_dump.exe
+printf '<values>\n<value name="Data Directory"\ntype="string">/opt/pgsql/data/</value>\n</values>\n' \
+  > /etc/mono/registry/LocalMachine/software/postgresql/services/pgsql-8.2/values.xml
+# File > Print and Print Preview need a printer: CUPS's PDF printer (files in ~/PDF), the default.
+service cups start >/dev/null
+for i in $(seq 30); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+lpstat -p PDF >/dev/null 2>&1 ||
+  lpadmin -p PDF -v cups-pdf:/ -E -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+lpadmin -d PDF

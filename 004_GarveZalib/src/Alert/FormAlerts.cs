@@ -294,7 +294,6 @@ namespace GarveZa.lib.Alert
 			// ButtonMotePropCancel
 			// 
 			this.ButtonMotePropCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
-			this.ButtonMotePropCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.ButtonMotePropCancel.Location = new System.Drawing.Point(654, 312);
 			this.ButtonMotePropCancel.Name = "ButtonMotePropCancel";
 			this.ButtonMotePropCancel.Size = new System.Drawing.Size(120, 30);
@@ -357,9 +356,9 @@ namespace GarveZa.lib.Alert
 		}
 
 		/// <summary>
-		/// Closing is always cancelled and the form only hidden, so the same instance and its list
-		/// survive to be shown again. Alerts are written to the XML file first, but only once a
-		/// database and table have been selected.
+		/// The form is only hidden, so the same instance and its list survive to be shown again: a
+		/// modal dialog's close hides it, any other close is cancelled. Alerts are written to the
+		/// XML file first, but only once a database and table have been selected.
 		/// </summary>
 		protected override void OnClosing(CancelEventArgs e)
 		{
@@ -367,7 +366,7 @@ namespace GarveZa.lib.Alert
 			{
 				StoreAlert2XML(pre_database,pre_table);
 			}
-			e.Cancel = true;
+			e.Cancel = !Modal;
 			Visible = false;
 			base.OnClosing(e);
 		}
@@ -381,11 +380,11 @@ namespace GarveZa.lib.Alert
 		/// </summary>
 		public void FormAlerts_click_Closing(System.Object sender, System.EventArgs e)
 		{
-			Visible = false;
 			this.AlertListView.Items.Clear();
 			theAlertManager.GetInstance().Clear();
 			GetAlertFromXML(pre_database,pre_table);
-
+			// Ended after the reload, as its close saves the list.
+			DialogResult = DialogResult.Cancel;
 		}
 		/// <summary>
 		/// OK saves the current table's alerts before hiding.
@@ -396,7 +395,7 @@ namespace GarveZa.lib.Alert
 			{
 				StoreAlert2XML(pre_database,pre_table);
 			}
-			Visible = false;
+			DialogResult = DialogResult.OK;
 		}
 		private void AddButtonClicked(object sender, System.EventArgs e)
 		{

@@ -392,9 +392,9 @@ namespace Pelmetra.MoteView.app
 
 		private void btnClose_Click( object sender, System.EventArgs e )
 		{
-			// Hides rather than closes, so the instance and its SaveFileDialog, whose FileName the
-			// export thread reads, stay alive.
-			Hide( );
+			// Ends the dialog, which only hides it, so the instance and its SaveFileDialog, whose
+			// FileName the export thread reads, stay alive.
+			DialogResult = DialogResult.Cancel;
 		}
 
 		private void chkNodes_CheckedChanged( object sender, System.EventArgs e )
@@ -459,7 +459,7 @@ namespace Pelmetra.MoteView.app
 			if( this._dlgExport.ShowDialog( ) == DialogResult.OK )
 			{
 				startExportCsv( );
-				Visible = false;
+				DialogResult = DialogResult.OK;
 			}
 		}
 

@@ -3229,7 +3229,7 @@ namespace Pelmetra.MoteView.app
             
             // The trailing word is the database to dump and -f names the output file. The host and
             // the path are quoted by QuoteArg.
-            String arg = "-U tele -i -h " + QuoteArg(tempman.Server) + " -f " + QuoteArg(strpath) + "  task ";
+            String arg = "-U tele -h " + QuoteArg(tempman.Server) + " -f " + QuoteArg(strpath) + "  task ";
 
             // Get the actual key.
 
@@ -3260,7 +3260,7 @@ namespace Pelmetra.MoteView.app
           try
           {
               ProcessCaller p = new ProcessCaller(this);
-              p.FileName = "pg_dump.exe";
+              p.FileName = olddir + "\\pg_dump.exe";
               p.WorkingDirectory = olddir;
               p.Arguments = arg;
 
@@ -3306,7 +3306,7 @@ namespace Pelmetra.MoteView.app
             
             
             // -t limits the dump to the table currently selected in the connection manager.
-            String arg = "-U tele -i -h " + QuoteArg(tempman.Server)
+            String arg = "-U tele -h " + QuoteArg(tempman.Server)
                 + " -t "
                 + QuoteArg(tempman.Table)
                 + " -f " + QuoteArg(strpath) + " task";
