@@ -18,24 +18,30 @@ using Xunit;
 [Collection("database")]
 public class AlertTests : IDisposable
 {
-    readonly FormAlerts alerts = theFormAlert.GetInstance();
+    FormAlerts alerts => theFormAlert.GetInstance();
 
     public AlertTests()
     {
-        File.Delete("AlertConf.xml");
-        theOdbcManager.Instance.Table = "mda100_results";
-        theOdbcManager.Instance.Connect();
-        theSensorTable.Instance.Initialize();
-        alerts.pre_database = null;
-        alerts.DataBaseSelectChanged("alerttest", "mda100_results");
-        alerts.NodeListRefresh();
+        App.Ui(() =>
+        {
+            File.Delete("AlertConf.xml");
+            theOdbcManager.Instance.Table = "mda100_results";
+            theOdbcManager.Instance.Connect();
+            theSensorTable.Instance.Initialize();
+            alerts.pre_database = null;
+            alerts.DataBaseSelectChanged("alerttest", "mda100_results");
+            alerts.NodeListRefresh();
+        });
     }
 
     public void Dispose()
     {
-        alerts.pre_database = null;
-        alerts.DataBaseSelectChanged(null, null);
-        File.Delete("AlertConf.xml");
+        App.Ui(() =>
+        {
+            alerts.pre_database = null;
+            alerts.DataBaseSelectChanged(null, null);
+            File.Delete("AlertConf.xml");
+        });
     }
 
     // Shows the dialog modally, as the menu does, and does what the user does once it is up.
@@ -78,48 +84,54 @@ public class AlertTests : IDisposable
     [Fact]
     public void RuleAddedInTheManagerIsSavedAndComesBack()
     {
-        using (Form owner = new Form())
+        App.Ui(() =>
         {
-            owner.Show();
-            ShowDialog(alerts, owner, () =>
+            using (Form owner = new Form())
             {
-                Click(alerts, "Add Alert Item");
-                Edit(1, "All");
-                Edit(2, "temp");
-                Edit(3, ">");
-                Edit(4, "30");
-                Edit(6, "Pop-up Alert Form");
-                Edit(7, "Every Minute");
+                owner.Show();
+                ShowDialog(alerts, owner, () =>
+                {
+                    Click(alerts, "Add Alert Item");
+                    Edit(1, "All");
+                    Edit(2, "temp");
+                    Edit(3, ">");
+                    Edit(4, "30");
+                    Edit(6, "Pop-up Alert Form");
+                    Edit(7, "Every Minute");
+                    Click(alerts, "OK");
+                });
+                Assert.True(owner.Enabled);
+            }
+            alerts.DataBaseSelectChanged("alerttest", "other_results");
+            Assert.Empty(alerts.AlertListView.Items);
+            alerts.DataBaseSelectChanged("alerttest", "mda100_results");
+            Assert.Equal(new[] { "1", "All", "temp", ">", "30", "C", "Pop-up Alert Form", "Every Minute", "Instantaneous" }, FirstRule());
+
+            ShowDialog(alerts, null, () =>
+            {
+                alerts.AlertListView.Items[0].Selected = true;
+                Click(alerts, "Delete Alert Item");
                 Click(alerts, "OK");
             });
-            Assert.True(owner.Enabled);
-        }
-        alerts.DataBaseSelectChanged("alerttest", "other_results");
-        Assert.Empty(alerts.AlertListView.Items);
-        alerts.DataBaseSelectChanged("alerttest", "mda100_results");
-        Assert.Equal(new[] { "1", "All", "temp", ">", "30", "C", "Pop-up Alert Form", "Every Minute", "Instantaneous" }, FirstRule());
-
-        ShowDialog(alerts, null, () =>
-        {
-            alerts.AlertListView.Items[0].Selected = true;
-            Click(alerts, "Delete Alert Item");
-            Click(alerts, "OK");
+            alerts.DataBaseSelectChanged("alerttest", "mda100_results");
+            Assert.Empty(alerts.AlertListView.Items);
         });
-        alerts.DataBaseSelectChanged("alerttest", "mda100_results");
-        Assert.Empty(alerts.AlertListView.Items);
     }
 
     [Fact]
     public void CancelDropsTheRulesAddedSinceTheLastSave()
     {
-        ShowDialog(alerts, null, () =>
+        App.Ui(() =>
         {
-            Click(alerts, "Add Alert Item");
-            Click(alerts, "Cancel");
+            ShowDialog(alerts, null, () =>
+            {
+                Click(alerts, "Add Alert Item");
+                Click(alerts, "Cancel");
+            });
+            Assert.Empty(alerts.AlertListView.Items);
+            alerts.DataBaseSelectChanged("alerttest", "mda100_results");
+            Assert.Empty(alerts.AlertListView.Items);
         });
-        Assert.Empty(alerts.AlertListView.Items);
-        alerts.DataBaseSelectChanged("alerttest", "mda100_results");
-        Assert.Empty(alerts.AlertListView.Items);
     }
 
     static void Run(string text)
@@ -139,61 +151,66 @@ public class AlertTests : IDisposable
     [Fact]
     public void LiveReadingOverTheThresholdShowsInTheAlertStatusWindow()
     {
-        Run("DELETE FROM mda100_results WHERE nodeid = 62001; INSERT INTO mda100_results (nodeid, temp) VALUES (62001, 500)");
-        FormMain app = theMainForm.Instance;
-        try
+        App.Ui(() =>
         {
-            app.Initialize();
-            app.Show();
-            Application.DoEvents();
-            theMoteTable.Instance.Load();
-            File.WriteAllText("AlertConf.xml", "<MoteViewConfig><AlertConfig><Database name='alerttest'><Table name='mda100_results'><AlertItem>"
-                + "<AlertID>1</AlertID><NodeName>Node 62001</NodeName><SensorName>temp</SensorName><Condition>&gt;</Condition>"
-                + "<Threshold>30</Threshold><AlertAction>Pop-up Alert Form</AlertAction><Interval>Every Minute</Interval>"
-                + "</AlertItem></Table></Database></AlertConfig></MoteViewConfig>");
-            alerts.pre_database = null;
-            alerts.DataBaseSelectChanged("alerttest", "mda100_results");
+            Run("DELETE FROM mda100_results WHERE nodeid = 62001; INSERT INTO mda100_results (nodeid, temp) VALUES (62001, 500)");
+            FormMain app = App.Main;
+            try
+            {
+                app.Initialize();
+                app.Show();
+                Application.DoEvents();
+                theMoteTable.Instance.Load();
+                File.WriteAllText("AlertConf.xml", "<MoteViewConfig><AlertConfig><Database name='alerttest'><Table name='mda100_results'><AlertItem>"
+                    + "<AlertID>1</AlertID><NodeName>Node 62001</NodeName><SensorName>temp</SensorName><Condition>&gt;</Condition>"
+                    + "<Threshold>30</Threshold><AlertAction>Pop-up Alert Form</AlertAction><Interval>Every Minute</Interval>"
+                    + "</AlertItem></Table></Database></AlertConfig></MoteViewConfig>");
+                alerts.pre_database = null;
+                alerts.DataBaseSelectChanged("alerttest", "mda100_results");
 
-            // A packet of the gateway's stream, checked as the Data tab checks each one in live mode.
-            byte[] xml = Encoding.ASCII.GetBytes("<?xml version=\"1.0\" ?><MotePacket>" + Field("amtype", 0x33) + Field("socketid", 0x33)
-                + Field("nodeid", 62001) + Field("voltage", 420) + Field("temp", 650) + "</MotePacket>");
-            theAlertManager.GetInstance().SensorDataCheck(Units.Convert2Std(XpacketParser.ParseXmlpPacket(xml, xml.Length)));
-            Application.DoEvents();
+                // A packet of the gateway's stream, checked as the Data tab checks each one in live mode.
+                byte[] xml = Encoding.ASCII.GetBytes("<?xml version=\"1.0\" ?><MotePacket>" + Field("amtype", 0x33) + Field("socketid", 0x33)
+                    + Field("nodeid", 62001) + Field("voltage", 420) + Field("temp", 650) + "</MotePacket>");
+                theAlertManager.GetInstance().SensorDataCheck(Units.Convert2Std(XpacketParser.ParseXmlpPacket(xml, xml.Length)));
+                Application.DoEvents();
 
-            ActionForm status = (ActionForm)typeof(FormMain).GetField("af", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
-            Assert.True(status.Visible);
-            Assert.Matches("Node 62001 temp value was 3[0-9.]+ > 30C", status.AlertInfo.Text);
-            status.Hide();
-        }
-        finally
-        {
-            app.Hide();
-            Run("DELETE FROM mda100_results WHERE nodeid = 62001");
-        }
+                ActionForm status = (ActionForm)typeof(FormMain).GetField("af", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app);
+                Assert.True(status.Visible);
+                Assert.Matches("Node 62001 temp value was 3[0-9.]+ > 30C", status.AlertInfo.Text);
+                status.Hide();
+            }
+            finally
+            {
+                Run("DELETE FROM mda100_results WHERE nodeid = 62001");
+            }
+        });
     }
 
     [Fact]
     public void MailActionSendsTheAlertThroughTheConfiguredServer()
     {
-        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-        server.Start();
-        Task<string> received = Task.Run(() => Smtp(server));
-        MailConfig mail = theMailConfig.GetInstance();
-        ShowDialog(mail, null, () =>
+        App.Ui(() =>
         {
-            TextBox[] boxes = mail.Controls.OfType<TextBox>().ToArray();
-            boxes[0].Text = "127.0.0.1";
-            boxes[1].Text = ((IPEndPoint)server.LocalEndpoint).Port.ToString();
-            boxes[4].Text = "moteview@localhost";
-            boxes[5].Text = "ops@localhost";
-            Click(mail, "OK");
-        });
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            Task<string> received = Task.Run(() => Smtp(server));
+            MailConfig mail = theMailConfig.GetInstance();
+            ShowDialog(mail, null, () =>
+            {
+                TextBox[] boxes = mail.Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "127.0.0.1";
+                boxes[1].Text = ((IPEndPoint)server.LocalEndpoint).Port.ToString();
+                boxes[4].Text = "moteview@localhost";
+                boxes[5].Text = "ops@localhost";
+                Click(mail, "OK");
+            });
 
-        AlertActionFactory.GetAction("Send Alert Email").DoAction("Node 7 temp value was 40");
-        Assert.True(received.Wait(20000));
-        server.Stop();
-        Assert.Contains("RCPT TO:<ops@localhost>", received.Result);
-        Assert.Contains("Node 7 temp value was 40", received.Result);
+            AlertActionFactory.GetAction("Send Alert Email").DoAction("Node 7 temp value was 40");
+            Assert.True(received.Wait(20000));
+            server.Stop();
+            Assert.Contains("RCPT TO:<ops@localhost>", received.Result);
+            Assert.Contains("Node 7 temp value was 40", received.Result);
+        });
     }
 
     // A loopback SMTP server for one message: every command is accepted.

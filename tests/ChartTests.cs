@@ -30,22 +30,28 @@ public class ChartTests : IDisposable
 
     public ChartTests()
     {
-        sql.Open();
-        Run("DROP TABLE IF EXISTS charttest_results; CREATE TABLE charttest_results (LIKE mda100_results INCLUDING DEFAULTS);"
-            + "INSERT INTO charttest_results (nodeid, result_time, temp, light) VALUES (30011, '2024-05-01 12:00', 500, 300),"
-            + "(30011, '2024-05-01 12:10', 510, 310), (30011, '2024-05-01 14:00', 520, 320), (30012, '2024-05-01 12:05', 530, 330)");
-        theOdbcManager.Instance.Table = "charttest_results";
-        Assert.NotNull(theOdbcManager.Instance.Connect());
-        MVTime.Mode = MVMode.HISTORICAL;
-        theMoteTable.Instance.Load();
-        theSensorTable.Instance.Initialize();
-        theDbCache.Instance._startViewSelect = ChartTimeRange.ALL;
+        App.Ui(() =>
+        {
+            sql.Open();
+            Run("DROP TABLE IF EXISTS charttest_results; CREATE TABLE charttest_results (LIKE mda100_results INCLUDING DEFAULTS);"
+                + "INSERT INTO charttest_results (nodeid, result_time, temp, light) VALUES (30011, '2024-05-01 12:00', 500, 300),"
+                + "(30011, '2024-05-01 12:10', 510, 310), (30011, '2024-05-01 14:00', 520, 320), (30012, '2024-05-01 12:05', 530, 330)");
+            theOdbcManager.Instance.Table = "charttest_results";
+            Assert.NotNull(theOdbcManager.Instance.Connect());
+            MVTime.Mode = MVMode.HISTORICAL;
+            theMoteTable.Instance.Load();
+            theSensorTable.Instance.Initialize();
+            theDbCache.Instance._startViewSelect = ChartTimeRange.ALL;
+        });
     }
 
     public void Dispose()
     {
-        Run("DROP TABLE charttest_results");
-        sql.Close();
+        App.Ui(() =>
+        {
+            Run("DROP TABLE charttest_results");
+            sql.Close();
+        });
     }
 
     void Run(string text) { new OdbcCommand(text, sql).ExecuteNonQuery(); }
@@ -98,46 +104,52 @@ public class ChartTests : IDisposable
     [Fact]
     public void ChartsDrawTheCheckedNodesSensorOverTime()
     {
-        var panel = Show(new guiChartsPanel(), A);
-        Choose(panel, "ComboBoxChart1", "temp");
-        ScatterGraph graph = Graph(panel.Controls.Find("m_chart1", true)[0]);
-        Func<double, object> time = x => ((DateTime)DataConverter.Convert(x, typeof(DateTime))).ToString("HH:mm");
-        WaitFor("12:00/24.03 12:10/24.86 14:00/25.69", () => Points(graph, time));
-        Assert.Equal(new[] { "30011" }, panel.Controls.Find("m_legend", true).OfType<Legend>().Single().Items.Select(i => i.Text));
-        PrintsAndSavesJpeg(panel, ((MoteInfo)theMoteTable.Instance[A]).m_color);
+        App.Ui(() =>
+        {
+            var panel = Show(new guiChartsPanel(), A);
+            Choose(panel, "ComboBoxChart1", "temp");
+            ScatterGraph graph = Graph(panel.Controls.Find("m_chart1", true)[0]);
+            Func<double, object> time = x => ((DateTime)DataConverter.Convert(x, typeof(DateTime))).ToString("HH:mm");
+            WaitFor("12:00/24.03 12:10/24.86 14:00/25.69", () => Points(graph, time));
+            Assert.Equal(new[] { "30011" }, panel.Controls.Find("m_legend", true).OfType<Legend>().Single().Items.Select(i => i.Text));
+            PrintsAndSavesJpeg(panel, ((MoteInfo)theMoteTable.Instance[A]).m_color);
 
-        // View last hour: the hour before A's last reading holds that reading alone.
-        panel.MnChartPopup.MenuItems[0].PerformClick();
-        WaitFor("14:00/25.69", () => Points(graph, time));
+            // View last hour: the hour before A's last reading holds that reading alone.
+            panel.MnChartPopup.MenuItems[0].PerformClick();
+            WaitFor("14:00/25.69", () => Points(graph, time));
 
-        // Live: a newer reading of A in the live table is appended to its line.
-        var live = new DataSet();
-        live.Tables.Add().Columns.AddRange(new[] { new DataColumn("Id"), new DataColumn("Time", typeof(DateTime)), new DataColumn("temp", typeof(double)) });
-        live.Tables[0].Rows.Add("30011", T0.AddHours(3), 30.5);
-        MVData.XmlconvResults = live;
-        MVTime.Mode = MVMode.LIVE;
-        panel.ThreadedChartPanelLiveUpdate();
-        MVTime.Mode = MVMode.HISTORICAL;
-        Assert.Equal("14:00/25.69 15:00/30.5", Points(graph, time));
+            // Live: a newer reading of A in the live table is appended to its line.
+            var live = new DataSet();
+            live.Tables.Add().Columns.AddRange(new[] { new DataColumn("Id"), new DataColumn("Time", typeof(DateTime)), new DataColumn("temp", typeof(double)) });
+            live.Tables[0].Rows.Add("30011", T0.AddHours(3), 30.5);
+            MVData.XmlconvResults = live;
+            MVTime.Mode = MVMode.LIVE;
+            panel.ThreadedChartPanelLiveUpdate();
+            MVTime.Mode = MVMode.HISTORICAL;
+            Assert.Equal("14:00/25.69 15:00/30.5", Points(graph, time));
 
-        // Checking B in the node list adds its line.
-        ((MoteInfo)theMoteTable.Instance[B]).m_flags = MoteFlags.MF_PLOT;
-        panel.NodeListUpdate();
-        WaitFor("14:00/25.69 15:00/30.5 | 12:05/26.52", () => Points(graph, time));
+            // Checking B in the node list adds its line.
+            ((MoteInfo)theMoteTable.Instance[B]).m_flags = MoteFlags.MF_PLOT;
+            panel.NodeListUpdate();
+            WaitFor("14:00/25.69 15:00/30.5 | 12:05/26.52", () => Points(graph, time));
+        });
     }
 
     [Fact]
     public void ScatterplotPairsSensorXWithSensorYPerCheckedNode()
     {
-        var panel = Show(new guiScatterplotPanel(), A, B);
-        ScatterGraph graph = Graph(panel);
-        Func<string> points = () => Points(graph, x => Math.Round(x, 2));
-        // With one sensor chosen, both axes show it.
-        Choose(panel, "ComboBoxChart1", "temp");
-        WaitFor("24.03/24.03 24.86/24.86 25.69/25.69 | 26.52/26.52", points);
-        Choose(panel, "ComboBoxChart2", "light");
-        WaitFor("24.03/300 24.86/310 25.69/320 | 26.52/330", points);
-        PrintsAndSavesJpeg(panel, ((MoteInfo)theMoteTable.Instance[B]).m_color);
+        App.Ui(() =>
+        {
+            var panel = Show(new guiScatterplotPanel(), A, B);
+            ScatterGraph graph = Graph(panel);
+            Func<string> points = () => Points(graph, x => Math.Round(x, 2));
+            // With one sensor chosen, both axes show it.
+            Choose(panel, "ComboBoxChart1", "temp");
+            WaitFor("24.03/24.03 24.86/24.86 25.69/25.69 | 26.52/26.52", points);
+            Choose(panel, "ComboBoxChart2", "light");
+            WaitFor("24.03/300 24.86/310 25.69/320 | 26.52/330", points);
+            PrintsAndSavesJpeg(panel, ((MoteInfo)theMoteTable.Instance[B]).m_color);
+        });
     }
 
     [Fact]

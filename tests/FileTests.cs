@@ -17,27 +17,35 @@ using Xunit;
 public class FileTests : IDisposable
 {
     readonly OdbcConnection sql = new OdbcConnection("Driver={PostgreSQL};Server=localhost;Port=5432;Uid=tele;Database=task;");
-    readonly FormMain app = theMainForm.Instance;
+    readonly FormMain app = App.Main;
     readonly string dir = Path.Combine(Path.GetTempPath(), "filetests");
 
     public FileTests()
     {
-        sql.Open();
-        Run("DROP TABLE IF EXISTS filetest_results; CREATE TABLE filetest_results (LIKE mda100_results INCLUDING DEFAULTS);"
-            + "INSERT INTO filetest_results (nodeid, result_time, temp) VALUES (63001, '2025-01-01 10:00:00', 512), (63002, '2025-01-01 10:05:00', 600)");
-        app.Initialize();
-        app.Show();
-        theOdbcManager.Instance.Table = "filetest_results";
-        Directory.CreateDirectory(dir);
+        App.Ui(() =>
+        {
+            sql.Open();
+            Run("DROP TABLE IF EXISTS filetest_results; CREATE TABLE filetest_results (LIKE mda100_results INCLUDING DEFAULTS);"
+                + "INSERT INTO filetest_results (nodeid, result_time, temp) VALUES (63001, '2025-01-01 10:00:00', 512), (63002, '2025-01-01 10:05:00', 600)");
+            app.Initialize();
+            app.Show();
+            theOdbcManager.Instance.Table = "filetest_results";
+            theOdbcManager.Instance.Connect();
+            app.Reconnect();
+            app.ForceRefresh();
+            Directory.CreateDirectory(dir);
+        });
     }
 
     public void Dispose()
     {
-        Run("DROP TABLE IF EXISTS filetest_results");
-        sql.Close();
-        theOdbcManager.Instance.Table = "mda100_results";
-        app.Hide();
-        Directory.Delete(dir, true);
+        App.Ui(() =>
+        {
+            Run("DROP TABLE IF EXISTS filetest_results");
+            sql.Close();
+            theOdbcManager.Instance.Table = "mda100_results";
+            Directory.Delete(dir, true);
+        });
     }
 
     void Run(string text) { new OdbcCommand(text, sql).ExecuteNonQuery(); }
@@ -101,44 +109,53 @@ public class FileTests : IDisposable
     [Fact]
     public void TableExportedToSqlComesBackByImport()
     {
-        string path = Menu("Export Table to SQL", "table.sql");
-        WaitFor(() => File.Exists(path) && File.ReadAllText(path).Contains("PostgreSQL database dump complete"));
-        Run("DROP TABLE filetest_results");
+        App.Ui(() =>
+        {
+            string path = Menu("Export Table to SQL", "table.sql");
+            WaitFor(() => File.Exists(path) && File.ReadAllText(path).Contains("PostgreSQL database dump complete"));
+            Run("DROP TABLE filetest_results");
 
-        Menu("Import from SQL", "table.sql");
-        WaitFor(() => Convert.ToInt32(Scalar("SELECT count(*) FROM pg_tables WHERE tablename = 'filetest_results'")) == 1
-            && Convert.ToInt32(Scalar("SELECT count(*) FROM filetest_results WHERE temp IN (512, 600)")) == 2);
+            Menu("Import from SQL", "table.sql");
+            WaitFor(() => Convert.ToInt32(Scalar("SELECT count(*) FROM pg_tables WHERE tablename = 'filetest_results'")) == 1
+                && Convert.ToInt32(Scalar("SELECT count(*) FROM filetest_results WHERE temp IN (512, 600)")) == 2);
+        });
     }
 
     [Fact]
     public void TableExportsToXmlAndTheActiveTabToJpeg()
     {
-        string xml = Menu("Export Table to XML", "table.xml");
-        Assert.Equal(new[] { "63001", "63002" }, System.Xml.Linq.XDocument.Load(xml).Root.Elements("filetest_results")
-            .Select(r => (string)r.Element("nodeid")));
+        App.Ui(() =>
+        {
+            string xml = Menu("Export Table to XML", "table.xml");
+            Assert.Equal(new[] { "63001", "63002" }, System.Xml.Linq.XDocument.Load(xml).Root.Elements("filetest_results")
+                .Select(r => (string)r.Element("nodeid")));
 
-        string jpeg = Menu("Export Active Tab to JPEG", "data.jpeg");
-        using (Image image = Image.FromFile(jpeg))
-            Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+            string jpeg = Menu("Export Active Tab to JPEG", "data.jpeg");
+            using (Image image = Image.FromFile(jpeg))
+                Assert.Equal(ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+        });
     }
 
     [Fact]
     public void SpreadsheetExportOfAllDataLeavesTheMainWindowUsable()
     {
-        string path = Path.Combine(dir, "table.csv");
-        OnceUp("FormDBTableExport", export =>
+        App.Ui(() =>
         {
-            Func<string, Control> find = name => export.Controls.Find(name, true)[0];
-            ((RadioButton)find("rdoComma")).Checked = true;
-            ((CheckBox)find("chkNodes")).Checked = true;
-            ((CheckBox)find("chkTimeRange")).Checked = true;
-            TypeFileName(path);
-            ((Button)find("btnExport")).PerformClick();
-        });
-        Item(app.Menu, "Export Table to Spreadsheet ...").PerformClick();
+            string path = Path.Combine(dir, "table.csv");
+            OnceUp("FormDBTableExport", export =>
+            {
+                Func<string, Control> find = name => export.Controls.Find(name, true)[0];
+                ((RadioButton)find("rdoComma")).Checked = true;
+                ((CheckBox)find("chkNodes")).Checked = true;
+                ((CheckBox)find("chkTimeRange")).Checked = true;
+                TypeFileName(path);
+                ((Button)find("btnExport")).PerformClick();
+            });
+            Item(app.Menu, "Export Table to Spreadsheet ...").PerformClick();
 
-        WaitFor(() => File.Exists(path) && File.ReadAllLines(path).Length == 3);
-        Assert.StartsWith("63001,2025-01-01 10:00:00,", File.ReadAllLines(path)[1]);
-        Assert.True(app.Enabled);
+            WaitFor(() => File.Exists(path) && File.ReadAllLines(path).Length == 3);
+            Assert.StartsWith("63001,2025-01-01 10:00:00,", File.ReadAllLines(path)[1]);
+            Assert.True(app.Enabled);
+        });
     }
 }

@@ -36,10 +36,10 @@ public class GatewayTests : IDisposable
         }
         string[] errors;
         lock (Errors) { errors = Errors.Cast<string>().ToArray(); Errors.Clear(); }
-        Assert.Empty(errors);
+        Assert.True(errors.Length == 0, string.Join("\n", errors));
     }
 
-    static void Ui(Action a) => Main.Invoke(a);
+    static void Ui(Action a) => App.Ui(a);
     static T Ui<T>(Func<T> f) => (T)Main.Invoke(f);
 
     static T F<T>(object o, string name)
@@ -82,7 +82,8 @@ public class GatewayTests : IDisposable
     {
         Done(live: false);
         Ui(() => Main.rdoGwStart.PerformClick());
-        WaitFor(() => Wizard.GatewayDetect() && Main.LiveMode);
+        // Stop once the server answers on its XML-RPC port.
+        WaitFor(() => Wizard.GatewayDetect() && Main.LiveMode && new XSocketBase().Open("127.0.0.1", 9003));
         Ui(() => Main.rdoGwStop.PerformClick());
         WaitFor(() => !Wizard.GatewayDetect());
         Assert.False(Main.LiveMode);

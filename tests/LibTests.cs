@@ -146,39 +146,42 @@ public class LibTests
     [Fact]
     public void ListViewExEditsInPlace()
     {
-        using (var form = new Form())
+        App.Ui(() =>
         {
-            var list = new ClickList { View = View.Details, Dock = DockStyle.Fill };
-            list.Columns.Add("A", 60);
-            list.Columns.Add("B", 60);
-            var item = list.Items.Add(new ListViewItem(new[] { "1", "old" }));
-            var box = new TextBox { Visible = false };
-            form.Controls.Add(box);
-            form.Controls.Add(list);
-            form.Show();
+            using (var form = new Form())
+            {
+                var list = new ClickList { View = View.Details, Dock = DockStyle.Fill };
+                list.Columns.Add("A", 60);
+                list.Columns.Add("B", 60);
+                var item = list.Items.Add(new ListViewItem(new[] { "1", "old" }));
+                var box = new TextBox { Visible = false };
+                form.Controls.Add(box);
+                form.Controls.Add(list);
+                form.Show();
 
-            var clicked = new List<int>();
-            list.SubItemClicked += (s, e) => clicked.Add(e.SubItem);
-            Rectangle row = item.Bounds;
-            list.Click(row.Left + 90, row.Top + row.Height / 2);
-            list.Click(row.Left + 10, row.Top + row.Height / 2);
-            Assert.Equal(new[] { 1, 0 }, clicked);
+                var clicked = new List<int>();
+                list.SubItemClicked += (s, e) => clicked.Add(e.SubItem);
+                Rectangle row = item.Bounds;
+                list.Click(row.Left + 90, row.Top + row.Height / 2);
+                list.Click(row.Left + 10, row.Top + row.Height / 2);
+                Assert.Equal(new[] { 1, 0 }, clicked);
 
-            var ends = new List<string>();
-            list.SubItemEndEditing += (s, e) => ends.Add(e.Item.SubItems[e.SubItem].Text + (e.Cancel ? " cancel" : ""));
-            list.StartEditing(box, item, 1);
-            Assert.True(box.Visible);
-            Assert.Equal(list.PointToScreen(new Point(row.Left + 60, row.Top)), form.PointToScreen(box.Location));
-            Assert.Equal("old", box.Text);
-            box.Text = "new";
-            list.EndEditing(true);
-            Assert.False(box.Visible);
-            list.StartEditing(box, item, 1);
-            box.Text = "dropped";
-            list.EndEditing(false);
-            list.EndEditing(true); // no edit open: nothing happens
-            Assert.Equal(new[] { "new", "new cancel" }, ends);
-        }
+                var ends = new List<string>();
+                list.SubItemEndEditing += (s, e) => ends.Add(e.Item.SubItems[e.SubItem].Text + (e.Cancel ? " cancel" : ""));
+                list.StartEditing(box, item, 1);
+                Assert.True(box.Visible);
+                Assert.Equal(list.PointToScreen(new Point(row.Left + 60, row.Top)), form.PointToScreen(box.Location));
+                Assert.Equal("old", box.Text);
+                box.Text = "new";
+                list.EndEditing(true);
+                Assert.False(box.Visible);
+                list.StartEditing(box, item, 1);
+                box.Text = "dropped";
+                list.EndEditing(false);
+                list.EndEditing(true); // no edit open: nothing happens
+                Assert.Equal(new[] { "new", "new cancel" }, ends);
+            }
+        });
     }
 
     class ClickList : ListViewEx

@@ -29,16 +29,16 @@ public class MoteConfigTests
     static MoteConfigTests()
     {
         Environment.SetEnvironmentVariable("PATH", Bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
-        var ready = new ManualResetEvent(false);
-        var ui = new Thread(() =>
+        // On the one UI thread of the tests (App's), as every form of theirs, made in bin/ as
+        // moteconfig.exe starts there.
+        string bin = Bin;   // the UI thread must not wait for this class's statics
+        App.Ui(() =>
         {
-            theMainForm f = theMainForm.Instance;
-            f.Load += (s, e) => ready.Set();
-            Application.Run(f);
+            string cwd = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = bin;
+            theMainForm.Instance.Show();
+            Environment.CurrentDirectory = cwd;
         });
-        ui.IsBackground = true;
-        ui.Start();
-        ready.WaitOne();
         Main = theMainForm.Instance;
         try
         {

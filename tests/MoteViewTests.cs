@@ -19,9 +19,18 @@ using Xunit;
 // of its own are in the table at the start; the node list as it stood then is kept in StartRows.
 static class App
 {
-    public static readonly DateTime T = new DateTime(2030, 1, 1, 12, 0, 0);
+    public static readonly DateTime T = new DateTime(2040, 1, 1, 12, 0, 0);
     public static Dictionary<string, short> StartRows;
     public static readonly FormMain Main = Start();
+
+    // Runs on the UI thread; what it throws is thrown here.
+    public static void Ui(Action a)
+    {
+        Exception error = null;
+        Main.Invoke(new Action(() => { try { a(); } catch (Exception e) { error = e; } }));
+        if (error != null)
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+    }
 
     public static void Sql(string text, params object[] values)
     {
@@ -41,6 +50,7 @@ static class App
         Directory.CreateDirectory(dir + "xserve2/bin");
         File.Copy(root + "bin/xserve2/bin/xserve.exe", dir + "xserve2/bin/xserve.exe", true);
         File.Copy(root + "007_PelmetraMoteView/XServeConnect.xml", dir + "XServeConnect.xml", true);
+        File.Copy(root + "007_PelmetraMoteView/resetdb.cmd", dir + "resetdb.cmd", true);
         Environment.CurrentDirectory = dir;
         Sql("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002);"
             + "INSERT INTO mda100_results (nodeid, result_time, temp) VALUES (61001, ?, 500), (61002, ?, 500)", T, T.AddDays(-3));

@@ -18,7 +18,7 @@ public class ViewJobsTests : IDisposable
 {
     static readonly DateTime T = new DateTime(2031, 1, 1, 12, 0, 0);
     const string Nodes = " WHERE nodeid IN (62001, 62002, 62003);";
-    readonly FormMain app = theMainForm.Instance;
+    readonly FormMain app = App.Main;
 
     static object Sql(string text, string database = "task")
     {
@@ -33,28 +33,33 @@ public class ViewJobsTests : IDisposable
 
     public ViewJobsTests()
     {
-        Sql("DELETE FROM mda100_results" + Nodes + "DELETE FROM node_health" + Nodes + "DELETE FROM motes" + Nodes
-            + "INSERT INTO mda100_results (nodeid, result_time, voltage, temp, adc2) VALUES (62001, " + At(-50) + ", 400, 500, 0), (62001, "
-            + At(-10) + ", 400, 520, 2048), (62001, " + At(10) + ", 400, 600, 0), (62002, " + At(-20) + ", 400, 480, 0);"
-            + "INSERT INTO node_health (nodeid, result_time, quality_tx) VALUES (62001, " + At(-30) + ", 3), (62001, " + At(-5) + ", 12), (62001, " + At(5) + ", 15)");
-        MVTime.Mode = MVMode.HISTORICAL;
-        app.Show();
-        theOdbcManager.Instance.Table = "mda100_results";
-        theOdbcManager.Instance.Connect();
-        app.Reconnect();
-        MVTime.StartTime = T.AddHours(-1);
-        MVTime.EndTime = T;
-        app.ForceRefresh();
-        Pump();
+        App.Ui(() =>
+        {
+            Sql("DELETE FROM mda100_results" + Nodes + "DELETE FROM node_health" + Nodes + "DELETE FROM motes" + Nodes
+                + "INSERT INTO mda100_results (nodeid, result_time, voltage, temp, adc2) VALUES (62001, " + At(-50) + ", 400, 500, 0), (62001, "
+                + At(-10) + ", 400, 520, 2048), (62001, " + At(10) + ", 400, 600, 0), (62002, " + At(-20) + ", 400, 480, 0);"
+                + "INSERT INTO node_health (nodeid, result_time, quality_tx) VALUES (62001, " + At(-30) + ", 3), (62001, " + At(-5) + ", 12), (62001, " + At(5) + ", 15)");
+            MVTime.Mode = MVMode.HISTORICAL;
+            app.Show();
+            theOdbcManager.Instance.Table = "mda100_results";
+            theOdbcManager.Instance.Connect();
+            app.Reconnect();
+            MVTime.StartTime = T.AddHours(-1);
+            MVTime.EndTime = T;
+            app.ForceRefresh();
+            Pump();
+        });
     }
 
     public void Dispose()
     {
-        Sql("DELETE FROM mda100_results" + Nodes + "DELETE FROM node_health" + Nodes + "DELETE FROM motes" + Nodes);
-        Units.TempType = UnitType.TEMP_C;
-        Units.VoltageType = Units.BatteryType = Units.PowsumType = Units.PhotoCType = Units.QualityType = UnitType.ALL_STD;
-        MVSettings.HeartMode = MVHeartBeat.FIRST;
-        app.Hide();
+        App.Ui(() =>
+        {
+            Sql("DELETE FROM mda100_results" + Nodes + "DELETE FROM node_health" + Nodes + "DELETE FROM motes" + Nodes);
+            Units.TempType = UnitType.TEMP_C;
+            Units.VoltageType = Units.BatteryType = Units.PowsumType = Units.PhotoCType = Units.QualityType = UnitType.ALL_STD;
+            MVSettings.HeartMode = MVHeartBeat.FIRST;
+        });
     }
 
     static void Pump(Func<bool> until = null)
@@ -97,154 +102,181 @@ public class ViewJobsTests : IDisposable
     [Fact]
     public void DataTabHoldsTheLatestRowPerNodeOfTheWindowInTheChosenUnitSortedByAHeaderClick()
     {
-        Click("Units", "Temperature", "Celsius");
-        double celsius = (double)Row(app.NodeData, 62001)["temp"];
-        Click("Units", "Temperature", "Fahrenheit");
-        DataRow row = Row(app.NodeData, 62001);
-        Assert.Equal(T.AddMinutes(-10), row["Time"]);
-        Assert.Equal(celsius * 9 / 5 + 32, (double)row["temp"], 6);
-
-        DataGrid grid = app.dataGridGui1.Controls.OfType<DataGrid>().Single();
-        ((TabControl)app.dataGridGui1.Parent.Parent).SelectedTab = (TabPage)app.dataGridGui1.Parent;
-        Pump();
-        int column = grid.TableStyles[0].GridColumnStyles.IndexOf(grid.TableStyles[0].GridColumnStyles["temp"]);
-        System.Drawing.Rectangle cell = grid.GetCellBounds(0, column);
-        foreach (string order in new[] { "62002 62001", "62001 62002" })
+        App.Ui(() =>
         {
-            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y - 5, 0) });
-            app.dataGridGui1.LiveUpdate();
+            Click("Units", "Temperature", "Celsius");
+            double celsius = (double)Row(app.NodeData, 62001)["temp"];
+            Click("Units", "Temperature", "Fahrenheit");
+            DataRow row = Row(app.NodeData, 62001);
+            Assert.Equal(T.AddMinutes(-10), row["Time"]);
+            Assert.Equal(celsius * 9 / 5 + 32, (double)row["temp"], 6);
+
+            DataGrid grid = app.dataGridGui1.Controls.OfType<DataGrid>().Single();
+            ((TabControl)app.dataGridGui1.Parent.Parent).SelectedTab = (TabPage)app.dataGridGui1.Parent;
             Pump();
-            Assert.Equal(order, string.Join(" ", ((DataView)grid.DataSource).Cast<DataRowView>().Select(r => r["Id"])));
-        }
+            int column = grid.TableStyles[0].GridColumnStyles.IndexOf(grid.TableStyles[0].GridColumnStyles["temp"]);
+            System.Drawing.Rectangle cell = grid.GetCellBounds(0, column);
+            foreach (string order in new[] { "62002 62001", "62001 62002" })
+            {
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y - 5, 0) });
+                app.dataGridGui1.LiveUpdate();
+                Pump();
+                Assert.Equal(order, string.Join(" ", ((DataView)grid.DataSource).Cast<DataRowView>().Select(r => r["Id"])));
+            }
+        });
     }
 
     [Fact]
     public void UnitsMenuShowsTheSavedUnitOfEveryGroupAndSettingsTakeEffect()
     {
-        Units.BatteryType = Units.PowsumType = Units.PhotoCType = UnitType.ALL_RAW;
-        app.Reconnect();
-        Assert.All(new[] { "Battery", "Power Sum", "PhotoC" }, group => Assert.True(Item("Units", group, "Raw Units").Checked));
-        Assert.False(Item("Units", "Battery", "Voltage").Checked);
-        Click("Settings", "General", "Heartbeat", "Display All");
-        Assert.Equal(MVHeartBeat.AlWAYS, MVSettings.HeartMode);
+        App.Ui(() =>
+        {
+            Units.BatteryType = Units.PowsumType = Units.PhotoCType = UnitType.ALL_RAW;
+            app.Reconnect();
+            Assert.All(new[] { "Battery", "Power Sum", "PhotoC" }, group => Assert.True(Item("Units", group, "Raw Units").Checked));
+            Assert.False(Item("Units", "Battery", "Voltage").Checked);
+            Click("Settings", "General", "Heartbeat", "Display All");
+            Assert.Equal(MVHeartBeat.AlWAYS, MVSettings.HeartMode);
+        });
     }
 
     [Fact]
     public void TimeBarScrollsToTheFirstTimeAndPlayMovesTheWindowByTheStep()
     {
-        Control bar = app.Controls.Find("guiTimeBar1", true).Single();
-        bar.GetType().GetMethod("hScrollBar1_Scroll", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(bar, new object[] { null, new ScrollEventArgs(ScrollEventType.EndScroll, 0) });
-        DateTime first = MVTime.FirstTime;
-        Assert.Equal(first, MVTime.EndTime);
-        FormTimeInterval.m_step = 600;
-        ((Button)bar.Controls.Find("buttonPlay", true)[0]).PerformClick();
-        Pump(() => MVTime.EndTime != first);
-        ((Button)bar.Controls.Find("buttonPause", true)[0]).PerformClick();
-        FormTimeInterval.m_step = 60;
-        Assert.Equal((first.AddSeconds(600), first.AddSeconds(600).AddHours(-1)), (MVTime.EndTime, MVTime.StartTime));
+        App.Ui(() =>
+        {
+            Control bar = app.Controls.Find("guiTimeBar1", true).Single();
+            bar.GetType().GetMethod("hScrollBar1_Scroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { null, new ScrollEventArgs(ScrollEventType.EndScroll, 0) });
+            DateTime first = MVTime.FirstTime;
+            Assert.Equal(first, MVTime.EndTime);
+            FormTimeInterval.m_step = 600;
+            ((Button)bar.Controls.Find("buttonPlay", true)[0]).PerformClick();
+            Pump(() => MVTime.EndTime != first);
+            ((Button)bar.Controls.Find("buttonPause", true)[0]).PerformClick();
+            FormTimeInterval.m_step = 60;
+            Assert.Equal((first.AddSeconds(600), first.AddSeconds(600).AddHours(-1)), (MVTime.EndTime, MVTime.StartTime));
+        });
     }
 
     [Fact]
     public void AddNodeStoresTheMote()
     {
-        Answer(() => app.formNewMoteProp, f =>
+        App.Ui(() =>
         {
-            f.Controls.OfType<NumericUpDown>().First().Value = 62003;
-            f.Controls.OfType<TextBox>().Single().Text = "Shed";
-            f.AcceptButton.PerformClick();
+            Answer(() => app.formNewMoteProp, f =>
+            {
+                f.Controls.OfType<NumericUpDown>().First().Value = 62003;
+                f.Controls.OfType<TextBox>().Single().Text = "Shed";
+                f.AcceptButton.PerformClick();
+            });
+            Click("Tools", "Add Node");
+            Assert.Equal("Shed", Sql("SELECT name FROM motes WHERE nodeid = 62003"));
         });
-        Click("Tools", "Add Node");
-        Assert.Equal("Shed", Sql("SELECT name FROM motes WHERE nodeid = 62003"));
     }
 
     [Fact]
     public void MdaCustomConversionAppliesToTheBoardsChannel()
     {
-        customConvert mda = MDA100CustomConvert.Instance;
-        mda.UpdateCustomConversion(new MDAPolyConversion("lx", Enumerable.Range(0, 6).Select(i => new valuePair { realValue = i == 4 ? 100 : 0 }).ToArray(), "Lux"));
-        mda.UpdateMapping("adc2", "Lux");
-        try
+        App.Ui(() =>
         {
-            Answer(() => Application.OpenForms.OfType<FormMDAConfiguration>().FirstOrDefault(),
-                f => ((Button)f.Controls.Find("btnDone", true)[0]).PerformClick());
-            Click("Tools", "MDA Support");
-            Assert.Equal(100 * 2048 * 2.5 / 4096, (double)Row(app.NodeData, 62001)["adc2"], 6);
-            Assert.Equal("lx", Units.GetName("adc2"));
-        }
-        finally
-        {
-            mda.UpdateMapping("adc2", "Voltage");
-            mda.DelCustomConvert("Lux");
-            mda.SaveCustomConvert();
-            ((SensorTable)theSensorTable.Instance).ResetConversions();
-        }
+            customConvert mda = MDA100CustomConvert.Instance;
+            mda.UpdateCustomConversion(new MDAPolyConversion("lx", Enumerable.Range(0, 6).Select(i => new valuePair { realValue = i == 4 ? 100 : 0 }).ToArray(), "Lux"));
+            mda.UpdateMapping("adc2", "Lux");
+            try
+            {
+                Answer(() => Application.OpenForms.OfType<FormMDAConfiguration>().FirstOrDefault(),
+                    f => ((Button)f.Controls.Find("btnDone", true)[0]).PerformClick());
+                Click("Tools", "MDA Support");
+                Assert.Equal(100 * 2048 * 2.5 / 4096, (double)Row(app.NodeData, 62001)["adc2"], 6);
+                Assert.Equal("lx", Units.GetName("adc2"));
+            }
+            finally
+            {
+                mda.UpdateMapping("adc2", "Voltage");
+                mda.DelCustomConvert("Lux");
+                mda.SaveCustomConvert();
+                ((SensorTable)theSensorTable.Instance).ResetConversions();
+            }
+        });
     }
 
     [Fact]
     public void AnEmptyTableOpensAnEmptyWindow()
     {
-        Sql("DROP TABLE IF EXISTS vjempty_results; CREATE TABLE vjempty_results (LIKE mda100_results)");
-        theOdbcManager.Instance.Table = "vjempty_results";
-        try
+        App.Ui(() =>
         {
-            Assert.NotNull(theOdbcManager.Instance.Connect());
-            Assert.Equal(MVTime.EndTime, MVTime.StartTime);
-        }
-        finally
-        {
-            Sql("DROP TABLE vjempty_results");
-        }
+            Sql("DROP TABLE IF EXISTS vjempty_results; CREATE TABLE vjempty_results (LIKE mda100_results)");
+            theOdbcManager.Instance.Table = "vjempty_results";
+            try
+            {
+                Assert.NotNull(theOdbcManager.Instance.Connect());
+                Assert.Equal(MVTime.EndTime, MVTime.StartTime);
+            }
+            finally
+            {
+                Sql("DROP TABLE vjempty_results");
+            }
+        });
     }
 
     [Fact]
     public void ResetDatabaseEmptiesTheTablesOfTheConnectedDatabase()
     {
-        Sql("DROP DATABASE IF EXISTS viewjobs_reset WITH (FORCE)");
-        Sql("CREATE DATABASE viewjobs_reset");
-        Sql("CREATE TABLE motes (nodeid integer); INSERT INTO motes VALUES (1)", "viewjobs_reset");
-        string cwd = Environment.CurrentDirectory, dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "viewjobs_reset")).FullName;
-        File.WriteAllText(Path.Combine(dir, "XServeConnect.xml"), File.ReadAllText("XServeConnect.xml").Replace(">task<", ">viewjobs_reset<"));
-        File.Copy("resetdb.cmd", Path.Combine(dir, "resetdb.cmd"), true);
-        try
+        App.Ui(() =>
         {
-            Environment.CurrentDirectory = dir;
-            Answer(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Warning"),
-                f => f.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
-            Click("Tools", "Reset Database");
-            Pump(() => Convert.ToInt32(Sql("SELECT count(*) FROM motes", "viewjobs_reset")) == 0);
-            Assert.Equal(0, Convert.ToInt32(Sql("SELECT count(*) FROM motes", "viewjobs_reset")));
-        }
-        finally
-        {
-            Environment.CurrentDirectory = cwd;
-            Sql("DROP DATABASE viewjobs_reset WITH (FORCE)");
-        }
+            Sql("DROP DATABASE IF EXISTS viewjobs_reset WITH (FORCE)");
+            Sql("CREATE DATABASE viewjobs_reset");
+            Sql("CREATE TABLE motes (nodeid integer); INSERT INTO motes VALUES (1)", "viewjobs_reset");
+            string cwd = Environment.CurrentDirectory, dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "viewjobs_reset")).FullName;
+            File.WriteAllText(Path.Combine(dir, "XServeConnect.xml"), File.ReadAllText("XServeConnect.xml").Replace(">task<", ">viewjobs_reset<"));
+            File.Copy("resetdb.cmd", Path.Combine(dir, "resetdb.cmd"), true);
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                Answer(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Warning"),
+                    f => f.Controls.OfType<Button>().Single(b => b.Text == "Yes").PerformClick());
+                Click("Tools", "Reset Database");
+                Pump(() => Convert.ToInt32(Sql("SELECT count(*) FROM motes", "viewjobs_reset")) == 0);
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT count(*) FROM motes", "viewjobs_reset")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Sql("DROP DATABASE viewjobs_reset WITH (FORCE)");
+            }
+        });
     }
 
     [Fact]
     public void HelpAboutShowsTheVersionAndAMissingManualDoesNotThrow()
     {
-        string text = null;
-        Answer(() => Application.OpenForms.OfType<formAbout>().FirstOrDefault(), f => { text = ((formAbout)f).label1.Text; f.Close(); });
-        Click("Help", "About");
-        Assert.Contains("Version 2.0.1", text);
-        Click("Help", "User's Manual");   // no manual and no viewer here: logged, not thrown
+        App.Ui(() =>
+        {
+            string text = null;
+            Answer(() => Application.OpenForms.OfType<formAbout>().FirstOrDefault(), f => { text = ((formAbout)f).label1.Text; f.Close(); });
+            Click("Help", "About");
+            Assert.Contains("Version 2.0.1", text);
+            Click("Help", "User's Manual");   // no manual and no viewer here: logged, not thrown
+        });
     }
 
     [Fact]
     public void HealthTabHoldsTheLatestHealthRowPerNodeOfTheWindowInTheChosenUnit()
     {
-        var health = (HealthGridGui)((PluginViz)app.vizPlugins.List["Health"]).UI;
-        foreach (var (unit, value) in new[] { ("Engineering", 80.0), ("raw", 12.0) })
+        App.Ui(() =>
         {
-            Click("Units", "Quality", unit);
-            health.m_results = null;
-            health.ForceRefresh();
-            Pump(() => health.m_results != null && health.m_results.Tables[0].Rows.Count > 0);
-            DataRow row = Row(health.m_results.Tables[0], 62001);
-            Assert.Equal((T.AddMinutes(-5), value), ((DateTime)row["Time"], (double)row["quality_tx"]));
-        }
+            var health = (HealthGridGui)((PluginViz)app.vizPlugins.List["Health"]).UI;
+            foreach (var (unit, value) in new[] { ("Engineering", 80.0), ("raw", 12.0) })
+            {
+                Click("Units", "Quality", unit);
+                health.m_results = null;
+                health.ForceRefresh();
+                Pump(() => health.m_results != null && health.m_results.Tables[0].Rows.Count > 0);
+                DataRow row = Row(health.m_results.Tables[0], 62001);
+                Assert.Equal((T.AddMinutes(-5), value), ((DateTime)row["Time"], (double)row["quality_tx"]));
+            }
+        });
     }
 }
