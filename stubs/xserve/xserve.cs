@@ -173,7 +173,9 @@ static class XServe
 
     static string Field(string name, int value)
     {
-        return "<ParsedDataElement><Name>" + name + "</Name><RawValue>0x" + value.ToString("x4") + "</RawValue></ParsedDataElement>";
+        // MoteView reads the raw value, MoteConfig's network search the converted one (the same number here).
+        return "<ParsedDataElement><Name>" + name + "</Name><RawValue>0x" + value.ToString("x4") + "</RawValue><ConvertedValue>"
+            + value + "</ConvertedValue></ParsedDataElement>";
     }
 
     static void Log(string table, string[] names, int[] values)

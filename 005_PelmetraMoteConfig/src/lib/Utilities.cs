@@ -56,11 +56,11 @@ namespace Pelmetra.MoteConfig.lib
         public static void StartXServe(ProcessCaller caller, MoteConfigSetting settings, ref int xmlport)
         {
             bool bSerialForwarderAvalaible = false;
-            Process[] pRunning = Process.GetProcessesByName("xserve");
+            Process[] pRunning = GarveZa.lib.XServe.XServeProcess.GetProcesses();
             if (pRunning.Length > 0)
                 bSerialForwarderAvalaible = true;
 
-            caller.FileName = AppDir + "\\xserve2\\bin\\xserve.exe";
+            caller.FileName = Path.Combine(AppDir, "xserve2", "bin", "xserve.exe");
 
             // When an xserve is already running, the new one connects to localhost:9001 and
             // listens on XML port 9006 instead of 9005.
@@ -98,7 +98,7 @@ namespace Pelmetra.MoteConfig.lib
                 }
             }
 
-            caller.WorkingDirectory = AppDir + "\\xserve2\\bin\\";
+            caller.WorkingDirectory = Path.Combine(AppDir, "xserve2", "bin");
 
             // Every call adds another handler to the same caller.
             caller.Failed +=new ThreadExceptionEventHandler(caller_Failed);
