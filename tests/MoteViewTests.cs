@@ -23,11 +23,19 @@ static class App
     public static Dictionary<string, short> StartRows;
     public static readonly FormMain Main = Start();
 
-    // Runs on the UI thread; what it throws is thrown here.
+    static bool stuck;
+
+    // Runs on the UI thread; what it throws is thrown here. A UI thread held by a dialog that nothing
+    // closes fails this test within minutes and the tests after it at once, so that the run ends.
     public static void Ui(Action a)
     {
         Exception error = null;
-        Main.Invoke(new Action(() => { try { a(); } catch (Exception e) { error = e; } }));
+        if (stuck || !Main.BeginInvoke(new Action(() => { try { a(); } catch (Exception e) { error = e; } }))
+                .AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(3)))
+        {
+            stuck = true;
+            throw new TimeoutException("the UI thread is held");
+        }
         if (error != null)
             System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
     }
@@ -72,7 +80,8 @@ static class App
             app.Initialize();
             Application.Run(app);
         }) { IsBackground = true }.Start();
-        shown.WaitOne();
+        if (!shown.WaitOne(TimeSpan.FromMinutes(3)))
+            throw new TimeoutException("MoteView did not show its main window");
         StartRows = rows;
         Sql("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002)");
         return theMainForm.Instance;
