@@ -61,11 +61,11 @@ namespace GarveZa.lib.XServe
         }
 
         /// <summary>
-        /// Matches any running process named xserve, not only one started here.
+        /// Matches any running xserve, not only one started here.
         /// </summary>
         public bool GatewayDetect()
         {
-            System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName("xserve");
+            System.Diagnostics.Process[] procs = GetProcesses();
             if (procs.Length > 0)
                 return true;
             return false;
@@ -105,13 +105,13 @@ namespace GarveZa.lib.XServe
         }
 
         /// <summary>
-        /// Kills every process named xserve, including ones this class did not start.
+        /// Kills every running xserve, including ones this class did not start.
         /// </summary>
         public void GatewayShutdown()
         {
             try
             {
-                System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName("xserve");
+                System.Diagnostics.Process[] procs = GetProcesses();
                 if (procs != null && procs.Length > 0)
                 {
                     foreach (System.Diagnostics.Process p in procs)
