@@ -129,5 +129,15 @@ public class GatewayTests : IDisposable
         });
         WaitFor(() => Said().Contains("Acknowledgement received from Node 3: Data Rate set to 3 s"));
         WaitFor(() => Ui(() => F<TextBox>(cmd, "txtUID").Text).StartsWith("0x"));
+        Ui(() => { F<TextBox>(cmd, "motecfgedit").Text = "4"; F<Button>(cmd, "SetCfgBtn").PerformClick(); });
+        WaitFor(() => Said().Contains("Acknowledgement received from Node 3: Data Rate set to 4 s"));
+        Ui(() =>
+        {
+            F<CheckBox>(cmd, "CheckAllNodes").CheckState = CheckState.Checked;
+            F<TabControl>(cmd, "tabControl1").SelectedIndex = 1;
+            F<Button>(cmd, "RedSetBtn").PerformClick();
+            F<TabControl>(cmd, "tabControl1").SelectedIndex = 0;
+        });
+        WaitFor(() => Said().Contains("Command sent to all nodes: Set Red LED ON"));
     }
 }

@@ -57,6 +57,10 @@ namespace GarveZa.lib
 		/// </summary>
 		public void SendCmd(string str)
 		{
+			// Every send waits 150 ms. SetAllPara or SetAllLed over 20 motes therefore blocks the
+			// caller for at least 3 seconds. It comes before the check, as the reply to the previous
+			// send may close the socket meanwhile.
+			Thread.Sleep(150);
 			if(!Connected)
 			{
 				InitSocket();
@@ -70,9 +74,6 @@ namespace GarveZa.lib
 			m_output="";
 			byte[] snd=System.Text.Encoding.ASCII.GetBytes(str);
 
-			// Every send waits 150 ms. SetAllPara or SetAllLed over 20 motes therefore blocks the
-			// caller for at least 3 seconds.
-			Thread.Sleep(150);
 			Write(snd);
 		}
 

@@ -101,6 +101,7 @@ namespace GarveZa.Plugin.Command
 		{
 			InitializeComponent();
 			InitCommBox();
+			clsCmd.ShowMsg += new clsCommand.ShowMsgToClient(clsCmd_ShowMsg);
 		}
 
 
