@@ -40,6 +40,7 @@ public class MoteConfigTests
             Environment.CurrentDirectory = cwd;
         });
         Main = theMainForm.Instance;
+        Pelmetra.MoteConfig.lib.Utilities.AppDir = Bin;   // the gateway's stand-in in bin/xserve2/bin, as moteconfig.exe finds it
         try
         {
             // The gateway's serial forwarder, unless a gateway already serves it.
@@ -194,30 +195,31 @@ public class MoteConfigTests
     public void OverTheAirProgramQueryRebootPrepareAndStop()
     {
         var o = Main.ctrlOTAP1;
-        string mote = Path.Combine(Bin, "motes", "9"), log = "OTAPMsgBox";
+        string mote = Path.Combine(Bin, "motes", "1"), log = "OTAPMsgBox";
         if (Directory.Exists(mote)) Directory.Delete(mote, true);
         Directory.CreateDirectory(mote);
-        // A mote prepared for OTAP: booted from its golden image in slot 0.
+        // Mote 1 of the gateway's network, prepared for OTAP: booted from its golden image in slot 0.
         File.WriteAllText(Path.Combine(mote, "slot0.ihex"), ":00000001FF\n");
         File.WriteAllText(Path.Combine(mote, "running"), "0");
 
-        Packet(o, "9", true);
-        Wait(() => NodeColor(o, "9") == Color.Gold);
+        Click(o, "btnListen_Click");
+        // The base station's heartbeat blinks the root; the mote reports its golden image.
+        Wait(() => NodeColor(o, "0") == Color.Violet && NodeColor(o, "1") == Color.Gold);
         Select(o, Firmware());
         Wait(() => Text(o, log).Contains("Process completed."));
-        Do(() => ((TextBox)F(o, "txtSelectedNodes")).Text = "9");
+        Do(() => ((TextBox)F(o, "txtSelectedNodes")).Text = "1");
 
         Click(o, "btnProg_Click");
         Wait(() => Text(o, log).Contains("Programming has completed."));
         Assert.True(File.Exists(Path.Combine(mote, "slot1.ihex")));
         Click(o, "btnQuery_Click");
-        Wait(() => Text(o, log).Contains("Mote 9 slot 1: 1 pages"));
+        Wait(() => Text(o, log).Contains("Mote 1 slot 1: 1 pages"));
         Click(o, "btnReboot_Click");
-        Wait(() => NodeColor(o, "9") == Color.Yellow && File.ReadAllText(Path.Combine(mote, "running")) == "1");
+        Wait(() => NodeColor(o, "1") == Color.GreenYellow && File.ReadAllText(Path.Combine(mote, "running")) == "1");
         Click(o, "btnPrepare_Click");
         Wait(() => File.ReadAllText(Path.Combine(mote, "running")) == "0" && Text(o, log).Contains("Node preparation may take up to 1 minute."));
         Click(o, "ButtonStop_Click");
-        Assert.EndsWith("Process is stopped.\n", Text(o, log));
+        Assert.Contains("Process is stopped.\n", Text(o, log));   // packets already on their way may follow
         Assert.Equal("Idle", On(() => Main.statusBarPanel4.Text));
     }
 

@@ -4,8 +4,12 @@
 // has no radio and simulates the motes: nodes 1, 2 and 3 with MDA100 sensor boards (the board of
 // MoteView's first connection, table mda100_results), node 1 under the base station 0, nodes 2 and 3
 // under node 1. Each sends a reading (voltage, temp, light) at its data rate, 2 s to begin with, and a
-// health packet every tenth reading. With -sf=host:port the packets come instead from the serial
-// forwarder of another such server, and nothing is simulated.
+// health packet every tenth reading; the base station sends its heartbeat (AM type 253) every 10 s. A
+// mote that the OTAP tool (stubs/xotap) has booted from its golden image (slot 0: motes/<id>/running,
+// in the program folder two levels up, holds 0) runs no sensor application: in place of each reading
+// its OTAP service announces it, with the golden image's application type 224 in rsvp_app_type. With
+// -sf=host:port the packets come instead from the serial forwarder of another such server, and
+// nothing is simulated.
 // It serves, as the project's code uses them:
 // - the XML packet stream on -xmlport (9002 without it): each packet as a MotePacket document after
 //   its length as a 4-byte little-endian integer (XSocketXml, XpacketParser.ParseXmlpPacket);
@@ -22,6 +26,7 @@
 using System;
 using System.Collections;
 using System.Data.Odbc;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -39,11 +44,12 @@ class Mote
 
 static class XServe
 {
-    const int AmData = 11, AmHealth = 3, Group = 125, Broadcast = 65535, SocketId = 51;
+    const int AmData = 11, AmHealth = 3, AmOtap = 0x47, AmBeat = 253, GoldApp = 224, Group = 125, Broadcast = 65535, SocketId = 51;
     // The fields after the AM type, in packet order; socketid and type only mark the kind of packet.
     static readonly string[] DataFields = { "nodeid", "socketid", "parent", "epoch", "voltage", "temp", "light" };
     static readonly string[] HealthFields = { "nodeid", "type", "parent", "quality_tx", "quality_rx", "path_cost",
         "parent_rssi", "health_pkts", "node_pkts", "forwarded", "dropped", "retries", "battery", "power_sum" };
+    static readonly string[] OtapFields = { "nodeid", "parent", "voltage", "rsvp_app_type" }, BeatFields = { };
     static readonly ArrayList motes = new ArrayList(), xmlClients = new ArrayList(), sfClients = new ArrayList();
     static readonly Random rnd = new Random();
     static bool raw, parsed, verbose;
@@ -98,8 +104,13 @@ static class XServe
             m.Uid = "0x" + rnd.Next().ToString("X8") + rnd.Next().ToString("X8");
             motes.Add(m);
         }
-        while (true)
+        for (DateTime beat = DateTime.Now; true; )
         {
+            if (DateTime.Now >= beat)
+            {
+                beat = DateTime.Now.AddSeconds(10);
+                Send(AmBeat);
+            }
             lock (motes)
                 foreach (Mote m in motes)
                     if (DateTime.Now >= m.Due)
@@ -115,6 +126,12 @@ static class XServe
     {
         double t = DateTime.Now.TimeOfDay.TotalMinutes / 10;
         m.Epoch++;
+        string running = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "motes", m.Id.ToString(), "running");
+        if (File.Exists(running) && File.ReadAllText(running).Trim() == "0")
+        {
+            Send(AmOtap, m.Id, m.Parent, 417 + rnd.Next(-3, 4), GoldApp);
+            return;
+        }
         Send(AmData, m.Id, SocketId, m.Parent, m.Epoch, 417 + rnd.Next(-3, 4),
             (int)(512 + 20 * Math.Sin(t + m.Id)) + rnd.Next(-2, 3), (int)(600 + 150 * Math.Cos(t * 3 + m.Id)) + rnd.Next(-5, 6));
         if (m.Epoch % 10 == 1)
@@ -140,7 +157,7 @@ static class XServe
 
     static void Packet(byte[] p)
     {
-        string[] names = p[2] == AmData ? DataFields : p[2] == AmHealth ? HealthFields : null;
+        string[] names = p[2] == AmData ? DataFields : p[2] == AmHealth ? HealthFields : p[2] == AmOtap ? OtapFields : p[2] == AmBeat ? BeatFields : null;
         if (names == null || p.Length < 5 + 2 * names.Length)
             return;
         int[] values = new int[names.Length];
@@ -160,7 +177,7 @@ static class XServe
                 line.Append(" " + names[i] + "=" + values[i]);
             Console.WriteLine(line);
         }
-        if (db != null)
+        if (db != null && (p[2] == AmData || p[2] == AmHealth))
             Log(p[2] == AmData ? "mda100_results" : "node_health", names, values);
         SendAll(xmlClients, Frame(Encoding.ASCII.GetBytes(doc)));
         byte[] sf = new byte[p.Length + 1];
@@ -173,9 +190,11 @@ static class XServe
 
     static string Field(string name, int value)
     {
-        // MoteView reads the raw value, MoteConfig's network search the converted one (the same number here).
+        // MoteView reads the raw value, MoteConfig's network search the converted one: the supply voltage in mV
+        // (the reference over the count, as MoteView converts it), the battery in V (tenths), the rest as it is.
+        string converted = name == "voltage" && value > 0 ? (1252352 / value).ToString() : name == "battery" ? (value / 10.0).ToString(CultureInfo.InvariantCulture) : value.ToString();
         return "<ParsedDataElement><Name>" + name + "</Name><RawValue>0x" + value.ToString("x4") + "</RawValue><ConvertedValue>"
-            + value + "</ConvertedValue></ParsedDataElement>";
+            + converted + "</ConvertedValue></ParsedDataElement>";
     }
 
     static void Log(string table, string[] names, int[] values)
