@@ -221,6 +221,7 @@ public class MoteConfigTests
         Click(o, "ButtonStop_Click");
         Assert.Contains("Process is stopped.\n", Text(o, log));   // packets already on their way may follow
         Assert.Equal("Idle", On(() => Main.statusBarPanel4.Text));
+        Directory.Delete(mote, true);   // the gateway's mote 1 sends readings again when MoteView runs from bin/
     }
 
     [Fact]
