@@ -36,7 +36,7 @@ ln -sf "$pgbin/pg_dump" /opt/pgsql/bin/pg_dump.exe
 printf '<values>\n<value name="Data Directory"\ntype="string">/opt/pgsql/data/</value>\n</values>\n' \
   > /etc/mono/registry/LocalMachine/software/postgresql/services/pgsql-8.2/values.xml
 # Mono's file dialogs open in the Desktop folder and stop at a message box where it is missing.
-mkdir -p "$HOME/Desktop"
+mkdir -p "${HOME:-/root}/Desktop"
 # File > Print and Print Preview need a printer: CUPS's PDF printer (files in ~/PDF), the default.
 service cups start >/dev/null
 for i in $(seq 30); do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
