@@ -78,6 +78,20 @@ public class GatewayTests : IDisposable
     }
 
     [Fact]
+    public void ShellOptionStartsTheGatewayFromItsShellFolder()
+    {
+        CheckedListBox options = F<GarveZa.lib.Controls.FormLoggerAdv>(Wizard, "_formLoggerAdv").checkedListBox1;
+        Ui(() => options.SetItemChecked(5, true));
+        try
+        {
+            Done(live: true);
+            WaitFor(() => GarveZa.lib.XServe.XServeProcess.GetProcesses().Any(p => File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("xserve24"))
+                && new XSocketBase().Open("127.0.0.1", 9003));
+        }
+        finally { Ui(() => options.SetItemChecked(5, false)); }
+    }
+
+    [Fact]
     public void StopAndStartRadiosStopAndStartTheGateway()
     {
         Done(live: false);

@@ -15,8 +15,9 @@ using Xunit;
 
 // MoteView started once for all the tests, as its Main starts it: the settings, then the main window on
 // a UI thread of its own, in a working folder holding the first connection of XServeConnect.xml
-// (mda100_results in the database task) and the gateway server's stand-in (bin/xserve2/bin). Two motes
-// of its own are in the table at the start; the node list as it stood then is kept in StartRows.
+// (mda100_results in the database task) and the gateway server's stand-in (bin/xserve2/bin, and
+// bin/xserve24/bin for the shell start). Two motes of its own are in the table at the start; the node
+// list as it stood then is kept in StartRows.
 static class App
 {
     public static readonly DateTime T = new DateTime(2040, 1, 1, 12, 0, 0);
@@ -55,8 +56,11 @@ static class App
     static FormMain Start()
     {
         string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../..")) + "/", dir = Path.GetTempPath() + "mv-test/";
-        Directory.CreateDirectory(dir + "xserve2/bin");
-        File.Copy(root + "bin/xserve2/bin/xserve.exe", dir + "xserve2/bin/xserve.exe", true);
+        foreach (string server in new[] { "xserve2", "xserve24" })
+        {
+            Directory.CreateDirectory(dir + server + "/bin");
+            File.Copy(root + "bin/" + server + "/bin/xserve.exe", dir + server + "/bin/xserve.exe", true);
+        }
         File.Copy(root + "007_PelmetraMoteView/XServeConnect.xml", dir + "XServeConnect.xml", true);
         File.Copy(root + "007_PelmetraMoteView/resetdb.cmd", dir + "resetdb.cmd", true);
         Environment.CurrentDirectory = dir;

@@ -152,14 +152,15 @@ namespace GarveZa.lib.XServe
 
         /// <summary>
         /// Uses the xserve24 folder, unlike GatewayStart, and keeps no handle, so GatewayStop
-        /// reaches this process only through the kill by name.
+        /// reaches this process only through the shutdown request and the kill.
         /// </summary>
         public void GatewayStartShell(string args)
         {
             string exe = "xserve24/bin/xserve.exe";
             string dir = Environment.CurrentDirectory;
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
-            proc.StartInfo.FileName = exe;
+            // A full path: Mono runs a managed program from the new working folder.
+            proc.StartInfo.FileName = Path.Combine(dir, exe);
             proc.StartInfo.Arguments = args;
             proc.StartInfo.WorkingDirectory = dir + "\\xserve24\\bin";
             proc.Start();
