@@ -35,6 +35,15 @@ ln -sf "$pgbin/psql" /opt/pgsql/bin/psql.exe
 ln -sf "$pgbin/pg_dump" /opt/pgsql/bin/pg_dump.exe
 printf '<values>\n<value name="Data Directory"\ntype="string">/opt/pgsql/data/</value>\n</values>\n' \
   > /etc/mono/registry/LocalMachine/software/postgresql/services/pgsql-8.2/values.xml
+# The wizard lists the serial ports named under HKLM Hardware\Devicemap\Serialcomm: COM1 for
+# /dev/ttyS0, and so on.
+sc=/etc/mono/registry/LocalMachine/hardware/devicemap/serialcomm
+mkdir -p $sc
+{ echo '<values>'
+  for d in /dev/ttyS[0-9]*; do
+    [ -e "$d" ] && printf '<value name="%s"\ntype="string">COM%d</value>\n' "$d" $((${d#/dev/ttyS} + 1))
+  done
+  echo '</values>'; } > $sc/values.xml
 # Mono's file dialogs open in the Desktop folder and stop at a message box where it is missing.
 mkdir -p "${HOME:-/root}/Desktop"
 # File > Print and Print Preview need a printer: CUPS's PDF printer (files in ~/PDF), the default.

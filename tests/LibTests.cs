@@ -82,7 +82,6 @@ public class LibTests
         pc.StdOutReceived += (s, e) => { lock (lines) lines.Add(e.Text); };
         pc.StdErrReceived += (s, e) => { lock (lines) lines.Add("err:" + e.Text); };
         pc.Start();
-        // The pipes are read on pool threads of their own, so lines may still come after Completed.
         WaitFor(() => { lock (ends) lock (lines) return ends.Count > 0 && lines.Count == 3; });
         Assert.Equal(new[] { "Completed" }, ends);
         lock (lines)

@@ -113,6 +113,10 @@ public class MoteConfigTests
         Do(() => { Main.scanSettings.Show(); ((RadioButton)F(Main.scanSettings, "radioButtonPrevious")).Checked = true; });
         Click(Main.scanSettings, "button1_Click");
         Assert.False(Main.ctrlMoteConfig1.MCConfig.loadScanSettings);
+        Do(() => { Main.scanSettings.Show(); ((RadioButton)F(Main.scanSettings, "radioButtonScan")).Checked = true; });
+        Click(Main.scanSettings, "button2_Click");
+        Assert.True(On(() => { Main.scanSettings.Show(); return ((RadioButton)F(Main.scanSettings, "radioButtonPrevious")).Checked; }));
+        Click(Main.scanSettings, "button2_Click");
 
         Click(Main.ctrlMoteConfig1, "btnOpenAdv_Click");
         Assert.True(On(() => Main.advBox.Visible && Main.GetMenuStatus("AdvBox")));

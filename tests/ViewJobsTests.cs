@@ -155,8 +155,16 @@ public class ViewJobsTests : IDisposable
             ((Button)bar.Controls.Find("buttonPlay", true)[0]).PerformClick();
             Pump(() => MVTime.EndTime != first);
             ((Button)bar.Controls.Find("buttonPause", true)[0]).PerformClick();
-            FormTimeInterval.m_step = 60;
             Assert.Equal((first.AddSeconds(600), first.AddSeconds(600).AddHours(-1)), (MVTime.EndTime, MVTime.StartTime));
+            // Play to the last reading, then one step back stays within the readings.
+            FormTimeInterval.m_step = int.MaxValue;
+            ((Button)bar.Controls.Find("buttonPlay", true)[0]).PerformClick();
+            Pump(() => MVTime.EndTime == MVTime.LastTime);
+            FormTimeInterval.m_step = 60;
+            var scroll = (HScrollBar)bar.Controls.Find("hScrollBar1", true)[0];
+            bar.GetType().GetMethod("hScrollBar1_Scroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { null, new ScrollEventArgs(ScrollEventType.SmallDecrement, scroll.Value - 1) });
+            Assert.True(MVTime.EndTime < MVTime.LastTime);
         });
     }
 

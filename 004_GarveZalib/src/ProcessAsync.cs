@@ -50,7 +50,12 @@ namespace GarveZa.lib
             if (dlg == null)
                 return;
             if (isiTarget != null)
-                isiTarget.BeginInvoke(dlg, args);
+            {
+                // A form whose window is gone (the program exiting) takes no more posts.
+                System.Windows.Forms.Control c = isiTarget as System.Windows.Forms.Control;
+                if (c == null || c.IsHandleCreated)
+                    isiTarget.BeginInvoke(dlg, args);
+            }
             else
                 dlg.DynamicInvoke(args);
         }

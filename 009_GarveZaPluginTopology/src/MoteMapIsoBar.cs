@@ -426,7 +426,7 @@ namespace GarveZa.Plugin.Topology
 										+ sensorValueConvertString 
 										+ Units.GetName(col.Caption);					
 								
-									if(sensor_info.m_convert.ConvertTo() != UnitType.ALL_STD)
+									if(sensor_info.m_convert.ConvertTo() == UnitType.ALL_RAW)
 									{
 									
 										sensorRawValue = sensor_info.m_convert.ConvertRaw(dr);
@@ -451,7 +451,7 @@ namespace GarveZa.Plugin.Topology
 
 					try
 					{
-						if(sensor_info.m_convert.ConvertTo() == UnitType.ALL_STD)
+						if(sensor_info.m_convert.ConvertTo() != UnitType.ALL_RAW)
 						{
 							sensorDelta = (sensorConvertValue - minValue) / (maxValue - minValue);	
 						}

@@ -73,7 +73,8 @@ namespace GarveZa.lib.Alert
 
     /// <summary>
     /// Mails the alert text with the settings of the Alert Mail Configure dialog. The mail is
-    /// sent on a pool thread; a failure goes to the error log.
+    /// sent on a pool thread; a failure goes to the error log. Without a text (the rule's
+    /// interval ended on another node's packet) nothing is sent, as the pop-up shows nothing.
     /// </summary>
     public class MailAlertAction : AlertActionBase
     {
@@ -81,6 +82,8 @@ namespace GarveZa.lib.Alert
 
         protected override void Act(string text)
         {
+            if (text == "")
+                return;
             MailConfig cfg = theMailConfig.GetInstance();
             ThreadPool.QueueUserWorkItem(delegate(object state)
             {
@@ -94,7 +97,6 @@ namespace GarveZa.lib.Alert
                     msg.Subject = cfg.Subject;
                     msg.Body = text;
                     SmtpClient smtp = new SmtpClient(cfg.Server, cfg.Port);
-                    smtp.EnableSsl = cfg.EnableSsl;
                     if (cfg.User != "")
                         smtp.Credentials = new NetworkCredential(cfg.User, cfg.Password);
                     smtp.Send(msg);

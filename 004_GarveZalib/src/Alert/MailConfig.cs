@@ -14,7 +14,6 @@ namespace GarveZa.lib.Alert
     {
         public string Server = "";
         public int Port = 25;
-        public bool EnableSsl = false;
         public string User = "";
         public string Password = "";
         public string From = "";
@@ -25,7 +24,6 @@ namespace GarveZa.lib.Alert
         private static readonly string[] fields =
             { "Server", "Port", "User", "Password", "From", "To", "Cc", "Bcc", "Subject" };
         private TextBox[] boxes = new TextBox[fields.Length];
-        private CheckBox sslBox = new CheckBox();
 
         public MailConfig()
         {
@@ -40,9 +38,6 @@ namespace GarveZa.lib.Alert
                 Controls.Add(boxes[i]);
             }
             boxes[3].UseSystemPasswordChar = true;
-            sslBox.Text = "Use SSL";
-            sslBox.SetBounds(110, 12 + fields.Length * 28, 200, 20);
-            Controls.Add(sslBox);
 
             Button ok = new Button();
             ok.Text = "OK";
@@ -89,7 +84,6 @@ namespace GarveZa.lib.Alert
                 case "Cc": addresses[1] = value; break;
                 case "Bcc": addresses[2] = value; break;
                 case "Subject": Subject = value; break;
-                case "Ssl": EnableSsl = (value == "true"); break;
             }
         }
 
@@ -100,7 +94,6 @@ namespace GarveZa.lib.Alert
                 string[] values = Values();
                 for (int i = 0; i < fields.Length; i++)
                     boxes[i].Text = values[i];
-                sslBox.Checked = EnableSsl;
             }
             base.OnVisibleChanged(e);
         }
@@ -109,7 +102,6 @@ namespace GarveZa.lib.Alert
         {
             for (int i = 0; i < fields.Length; i++)
                 SetValue(fields[i], boxes[i].Text.Trim());
-            EnableSsl = sslBox.Checked;
             try
             {
                 StoreConfig();
@@ -157,7 +149,6 @@ namespace GarveZa.lib.Alert
             string[] values = Values();
             for (int i = 0; i < fields.Length; i++)
                 node.AppendChild(doc.CreateElement(fields[i])).InnerText = values[i];
-            node.AppendChild(doc.CreateElement("Ssl")).InnerText = EnableSsl ? "true" : "false";
             doc.Save("AlertConf.xml");
         }
     }

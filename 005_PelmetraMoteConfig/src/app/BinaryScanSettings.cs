@@ -33,7 +33,7 @@ namespace Pelmetra.MoteConfig.app
         {
             InitializeComponent();
 
-            // Firmware scan is selected by default every time this dialog is constructed.
+            // Firmware scan is selected at construction; each show selects the choice in force.
             radioButtonPrevious.Checked = false;
             radioButtonScan.Checked = true;
         }
@@ -143,12 +143,21 @@ namespace Pelmetra.MoteConfig.app
         }
 
         /// <summary>
-        /// Cancel hides the dialog without writing the choice back, but the radio buttons keep what
-        /// the user clicked.
+        /// Cancel hides the dialog without writing the choice back.
         /// </summary>
         private void button2_Click(object sender, System.EventArgs e)
         {
             this.Hide();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible)
+            {
+                radioButtonScan.Checked = theMainForm.Instance.ctrlMoteConfig1.MCConfig.loadScanSettings;
+                radioButtonPrevious.Checked = !radioButtonScan.Checked;
+            }
+            base.OnVisibleChanged(e);
         }
 
     }

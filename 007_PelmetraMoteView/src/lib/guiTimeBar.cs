@@ -470,9 +470,10 @@ namespace Pelmetra.MoteView.lib
 			spanIn	= m_endTime - m_firstTime;
 			spanTotal = m_lastTime - m_firstTime;
 			dInc = spanIn.TotalSeconds / spanTotal.TotalSeconds;
-			// This uses the full Minimum..Maximum range and is clamped, because setting Value
-			// outside it throws.
-			double scrollInc = dInc * (this.hScrollBar1.Maximum - this.hScrollBar1.Minimum);
+			// This uses hScrollBar1_Scroll's scale (the highest value a user can scroll to), so a
+			// position means the same time both ways; clamped, because setting Value outside
+			// Minimum..Maximum throws.
+			double scrollInc = dInc * (this.hScrollBar1.Maximum - this.hScrollBar1.LargeChange + hScrollBar1.SmallChange);
 
 			if (hScrollBar1.Minimum + (int)scrollInc >= hScrollBar1.Maximum)
 				hScrollBar1.Value = hScrollBar1.Maximum;
