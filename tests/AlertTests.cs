@@ -205,7 +205,8 @@ public class AlertTests : IDisposable
                 Click(mail, "OK");
             });
 
-            AlertActionFactory.GetAction("Send Alert Email").DoAction("");   // no text: no mail
+            AlertActionFactory.GetAction("Send Alert Email").DoAction("");
+            Assert.False(received.Wait(2000));   // no text: no mail
             AlertActionFactory.GetAction("Send Alert Email").DoAction("Node 7 temp value was 40");
             Assert.True(received.Wait(20000));
             server.Stop();
