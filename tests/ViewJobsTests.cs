@@ -147,23 +147,24 @@ public class ViewJobsTests : IDisposable
         App.Ui(() =>
         {
             Control bar = app.Controls.Find("guiTimeBar1", true).Single();
-            bar.GetType().GetMethod("hScrollBar1_Scroll", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(bar, new object[] { null, new ScrollEventArgs(ScrollEventType.EndScroll, 0) });
+            Action<ScrollEventType, int> scroll = (type, value) => bar.GetType().GetMethod("hScrollBar1_Scroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(bar, new object[] { null, new ScrollEventArgs(type, value) });
+            Button play = (Button)bar.Controls.Find("buttonPlay", true)[0];
+            scroll(ScrollEventType.EndScroll, 0);
             DateTime first = MVTime.FirstTime;
             Assert.Equal(first, MVTime.EndTime);
             FormTimeInterval.m_step = 600;
-            ((Button)bar.Controls.Find("buttonPlay", true)[0]).PerformClick();
+            play.PerformClick();
             Pump(() => MVTime.EndTime != first);
             ((Button)bar.Controls.Find("buttonPause", true)[0]).PerformClick();
+            FormTimeInterval.m_step = 60;
             Assert.Equal((first.AddSeconds(600), first.AddSeconds(600).AddHours(-1)), (MVTime.EndTime, MVTime.StartTime));
             // Play to the last reading, then one step back stays within the readings.
             FormTimeInterval.m_step = int.MaxValue;
-            ((Button)bar.Controls.Find("buttonPlay", true)[0]).PerformClick();
+            play.PerformClick();
             Pump(() => MVTime.EndTime == MVTime.LastTime);
             FormTimeInterval.m_step = 60;
-            var scroll = (HScrollBar)bar.Controls.Find("hScrollBar1", true)[0];
-            bar.GetType().GetMethod("hScrollBar1_Scroll", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(bar, new object[] { null, new ScrollEventArgs(ScrollEventType.SmallDecrement, scroll.Value - 1) });
+            scroll(ScrollEventType.SmallDecrement, ((HScrollBar)bar.Controls.Find("hScrollBar1", true)[0]).Value - 1);
             Assert.True(MVTime.EndTime < MVTime.LastTime);
         });
     }
