@@ -60,6 +60,7 @@ namespace GarveZa.Plugin.Scatterplot
             InitializeComponent();
             
             m_chart1.m_chartNum = 0;
+            dropTimer.Elapsed += new ElapsedEventHandler(elapse);
 
 
 
