@@ -182,7 +182,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_CWBindingStatusUpdated(_DCWButtonEvents_CWBindingStatusUpdatedEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     // Delegate Equals compares target and method, so a new delegate built from the
@@ -227,7 +227,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_CWBindingDataUpdated(_DCWButtonEvents_CWBindingDataUpdatedEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_CWBindingDataUpdatedDelegate != null && helper.m_CWBindingDataUpdatedDelegate.Equals(handler)) {
@@ -266,7 +266,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_ReadyStateChange(_DCWButtonEvents_ReadyStateChangeEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_ReadyStateChangeDelegate != null && helper.m_ReadyStateChangeDelegate.Equals(handler)) {
@@ -305,7 +305,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_MouseDown(_DCWButtonEvents_MouseDownEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_MouseDownDelegate != null && helper.m_MouseDownDelegate.Equals(handler)) {
@@ -344,7 +344,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_MouseUp(_DCWButtonEvents_MouseUpEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_MouseUpDelegate != null && helper.m_MouseUpDelegate.Equals(handler)) {
@@ -383,7 +383,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_MouseMove(_DCWButtonEvents_MouseMoveEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_MouseMoveDelegate != null && helper.m_MouseMoveDelegate.Equals(handler)) {
@@ -422,7 +422,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_KeyPress(_DCWButtonEvents_KeyPressEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_KeyPressDelegate != null && helper.m_KeyPressDelegate.Equals(handler)) {
@@ -461,7 +461,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_KeyUp(_DCWButtonEvents_KeyUpEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_KeyUpDelegate != null && helper.m_KeyUpDelegate.Equals(handler)) {
@@ -500,7 +500,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_KeyDown(_DCWButtonEvents_KeyDownEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_KeyDownDelegate != null && helper.m_KeyDownDelegate.Equals(handler)) {
@@ -539,7 +539,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_DblClick(_DCWButtonEvents_DblClickEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_DblClickDelegate != null && helper.m_DblClickDelegate.Equals(handler)) {
@@ -578,7 +578,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_Click(_DCWButtonEvents_ClickEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_ClickDelegate != null && helper.m_ClickDelegate.Equals(handler)) {
@@ -617,7 +617,7 @@ namespace CWUIControlsLib {
         /// </summary>
         public void remove_ValueChanged(_DCWButtonEvents_ValueChangedEventHandler handler) {
             lock (this) {
-                int cEventSinks = m_aEventSinkHelpers.Count;
+                int cEventSinks = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < cEventSinks; i++) {
                     _DCWButtonEvents_SinkHelper helper = (_DCWButtonEvents_SinkHelper)m_aEventSinkHelpers[i];
                     if (helper.m_ValueChangedDelegate != null && helper.m_ValueChangedDelegate.Equals(handler)) {
