@@ -238,7 +238,7 @@ namespace CWUIControlsLib
             {
                 // count is read before RemoveAt. The loop breaks right after its one removal, so
                 // the index shift caused by RemoveAt never affects it.
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -288,7 +288,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -331,7 +331,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -374,7 +374,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -418,7 +418,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -461,7 +461,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -504,7 +504,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -547,7 +547,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -590,7 +590,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -633,7 +633,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -676,7 +676,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -719,7 +719,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
@@ -762,7 +762,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                Int32 count = m_aEventSinkHelpers.Count;
+                Int32 count = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
                 for (int i = 0; i < count; i++)
                 {
                     _DCWKnobEvents_SinkHelper sinkHelper = ((_DCWKnobEvents_SinkHelper)(m_aEventSinkHelpers[i]));
