@@ -97,7 +97,7 @@ namespace CWUIControlsLib
                 // The count is taken before anything is removed, so it still includes the sink
                 // about to go. The break right after RemoveAt keeps the loop from reading indexes
                 // that shifted down.
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -182,7 +182,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -250,7 +250,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -318,7 +318,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -385,7 +385,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -452,7 +452,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -520,7 +520,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -586,7 +586,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -653,7 +653,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -720,7 +720,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -786,7 +786,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -853,7 +853,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -919,7 +919,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -986,7 +986,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1052,7 +1052,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1118,7 +1118,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1185,7 +1185,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1251,7 +1251,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1317,7 +1317,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1384,7 +1384,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1450,7 +1450,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1516,7 +1516,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1582,7 +1582,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1648,7 +1648,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1715,7 +1715,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1781,7 +1781,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1847,7 +1847,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
@@ -1914,7 +1914,7 @@ namespace CWUIControlsLib
         {
             lock (this)
             {
-                int iEventCount = m_aEventSinkHelpers.Count;
+                int iEventCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
                 for (int x = 0; x < iEventCount; x++)
                 {
                     _DCWGraphEvents_SinkHelper pSinkHelper = (_DCWGraphEvents_SinkHelper)m_aEventSinkHelpers[x];
