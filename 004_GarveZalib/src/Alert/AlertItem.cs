@@ -489,7 +489,7 @@ namespace GarveZa.lib.Alert
             {
                 IAlert alertitem = (IAlert) my_iter.Current;
 
-                if (alertitem.firstTime == true)
+                if (alertitem.firstTime == true && alertitem.Interval != null && alertitem.Duration != null)
                 {
                     // Seeding TimeCount one full interval in the past lets the first matching
                     // check fire at once; with now = 1000 and Every 10 Minutes, TimeCount is 400
