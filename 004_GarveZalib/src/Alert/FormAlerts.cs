@@ -458,7 +458,9 @@ namespace GarveZa.lib.Alert
 
 		private void AlertListView_SubItemEndEditing(object sender, SubItemEndEditingEventArgs e)
 		{
-			string value = e.Item.SubItems[4].Text;
+			IAlert stored = (IAlert)theAlertManager.GetInstance()[e.Item.SubItems[0].Text];
+			string value = (stored == null) ? e.Item.SubItems[4].Text
+				: (stored.Threshold.Equals(Double.NaN) ? "" : stored.Threshold.ToString("R"));
 			string unit;
 
 			SensorInfo sensor;
