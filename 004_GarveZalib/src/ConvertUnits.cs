@@ -1062,10 +1062,9 @@ namespace GarveZa.lib
             ..-125mv +125mv
             -500IN/H2O    500IN/H2O
              */
-            ushort converted = Convert.ToUInt16(((raw * 250 / 4096.0) - 125) / 10.0);
+            double converted = Math.Round(((raw * 250 / 4096.0) - 125) / 10.0);
             // The value is (raw * 250 / 4096 - 125) / 10, rounded. For example 2048 gives 0 and
-            // 4095 gives 12. A count of 1966 or less gives a value below -0.5, which
-            // Convert.ToUInt16 rejects with an OverflowException.
+            // 4095 gives 12. A count of 1966 or less gives a negative value, down to -12 at 0.
             return converted;
         }
 
