@@ -327,7 +327,9 @@ namespace GarveZa.lib.Data
       {
           try
           {
-            _queryThread.Abort();
+            Thread oldThread = _queryThread;
+            oldThread.Abort();
+            oldThread.Join();
             _queryThread = null;
           }
           catch  { }
