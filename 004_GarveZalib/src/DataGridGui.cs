@@ -27,6 +27,7 @@ namespace GarveZa.lib
     public System.Data.DataSet m_resultsRaw; //raw dirty data comming out of sql/xml
     private DataGridScroller m_dataGrid;
     public string m_sort = "Id";
+    private int m_printRow = 0;
     
     /// <summary>
     /// Required designer variable.
@@ -340,10 +341,17 @@ namespace GarveZa.lib
 
     public void ReInitialize()
     {
-      // Queued to the UI thread, so the merge runs after the styles below are built. Those styles
-      // come from m_results as it stood before the merge.
-      dataBind theDelegate = new dataBind(xmlDatabind);
+      // Queued to the UI thread, so the merge runs after the styles below are built. The styles
+      // are built again there after the merge, so new columns get a style too.
+      dataBind theDelegate = new dataBind(xmlDatabindAndStyle);
       m_dataGrid.BeginInvoke(theDelegate);
+      m_dataGrid.TableStyles.Clear();
+      m_dataGrid.TableStyles.Add(SetColumnStyles());
+    }
+
+    private void xmlDatabindAndStyle()
+    {
+      xmlDatabind();
       m_dataGrid.TableStyles.Clear();
       m_dataGrid.TableStyles.Add(SetColumnStyles());
     }
@@ -552,6 +560,8 @@ namespace GarveZa.lib
         int jcol = theinfo.Column;
         DataGridTableStyle theStyle = TheGrid.TableStyles[0];
         DataGridTextBoxColumn theColumn = (DataGridTextBoxColumn) (Object)theStyle.GridColumnStyles[theinfo.Column];
+        if (this.m_results == null)
+          return;
         // Compares a grid style index with a table column count. With 15 table columns, only style
         // indexes 1 to 11 open the unit menu, and "Id" at index 0 never does.
         int TotalNameCnt = this.m_results.Tables[0].Columns.Count-3;
@@ -730,7 +740,7 @@ namespace GarveZa.lib
       DataTable datatable1 = m_results.Tables[0];
       
       
-      int rownumber = 0;
+      int rownumber = m_printRow;
       // print the titles
       DrawHeader(ga,PageWidth,PageHeight,TopMargin);
       int page = 1;
@@ -750,7 +760,7 @@ namespace GarveZa.lib
         int columnwidth = (PageWidth - 50) / this.m_dataGrid.TableStyles[0].GridColumnStyles.Count;
         int iRowStart = rownumber;
         RectangleF r = new RectangleF(0,0,0,0);
-        // Every call starts from row 0, so a later page repeats the first rows.
+        // Each call continues from the row where the previous page stopped.
         for (iRep = iRowStart; iRep < datatable1.Rows.Count; iRep++)
         {
           DataRow viewrow = datatable1.Rows[iRep];
@@ -822,20 +832,23 @@ namespace GarveZa.lib
           rownumber++;
           // The limit uses page, which stays 1. With a height of 1100, margins of 100 + 100 and 18
           // units per row, it breaks after 51 rows (918 > 900).
-          if ((rownumber * (this.m_dataGrid.Font.SizeInPoints + k_vertLeeway)) > ((PageHeight * page)-(BottomMargin + TopMargin)))
+          if (((rownumber - iRowStart) * (this.m_dataGrid.Font.SizeInPoints + k_vertLeeway)) > ((PageHeight * page)-(BottomMargin + TopMargin)))
           {
             DrawHorizontalLines(ga,lines,PageWidth);
             DrawVerticalGridLines(ga,ThePen,columnwidth, TopMargin, bottom);
+            m_printRow = rownumber;
             return true;//table does not fit on one page
           }
         }
         DrawHorizontalLines(ga,lines,PageWidth);
         DrawVerticalGridLines(ga,ThePen,columnwidth, TopMargin, bottom);
+        m_printRow = 0;
         return false;//table fits all on one page
       }
       catch (Exception e)
       {
         theErrorLog.Msg(e);
+        m_printRow = 0;
         
       }
       return false;
