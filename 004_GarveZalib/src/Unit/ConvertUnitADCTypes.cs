@@ -204,9 +204,9 @@ namespace GarveZa.lib.Unit
             xml.Attributes.Append(atr);
 
             atr = doc.CreateAttribute("UnitName");
-            // Writes UnitName(), which depends on the current mode ("V", unitname or empty), and
-            // FromXml stores it back as unitname.
-            atr.InnerText = this.UnitName();
+            // Writes the stored unitname field whatever the current mode, and FromXml stores it
+            // back as unitname.
+            atr.InnerText = this.unitname;
             xml.Attributes.Append(atr);
 
             for (int i = 0; i < table.Length; i++)
@@ -328,7 +328,7 @@ namespace GarveZa.lib.Unit
             xml.Attributes.Append(atr);
 
             atr = doc.CreateAttribute("UnitName");
-            atr.InnerText = this.UnitName();
+            atr.InnerText = this.unitname;
             xml.Attributes.Append(atr);
 
             for (int i = 0; i < table.Length; i++)
