@@ -140,10 +140,9 @@ namespace GarveZa.lib.Unit
 			XmlAttribute att = doc.CreateAttribute("ConversionName");
 			att.InnerText = ConversionName;
 			ele.Attributes.Append(att);
-			// Writes UnitName() for the current shared unit type, so only ALL_SCALED saves
-			// unitname; ALL_STD saves V and ALL_RAW an empty string.
+			// Writes unitname whatever the current shared unit type is.
 			att = doc.CreateAttribute("UnitName");
-			att.InnerText = UnitName();
+			att.InnerText = unitname;
 			ele.Attributes.Append(att);
 
 			
@@ -247,7 +246,6 @@ namespace GarveZa.lib.Unit
 		{									
 			double raw = stdUnits;
 
-			System.Convert.ToUInt16(stdUnits);
 			switch (m_unitType)
 			{
 				
@@ -297,7 +295,7 @@ namespace GarveZa.lib.Unit
 			att.InnerText = ConversionName;
 			ele.Attributes.Append(att);
 			att = doc.CreateAttribute("UnitName");
-			att.InnerText = UnitName();
+			att.InnerText = unitname;
 			ele.Attributes.Append(att);
 			
 			for(int i = 0; i < table.Length; i++)
@@ -416,7 +414,7 @@ namespace GarveZa.lib.Unit
 			att.InnerText = ConversionName;
 			ele.Attributes.Append(att);
 			att = doc.CreateAttribute("UnitName");
-			att.InnerText = UnitName();
+			att.InnerText = unitname;
 			ele.Attributes.Append(att);
 
 			for(int i = 0; i < table.Length; i++)
