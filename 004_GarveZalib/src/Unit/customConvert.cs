@@ -157,6 +157,7 @@ namespace GarveZa.lib.Unit
 				foreach (String key in Sensorconv.Keys)
 				{
 					IXmlConvertable conv = (IXmlConvertable)Sensorconv[key];
+					if (conv == null) continue;
 
 					XmlElement ele = doc2.CreateElement("Mapping");
 					XmlElement ele2 = doc2.CreateElement("ConversionName");
@@ -284,7 +285,7 @@ namespace GarveZa.lib.Unit
 				array[cnt] = new String[2];
 				array[cnt][0] = key;
 				IXmlConvertable con = (IXmlConvertable)Sensorconv[key];
-				array[cnt][1] = con.ConversionName;
+				array[cnt][1] = (con == null) ? null : con.ConversionName;
 				cnt++;
 			}
 			return array;
