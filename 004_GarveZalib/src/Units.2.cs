@@ -785,7 +785,7 @@ namespace GarveZa.lib
          */
         public static DataSet Convert2Std(DataSet dSet)
         {
-            // Converts to standard units by switching the eleven unit settings below to ALL_STD
+            // Converts to standard units by switching the twelve unit settings below to ALL_STD
             // for one ConvertDataSet call, then restoring them. Other settings (quality, path
             // cost, packets, power sum, battery) keep their current values during the call. The
             // settings are static, so other code converting at the same time sees ALL_STD.
@@ -801,6 +801,7 @@ namespace GarveZa.lib
             UnitType echo10Type = Echo10Type;
             UnitType accelType = AccelType;
             UnitType lightType = LightType;
+            UnitType lightcType = LightCType;
             VoltageType = UnitType.ALL_STD;
             TempType = UnitType.ALL_STD;
             SpeedType = UnitType.ALL_STD;
@@ -812,6 +813,7 @@ namespace GarveZa.lib
             Echo10Type = UnitType.ALL_STD;
             AccelType = UnitType.ALL_STD;
             LightType = UnitType.ALL_STD;
+            LightCType = UnitType.ALL_STD;
             retSet = ConvertDataSet(dSet);
             VoltageType = voltType;
             TempType = tempType;
@@ -824,6 +826,7 @@ namespace GarveZa.lib
             Echo10Type = echo10Type;
             AccelType = accelType;
             LightType = lightType;
+            LightCType = lightcType;
             return retSet;
         }
         
