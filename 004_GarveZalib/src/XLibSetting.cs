@@ -88,6 +88,7 @@ namespace GarveZa.lib
                 // reaches the closing key element.
                 while (settingsReader.Name != key)
                 {
+                    if (m_list.Count == 0) settingsReader.Skip();
                     foreach (ISettings li in m_list)
                     {
                         // The type comes from the current value, so each Settings must be non-null
@@ -120,7 +121,7 @@ namespace GarveZa.lib
             XmlTextWriter settingsWriter = null;
             try
             {
-                settingsWriter = new XmlTextWriter(m_fileName, new System.Text.ASCIIEncoding());
+                settingsWriter = new XmlTextWriter(m_fileName, new System.Text.UTF8Encoding(false));
                 settingsWriter.Formatting = Formatting.Indented;
                 settingsWriter.WriteStartElement(key);
                 foreach (ISettings li in m_list)
