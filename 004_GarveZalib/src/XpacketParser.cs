@@ -154,9 +154,9 @@ namespace GarveZa.lib
             }
             catch (Exception e)
             {
-                // After an exception the dataset built so far is still returned, possibly without
-                // its row or with missing values.
+                // After an exception the partly built dataset is discarded and null is returned.
                 theErrorLog.Msg(e); 
+                return null;
             }
 
             return dataset;
