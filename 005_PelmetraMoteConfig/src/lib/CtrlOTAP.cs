@@ -1046,7 +1046,16 @@ namespace Pelmetra.MoteConfig.lib
 			if (childNode != null)
 			{
 				// Moving the existing node carries its whole subtree and its colour to the new
-				// parent.
+				// parent. A parent inside that subtree is first lifted under root "0".
+				for(TreeNode p=parentNode; p!=null; p=p.Parent)
+				{
+					if(p==childNode)
+					{
+						parentNode.Remove();
+						TreeViewTopology.Nodes[0].Nodes.Add(parentNode);
+						break;
+					}
+				}
 				childNode.Remove();
 				parentNode.Nodes.Add(childNode);
 				if(parentNode.IsExpanded) parentNode.ExpandAll();
@@ -1167,10 +1176,9 @@ namespace Pelmetra.MoteConfig.lib
 							{
 								// A range expands inclusively, so "4-7" gives " 4 5 6 7". A
 								// reversed range such as "7-4" adds nothing. A part with more than
-								// one '-' is skipped. Non-numeric text makes Convert.ToInt32
-								// throw.
-								int index1=System.Convert.ToInt32(nodeselrange[0]);
-								int index2=System.Convert.ToInt32(nodeselrange[1]);
+								// one '-' is skipped, and so is a part with a non-numeric end.
+								int index1, index2;
+								if(Int32.TryParse(nodeselrange[0], out index1) && Int32.TryParse(nodeselrange[1], out index2))
 								for(int i=index1;i<=index2;i++)
 								{
 									retVal+=" " + i.ToString();
