@@ -184,6 +184,7 @@ namespace GarveZa.lib {
         m_results = null;
         CurrentResults = null;
         m_resultsRaw = null;
+        m_updating = false;
         return;
       }
       // Handed to the UI thread through this field; healthUpdateFinish reads it.
@@ -195,11 +196,12 @@ namespace GarveZa.lib {
       try {
         ThreadedCall	t = new ThreadedCall(this.healthUpdateFinish);
         // BeginInvoke moves the grid update onto the UI thread. It throws
-        // InvalidOperationException when the control has no window handle yet, and then the update
-        // runs on this thread.
+        // InvalidOperationException when the control has no window handle yet, and then only the
+        // results are stored and the throttle is released.
         BeginInvoke(t);
       } catch (InvalidOperationException) {
-		    healthUpdateFinish();
+        CurrentResults = Units.ConvertDataSet(m_resultsRaw);
+        m_updating = false;
       } catch (Exception e) {
         theErrorLog.Msg(e);
       }
