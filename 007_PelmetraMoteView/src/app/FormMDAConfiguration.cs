@@ -1632,19 +1632,19 @@ namespace Pelmetra.MoteView.app
 			switch(boardName)
 			{
 				case "MDA 100":				
-					tabMDA100.Select();
+					tabMDA.SelectedTab = tabMDA100;
 					break;
 				case "MDA 300":				
-					tabMDA300.Select();
+					tabMDA.SelectedTab = tabMDA300;
 					break;
 				case "MDA 320":
-					tabMDA320.Select();
+					tabMDA.SelectedTab = tabMDA320;
 					break;
 				case "MDA 325":
-					tabMDA325.Select();
+					tabMDA.SelectedTab = tabMDA325;
 					break;
 				case "MDA 500":
-					tabMDA500.Select();
+					tabMDA.SelectedTab = tabMDA500;
 					break;
 				default:
 					break;
@@ -2056,7 +2056,7 @@ namespace Pelmetra.MoteView.app
 				case "cmbMDA100adc6":
 					// The same check applies to every MDA 100 channel. Validity depends on the
 					// conversion chosen, not on the channel it is mapped to.
-					if (!MDA100CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
+					if (sBox.SelectedItem == null || !MDA100CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
 					{
 						errorString = "The selected conversion is not valid.\r\nModify the conversion parameters or select a new conversion ";
 						// e is non-null only when the box's own Validating event fires. Cancelling
@@ -2073,7 +2073,7 @@ namespace Pelmetra.MoteView.app
 				case "cmbMDA300P_adc1": 
 				case "cmbMDA300P_adc2":
 				case "cmbMDA300P_adc3":
-					if (!MDA300CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
+					if (sBox.SelectedItem == null || !MDA300CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
 					{
 						errorString = "The selected conversion is not valid.\r\nModify the conversion parameters or select a new conversion ";
 						if ( e != null )
@@ -2085,7 +2085,7 @@ namespace Pelmetra.MoteView.app
 				case "cmbMDA320adc1":
 				case "cmbMDA320adc2":
 				case "cmbMDA320adc3":
-					if (!MDA320CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
+					if (sBox.SelectedItem == null || !MDA320CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
 					{
 						errorString = "The selected conversion is not valid.\r\nModify the conversion parameters or select a new conversion ";
 						if ( e != null )
@@ -2097,7 +2097,7 @@ namespace Pelmetra.MoteView.app
 				case "cmbMDA325adc1":
 				case "cmbMDA325adc2":
 				case "cmbMDA325adc3":
-					if (!MDA325CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
+					if (sBox.SelectedItem == null || !MDA325CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
 					{
 						errorString = "The selected conversion is not valid.\r\nModify the conversion parameters or select a new conversion ";
 						if ( e != null )
@@ -2111,7 +2111,7 @@ namespace Pelmetra.MoteView.app
 				case "cmbMDA500adc5":
 				case "cmbMDA500adc6":
 				case "cmbMDA500adc7":
-					if (!MDA500CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
+					if (sBox.SelectedItem == null || !MDA500CustomConvert.Instance.ConversionValid(sBox.SelectedItem.ToString()))
 					{
 						errorString = "The selected conversion is not valid.\r\nModify the conversion parameters or select a new conversion ";
 						if ( e != null )
