@@ -758,6 +758,7 @@ namespace Pelmetra.MoteView.app
 							case "p_adc0":
 							case "p_adc1":
 							case "p_adc2":
+							case "p_adc3":
 								this.numRawValue.NumericPrecision = 7;
 								this.numRawValue.NumericScaleOnFocus = 6;
 								this.numRawValue.NumericScaleOnLostFocus = 6;
