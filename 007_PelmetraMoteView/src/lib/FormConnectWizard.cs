@@ -27,6 +27,7 @@ namespace Pelmetra.MoteView.lib
         DbConfigInfo _config   = new DbConfigInfo();	// running configuration
 		DbConfigInfo _configNew= new DbConfigInfo();	// Next configuration to take effect
         ConfigFile _configFile = new ConfigFile("XServeConnect.xml");
+		bool _dbConnected = false;	// set by the last ConnectDb call
 
 		enum WizardMode
 		{
@@ -1409,9 +1410,10 @@ namespace Pelmetra.MoteView.lib
 
 		private void btnAddDb_Click(object sender, System.EventArgs e)
 		{
-			// The dialog is not cleared first and its result is not checked. Whatever its fields
-			// hold afterwards is added, even on cancel.
-			_formConnectDb.ShowDialog(this);
+			// The dialog is not cleared first, so it opens with whatever its fields last held.
+			// A cancelled dialog adds nothing.
+			if (_formConnectDb.ShowDialog(this) != DialogResult.OK)
+				return;
 
 			DbConfigInfo config = new DbConfigInfo();
 			ConfigGetUI(ref config);
@@ -1428,9 +1430,10 @@ namespace Pelmetra.MoteView.lib
 			DbConfigInfo  cfg = (DbConfigInfo)item.Settings;
 			ConfigSetUI(cfg);
 
-			_formConnectDb.ShowDialog(this);
+			if (_formConnectDb.ShowDialog(this) != DialogResult.OK)
+				return;
 
-			// This writes into the node's own settings object whatever the dialog result was.
+			// This writes into the node's own settings object.
 			ConfigGetUI(ref cfg);
 			item.Text = cfg.DbServer;
 			ConfigSetLabels(cfg);
@@ -1596,8 +1599,8 @@ namespace Pelmetra.MoteView.lib
 			{
 				// Ping the server so the Connection.Open is not delayed for 30 second timeout.
 				XSocketBase ping = new XSocketBase();
-				// An empty or non-numeric port makes int.Parse throw. The bare catch then returns
-				// false without showing the error dialog.
+				// An empty or non-numeric port makes int.Parse throw. The catch then shows the
+				// error dialog and returns false.
 				int port = int.Parse(cfg.DbPort);
 				if (!ping.Open(cfg.DbServer, port)) 
 				{
@@ -1613,8 +1616,10 @@ namespace Pelmetra.MoteView.lib
 					return false;
 				}
 			}
-			catch
+			catch(Exception ex)
 			{
+				theErrorLog.Msg(ex);
+				DbConnectError();
 				return false;
 			}
 			return true;
@@ -1752,6 +1757,7 @@ namespace Pelmetra.MoteView.lib
 
 		public void ConnectDb()
 		{
+			_dbConnected = false;
 			DbConfigInfo cfg = _configNew = new DbConfigInfo(); // setup next configuration
 			ConfigSaveAll(ref cfg);								// Sets _configNew
 			if (!DbCheckConnect(cfg))
@@ -1772,6 +1778,7 @@ namespace Pelmetra.MoteView.lib
 			Pelmetra.MoteView.app.theMainForm.Instance.Reconnect();
 			Pelmetra.MoteView.app.theMainForm.Instance.NodeListUpdate();
 
+			_dbConnected = true;
 			theStatusBar.add_status(2, "Database: "+cfg.DbServer + ", " + cfg.DbTable);
 
 			if (NotifyDatabaseChange != null)
@@ -1789,9 +1796,11 @@ namespace Pelmetra.MoteView.lib
 		/// </summary>
 		public void btnDone_Click(object sender, System.EventArgs e)
 		{
-			// The remaining steps run whether or not ConnectDb returned early, and ConfigTreeSave
+			// The remaining steps run only when ConnectDb succeeded, and ConfigTreeSave
 			// builds _configNew again from the current UI before it is promoted to _config.
 			ConnectDb();
+			if (!_dbConnected)
+				return;
 			ConfigTreeSave();
 			this.Visible = false;
 
