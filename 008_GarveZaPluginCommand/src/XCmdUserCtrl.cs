@@ -1362,7 +1362,7 @@ namespace GarveZa.Plugin.Command
                 catch (Exception ex)
                 {
                     theErrorLog.Msg(ex);
-                    this.CommandSleep(sender, 0, false, false);
+                    this.CommandSleep(sender, 0, false, true);
                 }
 
             }
