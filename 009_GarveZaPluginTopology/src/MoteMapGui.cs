@@ -61,6 +61,7 @@ namespace GarveZa.Plugin.Topology
 			// Registers this control with the config file; ConfigTreeSave clears and re-adds it
 			// before each save.
 			m_configFile.Add(this);
+			dropTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.elapse);
 		}
 
 		public object Settings
