@@ -200,6 +200,7 @@ namespace GarveZa.Plugin.Topology
 
 								DrawGradient(imgdc);							
 		
+								imgdc.Dispose();
 								// Masking applies only to the 3D style.
 								if(m_drawIsobarstyle == 3) DrawChangedRadius(m_img);
 								
@@ -903,6 +904,7 @@ namespace GarveZa.Plugin.Topology
 								g.FillPath(pB, roundRectRgnTo);
 
 								pB.Dispose();
+								roundRectRgnTo.Dispose();
 							
 							}
 							catch(Exception ee)
@@ -1475,6 +1477,8 @@ namespace GarveZa.Plugin.Topology
                             Region region = new Region(y);
                             //combine
                             m_sumOfRegion.Union(region);
+                            region.Dispose();
+                            y.Dispose();
                         }
                     }
                 }
