@@ -85,7 +85,7 @@ namespace CTLISTLib
                 int helperIdx;
                 // The count is read before RemoveAt and is not updated during the loop. This is
                 // safe only because the loop breaks right after removing an item.
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -158,7 +158,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -212,7 +212,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -267,7 +267,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -322,7 +322,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -376,7 +376,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -430,7 +430,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -484,7 +484,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -538,7 +538,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -592,7 +592,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -646,7 +646,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -700,7 +700,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -754,7 +754,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -808,7 +808,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -862,7 +862,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -916,7 +916,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -970,7 +970,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1024,7 +1024,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1078,7 +1078,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1132,7 +1132,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1186,7 +1186,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1240,7 +1240,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1294,7 +1294,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1348,7 +1348,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
@@ -1402,7 +1402,7 @@ namespace CTLISTLib
             lock(this)
             {
                 int helperIdx;
-                int nHelpers = m_aEventSinkHelpers.Count;
+                int nHelpers = (null == m_aEventSinkHelpers) ? 0 : m_aEventSinkHelpers.Count;
 
                 for(helperIdx=0; helperIdx < nHelpers; helperIdx++)
                 {
