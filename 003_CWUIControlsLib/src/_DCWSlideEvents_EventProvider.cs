@@ -199,7 +199,7 @@ namespace CWUIControlsLib
 				int intIndex = 0;
 				// The count is read once before the loop. The break right after RemoveAt means the
 				// loop never walks the shortened list.
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					// Delegate Equals compares target and method, so a new delegate built from the
@@ -243,7 +243,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_CWBindingDataUpdatedDelegate != null && tmp.m_CWBindingDataUpdatedDelegate.Equals (handler)) {
@@ -281,7 +281,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_PointerValueCommittedDelegate != null && tmp.m_PointerValueCommittedDelegate.Equals (handler)) {
@@ -319,7 +319,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_MouseUpDelegate != null && tmp.m_MouseUpDelegate.Equals (handler)) {
@@ -357,7 +357,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_MouseMoveDelegate != null && tmp.m_MouseMoveDelegate.Equals (handler)) {
@@ -395,7 +395,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_MouseDownDelegate != null && tmp.m_MouseDownDelegate.Equals (handler)) {
@@ -433,7 +433,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_KeyUpDelegate != null && tmp.m_KeyUpDelegate.Equals (handler)) {
@@ -471,7 +471,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_KeyPressDelegate != null && tmp.m_KeyPressDelegate.Equals (handler)) {
@@ -509,7 +509,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_ReadyStateChangeDelegate != null && tmp.m_ReadyStateChangeDelegate.Equals (handler)) {
@@ -547,7 +547,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_KeyDownDelegate != null && tmp.m_KeyDownDelegate.Equals (handler)) {
@@ -585,7 +585,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_DblClickDelegate != null && tmp.m_DblClickDelegate.Equals (handler)) {
@@ -623,7 +623,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_ClickDelegate != null && tmp.m_ClickDelegate.Equals (handler)) {
@@ -661,7 +661,7 @@ namespace CWUIControlsLib
 		{
 			lock (this) {
 				int intIndex = 0;
-				int intCount = m_aEventSinkHelpers.Count;
+				int intCount = (m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count;
 				while (intIndex < intCount) {
 					_DCWSlideEvents_SinkHelper tmp = (_DCWSlideEvents_SinkHelper) m_aEventSinkHelpers[intIndex];
 					if (tmp.m_PointerValueChangedDelegate != null && tmp.m_PointerValueChangedDelegate.Equals (handler)) {
