@@ -53,6 +53,7 @@ namespace GarveZa.Plugin.Graph.NI
 			m_chart1.m_chartNum = 0;
 			m_chart2.m_chartNum = 1;
 			m_chart3.m_chartNum = 2;
+			dropTimer.Elapsed += new System.Timers.ElapsedEventHandler(elapse);
 
 			m_config = new ConfigInfoPluginChart();
 			m_configFile = new ConfigFile("PluginChartConfig.xml");
