@@ -175,10 +175,10 @@ public class MoteConfigTests
         Assert.EndsWith("Wrong firmware file. Please select a correct firmware.", Text(c, "MoteUtilMessage"));
     }
 
-    static void Packet(object otap, string node, bool golden)
+    static void Packet(object otap, string node, bool golden, string parent = "0")
     {
         string x = "<MotePacket>";
-        foreach (var (n, v) in new[] { ("amtype", "11"), ("nodeid", node), ("parent", "0"), ("voltage", "3000"), ("rsvp_app_type", golden ? "224" : "0") })
+        foreach (var (n, v) in new[] { ("amtype", "11"), ("nodeid", node), ("parent", parent), ("voltage", "3000"), ("rsvp_app_type", golden ? "224" : "0") })
             x += $"<ParsedDataElement><Name>{n}</Name><ConvertedValue>{v}</ConvertedValue></ParsedDataElement>";
         byte[] b = Encoding.ASCII.GetBytes(x + "</MotePacket>");
         Do(() => { IntPtr h = ((Control)otap).Handle; });
@@ -238,7 +238,13 @@ public class MoteConfigTests
         Click(o, "btnQuery_Click");
         Do(() => Node(o, "8").Checked = false);
         Assert.Contains("Node 8 is not prepared.", Text(o, "OTAPMsgBox"));
-        Do(() => ((TextBox)F(o, "txtSelectedNodes")).Text = "1,4-6,9-7");
+        Do(() => ((TextBox)F(o, "txtSelectedNodes")).Text = "1,4-6,9-7,2-x");
         Assert.Equal(" 1 4 5 6", Call(o, "getNodeSelection"));
+        // Node 8 moves under its own child 9: 9 is first lifted under the root, so neither is lost.
+        Packet(o, "9", false, "8");
+        Wait(() => Node(o, "9")?.Parent?.Text == "8");
+        Packet(o, "8", false, "9");
+        Wait(() => Node(o, "8")?.Parent?.Text == "9");
+        Assert.Equal("0", Node(o, "9").Parent.Text);
     }
 }
