@@ -212,6 +212,30 @@ public class ViewJobsTests : IDisposable
     }
 
     [Fact]
+    public void PrintingADataTabLongerThanOnePageEndsAfterTheSecondPage()
+    {
+        App.Ui(() =>
+        {
+            Sql("INSERT INTO mda100_results (nodeid, result_time, voltage, temp) SELECT n, " + At(-1) + ", 400, 500 FROM generate_series(62101, 62160) n");
+            try
+            {
+                app.ForceRefresh();
+                Pump(() => app.NodeData.Rows.Count >= 62);
+                int pages = 1;
+                using (var page = new System.Drawing.Bitmap(850, 1100))
+                using (var g = System.Drawing.Graphics.FromImage(page))
+                    while (app.dataGridGui1.Output(g, 850, 1100, 100, 100) && pages < 5)
+                        pages++;
+                Assert.Equal(2, pages);
+            }
+            finally
+            {
+                Sql("DELETE FROM mda100_results WHERE nodeid BETWEEN 62101 AND 62160");
+            }
+        });
+    }
+
+    [Fact]
     public void AnEmptyTableOpensAnEmptyWindow()
     {
         App.Ui(() =>
