@@ -310,6 +310,21 @@ public class ViewJobsTests : IDisposable
                 DataRow row = Row(health.m_results.Tables[0], 62001);
                 Assert.Equal((T.AddMinutes(-5), value), ((DateTime)row["Time"], (double)row["quality_tx"]));
             }
+            // A query that fails releases the 250 ms throttle, so the next live update still runs.
+            Sql("ALTER TABLE node_health RENAME TO node_health_away");
+            try
+            {
+                health.m_results = null;
+                health.ForceRefresh();
+                Pump(() => !(bool)typeof(HealthGridGui).GetField("m_updating", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(health));
+            }
+            finally
+            {
+                Sql("ALTER TABLE node_health_away RENAME TO node_health");
+            }
+            health.LiveUpdate();
+            Pump(() => health.m_results != null);
+            Assert.NotNull(health.m_results);
         });
     }
 }
