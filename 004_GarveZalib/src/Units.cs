@@ -1,673 +1,1349 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
+using System.Data;
+
+using GarveZa.lib.Unit;
 
 namespace GarveZa.lib
 {
-    #region Units
-
-    public class IConvertUnits
-    {
-        public string m_sensor;
-
-        /** Converts a row's m_sensor from raw bits into a double; */
-        public virtual double ConvertRow(DataRow row)
-        {
-            // ALL_RAW skips both stages and returns the column value as stored. Otherwise the
-            // value goes raw to standard, then standard to display units.
-            if (ConvertTo() == UnitType.ALL_RAW)
-                return Convert.ToUInt16( row[m_sensor] );
-            else
-                return ConvertEng( ConvertRaw( row ) );
-        }
-
-
-        /** Converts the raw bits to std units; This function is
-         * overriden in the derived classes; The default function,
-         * simply does casting from uint16 to double; */
-        public virtual double ConvertRaw(UInt16 raw)
-        {
-            return raw;
-        }
-        /** Converts a row's sensor from raw unsigned 16 bit integer
-         * into a scalled value, which could be temp, pressure, humidity */
-        public virtual double ConvertRaw(DataRow row)
-        {
-            // Any failure, such as a missing column, DBNull or a value above 65535, is logged and
-            // yields -999.99 instead of an exception.
-            try {
-              	// These two columns are read as 32-bit and bypass ConvertRaw(UInt16), so overrides
-              	// do not apply to them.
-              	if (m_sensor == "latitudeminutes" || m_sensor == "longitudeminute") {
-                    return Convert.ToUInt32( row[m_sensor] );
- 		}
-                UInt16 raw = Convert.ToUInt16(row[m_sensor]);
-                return ConvertRaw(raw);
-            }
-            catch(Exception e){
-                theErrorLog.Msg(e);
-                return -999.99;
-            }
-        }
-
-        /** Converts a std value into a engineering value, can be overriden
-         * in the derived class, as necessary */
-        public virtual double ConvertEng(double stdUnits)
-        {
-            return stdUnits;
-        }
-        /** Converts to a standard unit, this is needed for limits */
-        public virtual double ConvertEng2Std(double eng)
-        {
-            return eng;
-        }
-
-        /** Return the units name for the menuitem; */
-        public virtual string UnitName()
-        {
-            return "";
-        }
-        /** Returns the specific unit for the type */
-        public virtual UnitType ConvertTo()
-        {
-            return UnitType.ALL_STD;
-        }
-        /** A new MenuItem that will contain all
-         * the listings of possible values for pressure */
-        public virtual MenuItem UnitMenu()
-        {
-            return null;
-        }
-    }
-
-    public class IConvertUnitsU32 : IConvertUnits
-    {
-        /** Converts the raw bits to std units; This function is
-        * overriden in the derived classes; The default function,
-        * simply does casting from uint32 to double; */
-        public virtual double ConvertRaw(UInt32 raw)
-        {
-            return raw;
-        }        
-        /** Converts a row's m_sensor from raw bits into a double; */
-        public override double ConvertRow(DataRow row)
-        {
-            if (ConvertTo() == UnitType.ALL_RAW)
-            {
-                return Convert.ToUInt32(row[m_sensor]);
-            }
-            else
-            {
-                return ConvertEng(ConvertRaw(row));
-            }
-        }
-
-        /** Converts a row's sensor from raw unsigned 32 bit integer
-         * into a scalled value, which could be temp, pressure, humidity */
-        public override double ConvertRaw(DataRow row)
-        {
-            try
-            {
-                UInt32 raw = Convert.ToUInt32(row[m_sensor]);
-                return ConvertRaw(raw);
-            }
-            catch (Exception e)
-            {
-                theErrorLog.Msg(e);
-                return -999.99;
-            }
-        }
-    }
-
-    #region IConvertTemperature
-    public class IConvertTemperature : IConvertUnits
-    {
+	/// <summary>
+	/// Summary description for Units.
+	/// </summary>
+	public class Units
+	{
         /// <summary>
-        /// This is static, so one setting governs every temperature converter, including the
-        /// subclasses below.
+        /// The Get/Set properties below store nothing here. Each one forwards to a static field on
+        /// a converter class, so setting one changes the unit or menu for every converter of that
+        /// kind in the process.
         /// </summary>
-        public static UnitType m_unitType = UnitType.TEMP_C;
-        public static MenuItem m_unitMenu = null;
-
-        public override MenuItem UnitMenu()
+        private static bool m_SurgeCompressed = false;
+        public static bool SurgeCompressed { get { return m_SurgeCompressed; } set { m_SurgeCompressed = value; } }
+		#region Get/Set
+        public static UnitType TempType
         {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-
-        public override string UnitName()
-        {
-            switch( m_unitType )
+            get
             {
-                // ALL_STD is reported as Celsius, the standard unit.
-                case UnitType.ALL_STD: case UnitType.TEMP_C: return "C";
-                case UnitType.TEMP_F: return "F";
-                case UnitType.TEMP_K: return "K";
-                default: return "";
+                return IConvertTemperature.m_unitType;
             }
-        }
-
-        public override double ConvertEng(double stdUnits)
-        {
-            double rt = stdUnits;
-
-            switch(m_unitType)
+            set
             {
-                // 25 C gives 77 F or 298 K, since Kelvin uses an offset of 273.0. Other unit types
-                // pass the value through.
-                case UnitType.TEMP_F: rt = 1.8 * stdUnits + 32.0; break;
-                case UnitType.TEMP_K: rt = 273.0 + stdUnits; break;
+                IConvertTemperature.m_unitType = value;
             }
-            return rt;
         }
-
-        public override double ConvertEng2Std(double eng)
-        {
-            double rt = eng;
-
-            switch(m_unitType)
+		public static UnitType PressType
+		{
+			get
+			{
+                    return IConvertPressure.m_unitType;
+			}
+			set
+			{
+                IConvertPressure.m_unitType = value;
+			}
+		}
+        public static UnitType AccelType 
+        { 
+            get 
             {
-                // Inverse of ConvertEng: 77 F gives 25 C.
-                case UnitType.TEMP_F: rt = (eng - 32.0) * 5.0 / 9.0; break;
-                case UnitType.TEMP_K: rt = eng - 273.0; break;
-            }
-            return rt;
-        }
-    }
-    #endregion
-
-    #region IConvertPressure
-    public class IConvertPressure : IConvertUnits
-    {
-        public static UnitType m_unitType = UnitType.PRESS_MBAR;
-        public static MenuItem m_unitMenu = null;
-
-        public override MenuItem UnitMenu()
-        {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-        public override string UnitName()
-        {
-            switch( m_unitType )
-            { case UnitType.PRESS_ATM: return "atm";
-              case UnitType.ALL_STD: case UnitType.PRESS_MBAR: return "mbar";
-              case UnitType.PRESS_PA: return "Pa";
-              case UnitType.PRESS_TORR: return "torr";
-              case UnitType.PRESS_PSI: return "psi";
-              default: return "";
-            }
-        }
-
-        /// <summary>
-        /// The standard unit is mbar. 1013.25 mbar gives 1.0 atm, 101325 Pa, 760.0 torr or 14.70
-        /// psi.
-        /// </summary>
-        public override double ConvertEng(double stdUnits)
-        {
-            double rt = stdUnits;
-            switch(m_unitType)
-            { case UnitType.PRESS_ATM:  rt = stdUnits * 0.000986923; break;
-              case UnitType.PRESS_PA:   rt = stdUnits * 100.0; break;
-              case UnitType.PRESS_TORR: rt = stdUnits * 0.75006; break;
-              case UnitType.PRESS_PSI:  rt = stdUnits * 0.0145038; break;
-            }
-            return rt;
-        }
-
-        public override double ConvertEng2Std(double eng)
-        {
-            double rt = eng;
-            switch(m_unitType)
-            { case UnitType.PRESS_ATM:  rt = eng / 0.000986923; break;
-              case UnitType.PRESS_PA:   rt = eng / 100.0; break;
-              case UnitType.PRESS_TORR: rt = eng / 0.75006; break;
-              case UnitType.PRESS_PSI:  rt = eng / 0.0145038; break;
-            }
-            return rt;
-        }
-    }
-    #endregion
-
-    #region IConvertAcceleration
-    public class IConvertAcceleration : IConvertUnits
-    {
-        public static UnitType m_unitType = UnitType.ACCEL_G;
-        public static MenuItem m_unitMenu = null;
-
-        public override MenuItem UnitMenu()
-        {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-        public override string UnitName()
-        {
-            switch( m_unitType )
-            {  case UnitType.ALL_STD: case UnitType.ACCEL_G: return "g";
-               case UnitType.ACCEL_MPS2: return "m/s^2";
-               default: return "";
-            }
-        }
-
-        public override double ConvertRaw(UInt16 raw)
-        {
-            // Maps raw 400..500 linearly onto -1..+1 g. num is 50, so 450 gives 0, 500 gives 1 and
-            // 400 gives -1. Values outside the range are not clamped.
-            const UInt16 start = 0x0190; // 400
-            const UInt16 end   = 0x01F4; // 500
-            double        num   = (end - start)/2;
-            double        dif   = 1.0 - (end - raw)/num;
-            return(dif);
-        }
-
-        public override double ConvertEng(double stdUnits)
-        {
-            double rt = stdUnits;
-            switch(m_unitType)
-            { case UnitType.ACCEL_MPS2: rt = stdUnits * 9.8f; break;
-            }
-            return rt;
-        }
-
-        public override double ConvertEng2Std(double eng)
-        {
-            double rt = eng;
-            switch(m_unitType)
-            { case UnitType.ACCEL_MPS2: rt = eng / 9.8f; break;
-            }
-            return rt;
-        }
-    }
-    #endregion
-
-    #region ConvertADCSingle
-    public class ConvertADCSingle : IConvertUnits
-    {
-        public override double ConvertRaw(UInt16 raw)
-        {
-            // Scaling depends on the globally selected board table, not on this instance. For
-            // MDA320, raw 8192 gives 312.5.
-            if( MVTable.m_selectedTable == MVTableType.T_MDA320 )
-            { return (625.0 * raw / 16384.0); //0 to 625 mv
-            }
-            // Half the divisor of MDA320: raw 4096 gives 312.5.
-            if( MVTable.m_selectedTable == MVTableType.T_XBWDA325 )
-            { return (625.0 * raw / 8192.0); //0 to 625 mv
-            }
-            // Raw 2048 gives (2048*250/4096 - 125)/10 = 0.
-            if( MVTable.m_selectedTable == MVTableType.T_MDA300P )
-            { double temp = raw;
-              return Convert.ToDouble(((temp * 250)/4096 - 125)/10);
-            }
-            else // MICA2, MICAz
-            { return (raw * 2500.0 / 4096.0);
-            }
-        }
-        public override double ConvertRow(DataRow row)
-        {
-            // On these boards the value is scaled by the "voltage" column, and both ConvertRaw and
-            // ConvertEng are bypassed, also in subclasses such as ConvertEcho10. Errors are not
-            // caught here.
-            if( MVTable.m_selectedTable == MVTableType.T_XBWDA100 ||
-                MVTable.m_selectedTable == MVTableType.T_MTS410 ||
-                MVTable.m_selectedTable == MVTableType.T_MTS101 )
+                    return IConvertAcceleration.m_unitType; 
+            } 
+            set 
             { 
-                if(ConvertTo() == UnitType.ALL_RAW)
-                {
-                    return Convert.ToUInt16(row[m_sensor]);
-                }
-                else
-                { 
-                    // A voltage of 512 gives volts 2446, so a sensor reading of 1023 returns 2446.
-                    // A voltage of 0 gives infinity, since this is double division.
-                    double volts = 1223.0*1024/Convert.ToUInt16(row["voltage"]);
-                    return  Convert.ToUInt16(row[m_sensor])*volts/1023;
-                }
-            }
-            if( MVTable.m_selectedTable == MVTableType.T_MDA500 )
-            { 
-                if(ConvertTo() == UnitType.ALL_RAW)
-                {
-                    return Convert.ToUInt16(row[m_sensor]);
-                }
-                else
-                {
-                    // A voltage of 500 gives volts 2502.2.
-                    double volts =  1251100.0/Convert.ToUInt16(row["voltage"]);
-                    return  Convert.ToUInt16(row[m_sensor])*volts/1023;
-                }
-            }
-            return( base.ConvertRow(row) );
+                IConvertAcceleration.m_unitType = value; 
+            } 
         }
-        public override string UnitName()
+		public static UnitType MagnetometerType
+		{
+			get
+			{
+                return ConvertMagnetometer.m_unitType;
+			}
+			set
+			{
+                ConvertMagnetometer.m_unitType = value;
+			}
+		}
+        public static UnitType Echo20Type
         {
-            // Always "mV", whatever ConvertTo returns.
-            return "mV"; //ADC
+            get
+            {
+                    return ConvertEcho20.m_unitType;
+            }
+            set
+            {
+                ConvertEcho20.m_unitType = value;
+            }
         }
-    }
-    #endregion
 
-    #region ConvertEcho10
-    public class ConvertEcho10 : ConvertADCSingle
-    {
+        public static UnitType Echo10Type
+        {
+            get
+            {
+                    return ConvertEcho10.m_unitType;
+            }
+            set
+            {
+                ConvertEcho10.m_unitType = value;
+            }
+        }
+
+        public static UnitType HumidityType
+        {
+            get
+            {
+                    return ConvertHumidity.m_unitType;
+            }
+            // Both humidity converters share this one setting. The getter reads only
+            // ConvertHumidity, so the two only stay in step if they are always set through this
+            // property.
+            set
+            {
+                ConvertHumidity.m_unitType = value;
+                ConvertMEPHumidity.m_unitType = value;
+            }
+        }
+
+        public static UnitType SpeedType
+        {
+            get
+            {
+                    return ConvertSpeed.m_unitType;
+            }
+            set
+            {
+                ConvertSpeed.m_unitType = value;
+            }
+        }
+
+        public static UnitType LightType
+        {
+            get
+            {
+                    return ConvertLight.m_unitType;
+            }
+            set
+            {
+                ConvertLight.m_unitType = value;
+            }
+        }
+
+        public static UnitType VoltageType
+        {
+            get
+            {
+                    return IConvertVoltage.m_unitType;
+            }
+            // The XML conversion takes its voltage unit from this same setting. Set it here rather
+            // than on IConvertVoltage alone, or the two will disagree.
+            set
+            {
+                IConvertVoltage.m_unitType = value;
+                GarveZa.lib.Unit.IXmlConvertable.UnitType = value;
+            }
+        }
+
+        public static UnitType PhotoCType
+        {
+            get
+            {
+                    return ConvertPhotoC.m_unitType;
+            }
+            set
+            {
+                ConvertPhotoC.m_unitType = value;
+            }
+        }
+
+        public static UnitType LightCType
+        {
+            get
+            {
+                return ConvertLightC.m_unitType;
+            }
+            set
+            {
+                ConvertLightC.m_unitType = value;
+            }
+        }
+
+      	public static MenuItem TempMenu
+		{
+			get
+			{
+				return IConvertTemperature.m_unitMenu;
+			}
+			set
+			{
+				IConvertTemperature.m_unitMenu = value;
+			}
+		}
+
+		public static MenuItem PressMenu
+		{
+			get
+			{
+				return IConvertPressure.m_unitMenu;
+			}
+			set
+			{
+				IConvertPressure.m_unitMenu = value;
+			}
+		}
+
+		public static MenuItem AccelMenu
+		{
+			get
+			{
+				return IConvertAcceleration.m_unitMenu;
+			}
+			set
+			{
+				IConvertAcceleration.m_unitMenu = value;
+			}
+		}
+
+		public static MenuItem MagnetometerMenu
+		{
+			get
+			{
+				return ConvertMagnetometer.m_unitMenu;
+			}
+			set
+			{
+				ConvertMagnetometer.m_unitMenu = value;
+			}
+        }
+
+        public static MenuItem Echo20Menu
+        {
+            get
+            {
+                return ConvertEcho20.m_unitMenu;
+            }
+            set
+            {
+                ConvertEcho20.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem Echo10Menu
+        {
+            get
+            {
+                return ConvertEcho10.m_unitMenu;
+            }
+            set
+            {
+                ConvertEcho10.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem HumidityMenu
+        {
+            get
+            {
+                return ConvertHumidity.m_unitMenu;
+            }
+            set
+            {
+                ConvertHumidity.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem SpeedMenu
+        {
+            get
+            {
+                return ConvertSpeed.m_unitMenu;
+            }
+            set
+            {
+                ConvertSpeed.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem LightMenu
+        {
+            get
+            {
+                return ConvertLight.m_unitMenu;
+            }
+            set
+            {
+                ConvertLight.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem VoltageMenu
+        {
+            get
+            {
+                return IConvertVoltage.m_unitMenu;
+            }
+            // The voltage menu is also handed to the XML conversion, matching the VoltageType
+            // setter.
+            set
+            {
+                IConvertVoltage.m_unitMenu = value;
+                GarveZa.lib.Unit.IXmlConvertable.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem PhotoCMenu
+        {
+            get
+            {
+                return ConvertPhotoC.m_unitMenu;
+            }
+            set
+            {
+                ConvertPhotoC.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem LightCMenu
+        {
+            get
+            {
+                return ConvertLightC.m_unitMenu;
+            }
+            set
+            {
+                ConvertLightC.m_unitMenu = value;
+            }
+        }
+
+        public static MenuItem QualityMenu
+        {
+            get
+            {
+                return ConvertQuality.m_unitMenu;
+            }
+            set
+            {
+                ConvertQuality.m_unitMenu = value;
+            }
+        }
+
+        public static UnitType QualityType
+        {
+            get
+            {
+                return ConvertQuality.m_unitType;
+            }
+            set
+            {
+                ConvertQuality.m_unitType = value;
+            }
+        }
+
+        public static MenuItem PathcostMenu
+        {
+            get
+            {
+                return ConvertPathcost.m_unitMenu;
+            }
+            set
+            {
+                ConvertPathcost.m_unitMenu = value;
+            }
+        }
+
+        public static UnitType PathcostType
+        {
+            get
+            {
+                return ConvertPathcost.m_unitType;
+            }
+            set
+            {
+                ConvertPathcost.m_unitType = value;
+            }
+        }
+
+        public static MenuItem HealthPacketMenu
+        {
+            get
+            {
+                return ConvertPacket.m_unitMenu;
+            }
+            set
+            {
+                ConvertPacket.m_unitMenu = value;
+            }
+        }
+
+        public static UnitType HealthPacketType
+        {
+            get
+            {
+                return ConvertPacket.m_unitType;
+            }
+            set
+            {
+                ConvertPacket.m_unitType = value;
+            }
+        }
+
+        public static MenuItem PowersumMenu
+        {
+            get
+            {
+                return ConvertPowersum.m_unitMenu;
+            }
+            set
+            {
+                ConvertPowersum.m_unitMenu = value;
+            }
+        }
+
+        public static UnitType PowsumType
+        {
+            get
+            {
+                return ConvertPowersum.m_unitType;
+            }
+            set
+            {
+                ConvertPowersum.m_unitType = value;
+            }
+        }
+        
+        public static MenuItem BatteryMenu
+        {
+            get
+            {
+                return ConvertBatteryt.m_unitMenu;
+            }
+            set
+            {
+                ConvertBatteryt.m_unitMenu = value;
+            }
+        }
+
+        public static UnitType BatteryType
+        {
+            get
+            {
+                return ConvertBatteryt.m_unitType;
+            }
+            set
+            {
+                ConvertBatteryt.m_unitType = value;
+            }
+        }
+        #endregion
+
+		#region Factory Method
         /// <summary>
-        /// Each converter class keeps its own static unit setting.
+        /// Picks a converter from the sensor name. Boards with their own channel mapping
+        /// (MVTable.m_selectedTable) are asked first, for their listed channel names only. If the
+        /// board gives no converter, or the name is not one of its channels, the generic table
+        /// below decides. An unknown name gets a plain IConvertUnits, so the result is never null.
         /// </summary>
-        public static UnitType m_unitType = UnitType.ALL_STD;
-        public static MenuItem m_unitMenu = null;
+        public static IConvertUnits Create( string sensor)
+		{
+			IConvertUnits lc = null;
 
-        public override double ConvertRaw(UInt16 data)
+			//In MDA300, search relative strings first
+			switch (MVTable.m_selectedTable)
+			{
+				case MVTableType.T_MDA300:
+				case MVTableType.T_MDA300P:
+					switch (sensor)
+					{
+						case "adc0":
+						case "adc1":
+						case "adc2":
+						case "digi0":
+						case "digi1":
+						case "digi2":
+						case "p_adc0":
+						case "p_adc1":
+						case "p_adc2":
+						case "p_adc3":
+							lc = MDA300CustomConvert.Instance.GetConversionBySensor(sensor);
+							break;
+					}
+					break;
+                case MVTableType.T_MDA320:
+                    switch (sensor)
+                    {
+                        case "adc0":
+                        case "adc1":
+                        case "adc2":
+                        case "adc3":
+                        case "digi0":
+                        case "digi1":
+                        case "digi2":
+                        case "digi3":
+                            lc = MDA320CustomConvert.Instance.GetConversionBySensor(sensor);
+                            break;
+                    }
+                    break;
+                case MVTableType.T_XBWDA325:
+                    switch (sensor)
+                    {
+                        case "adc0":
+                        case "adc1":
+                        case "adc2":
+                        case "adc3":
+                        case "digi0":
+                        case "digi1":
+                        case "digi2":
+                        case "digi3":
+                            lc = MDA325CustomConvert.Instance.GetConversionBySensor(sensor);
+                            break;
+                    }
+                    break;
+                case MVTableType.T_MDA100:
+                case MVTableType.T_XBWDA100:
+                    switch (sensor)
+                    {
+                        case "adc2":
+                        case "adc3":
+                        case "adc4":
+                        case "adc5":
+                        case "adc6":
+                            lc = MDA100CustomConvert.Instance.GetConversionBySensor(sensor);
+                            break;
+                    }
+                    break;
+                case MVTableType.T_MDA500:
+                    switch (sensor)
+                    {
+                        case "adc2":
+                        case "adc3":
+                        case "adc4":
+                        case "adc5":
+                        case "adc6":
+                        case "adc7":
+                            lc = MDA500CustomConvert.Instance.GetConversionBySensor(sensor);
+                            break;
+                    }
+                    break;
+				default:
+					lc = null;
+					break;
+			}
+
+			// Reached both for boards without a custom mapping and when a board's lookup returned
+			// null for one of its own channels.
+			if(lc == null)
+			{
+				switch (sensor)
+				{
+					case "adc0":
+					case "adc1":
+					case "adc2":
+					case "adc3":
+					case "adc4":
+					case "adc5":
+					case "adc6":
+					case "adc7":
+						lc = new ConvertADCSingle();
+						break;
+
+					case "voltage":
+						lc = new ConvertVoltage();
+						break;
+					
+					case "temp":
+						lc = new ConvertTemp();
+						break;
+
+					case "light":
+						lc = new ConvertLight();
+						break;
+
+					case "accel_x":
+						lc = new ConvertAccel();
+						break;
+
+					case "accel_y":
+						lc = new ConvertAccel();
+						break;	
+
+					case "speed":
+						lc = new ConvertSpeed();
+						break;
+
+					case "humid":
+					case "inthum":
+						lc = new ConvertHumidity();
+						break;
+
+					case "humtemp":
+					case "inttemp":
+						lc = new ConvertHumTemp();
+						break;
+                    case "echo10":
+                        lc = new ConvertEcho10();
+                        break;
+
+                    case "echo20":
+                        lc = new ConvertEcho20();
+						break;
+
+					case "soiltemp":
+						lc = new ConvertSpectrum();			
+						break;
+
+					case "press":	
+						lc = new ConvertIntersemaPress();
+						break;
+
+					case "prtemp":
+						lc = new ConvertIntersemaTemp();
+						break;
+
+					case "thmtemp":
+						lc = new IConvertTemperature();
+						break;
+
+					case "therm":		
+						lc = new IConvertThermResistance();
+						break;
+
+					case "mag_x":
+					case "mag_y":
+						lc = new ConvertMagnetometer();
+						break;
+
+					case "par_bottom":
+					case "tsr_bottom":
+					case "par_top":				
+					case "tsr_top":
+						lc = new ConvertPhotoC();
+						break;
+
+					case "lightc":
+						lc = new ConvertLightC();
+						break;
+
+                    case "taosbot":
+					case "toastop":
+					case "hamatop":				
+					case "hamabot":
+                    case "seconds":
+						lc = new IConvertUnitsU32();
+						break;
+
+                    case "humidity":
+						lc = new ConvertMEPHumidity();
+						break;
+
+                    case "temp_hum":
+						lc = new ConvertHumTemp();
+						break;
+
+                    case "pressure":
+						lc = new ConvertMEPIntersemaPress();
+						break;
+
+                    case "temp_pr":
+						lc = new ConvertMEPIntersemaTemp();
+						break;
+
+                    case "thermister":
+						lc = new IConvertMEPThermResistance();
+						break;
+
+                    case "ch1_reading":
+                        lc = new ConvertMtp400CH1();
+                        break;
+
+                    case "ch2_reading":
+                        lc = new ConvertMtp400CH2();
+                        break;
+
+                    case "ch3_reading":
+                        lc = new ConvertMtp400CH3();
+                        break;
+
+                    case "gas":
+                        lc = new ConvertGas();
+                        break;
+
+                    case "quality_rx":
+                    case "quality_tx":
+                        lc = new ConvertQuality();
+                        break;
+
+                    case "health_pkts":
+                    case "node_pkts":
+                    case "forwarded":
+                    case "dropped":
+                    case "retries":
+                        lc = new ConvertPacket();
+                        break;
+
+                    case "path_cost":
+                        lc = new ConvertPathcost();
+                        break;
+
+                    case "battery":
+                        lc = new ConvertBatteryt();
+                        break;
+
+                    case "power_sum":
+                        lc = new ConvertPowersum();
+                        break;
+
+					default:
+						lc = new IConvertUnits();
+						break;
+				}
+			}
+
+            // The name is stored on every result, including converters returned by the board
+            // singletons.
+            lc.m_sensor = sensor;
+			return lc;
+		}
+		#endregion
+
+        #region CalibrateMTS400
+        /// <summary>
+        /// Returns six calibration values unpacked from four 16-bit words stored for the node. An
+        /// unknown node gets six zeros, and nothing is cached for it. Once unpacked, the values are
+        /// kept in m_calib, so the database is read only on the first call per node.
+        /// </summary>
+        public static ushort [] CalibrateMTS400(ushort nodeid)
         {
-            // Linear and clamped to 0..100: data 391 gives 0, data 1541 gives 100.
-            double rt  = (data * (2.0/23)) - 34;
-            rt = (rt<0.0)? 0.0: rt;
-            rt = (rt>100.0)? 100.0: rt;
-            return (rt);
-        }
-        public override MenuItem UnitMenu()
-        {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-        public override string UnitName()
-        {
-            switch( m_unitType )
-            {   case UnitType.ALL_STD: return "%";
-                case UnitType.ALL_RAW: return "";
-                default: return "";
-            }
-        }
-    }
-    #endregion
-
-    #region ConvertEcho20
-    public class ConvertEcho20 : ConvertADCSingle
-    {
-        public static UnitType m_unitType = UnitType.ALL_STD;
-        public static MenuItem m_unitMenu = null;
-
-        public override double ConvertRaw(UInt16 data)
-        {
-            // Data 392 gives 0 and data 1792 gives 100; results are clamped to 0..100.
-            double rt  = (data * 0.5/7.0) - 28;
-            rt = (rt<0.0)? 0.0: rt;
-            rt = (rt>100.0)? 100.0: rt;
-            return (rt);
-        }
-        public override MenuItem UnitMenu()
-        {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-        public override string UnitName()
-        {
-            switch( m_unitType )
-            {   case UnitType.ALL_STD: return "%";
-                case UnitType.ALL_RAW: return "";
-                default: return "";
-            }
-        }
-    }
-    #endregion
-
-    #region ConvertSpectrum
-    public class ConvertSpectrum : IConvertTemperature
-    {
-        public override double ConvertRaw(UInt16 data)
-        { byte  lutIndex = (byte)data;
-          double rt = SpectrumLookUpTable[lutIndex];
-          // The table entry goes through (5/9)(x - 32): the first entry, 481.8, gives 249.9.
-          rt = (5.0/9.0) * (rt - 32.0);
-          return rt;
-        }
-
-static double[] SpectrumLookUpTable =
-{ 481.8, 404.1, 363.8, 337.2, 317.6, 302.1, 289.4, 278.6, 269.3, 261.2, 253.9, 247.3, 241.4, 235.9, 230.9, 226.2,
-  221.8, 217.7, 213.9, 210.3, 206.9, 203.6, 200.5, 197.5, 194.7, 192.0, 189.4, 186.9, 184.5, 182.2, 180.0, 177.8,
-  175.7, 173.7, 171.7, 169.8, 167.9, 166.1, 164.4, 162.7, 161.0, 159.4, 157.8, 156.2, 154.7, 153.2, 151.7, 150.3,
-  148.9, 147.5, 146.2, 144.8, 143.5, 142.3, 141.0, 139.8, 138.5, 137.4, 136.2, 135.0, 133.9, 132.7, 131.6, 130.5,
-  129.4, 128.4, 127.3, 126.3, 125.3, 124.2, 123.2, 122.2, 121.3, 120.3, 119.3, 118.4, 117.4, 116.5, 115.6, 114.7,
-  113.8, 112.9, 112.0, 111.1, 110.2, 109.4, 108.5, 107.7, 106.8, 106.0, 105.1, 104.3, 103.5, 102.7, 101.9, 101.1,
-  100.3, 99.5,  98.7,  97.9,  97.1,  96.4,  95.6,  94.8,  94.1,  93.3,  92.5,  91.8,  91.0,  90.3,  89.6,  88.8,
-  88.1,  87.4,  86.6,  85.9,  85.2,  84.5,  83.7,  83.0,  82.3,  81.6,  80.9,  80.2,  79.5,  78.8,  78.1,  77.4,
-  76.7,  76.0,  75.3,  74.6,  73.9,  73.2,  72.5,  71.8,  71.1,  70.4,  69.7,  69.0,  68.4,  67.7,  67.0,  66.3,
-  65.6,  64.9,  64.2,  63.5,  62.8,  62.2,  61.5,  60.8,  60.1,  59.4,  58.7,  58.0,  57.3,  56.6,  55.9,  55.2, 
-  54.5,  53.8,  53.1,  52.4,  51.7,  51.0,  50.3,  49.6,  48.8,  48.1,  47.4,  46.7,  45.9,  45.2,  44.5,  43.7,
-  43.0,  42.3,  41.5,  40.8,  40.0,  39.3,  38.5,  37.7,  36.9,  36.2,  35.4,  34.6,  33.8,  33.0,  32.2,  31.4,
-  30.6,  29.7,  28.9,  28.1,  27.2,  26.4,  25.5,  24.6,  23.7,  22.9,  22.0,  21.0,  20.1,  19.2,  18.2,  17.3,
-  16.3,  15.3,  14.3,  13.3,  12.3,  11.2,  10.2,  9.1,   8.0,   6.9,   5.7,   4.6,   3.4,   2.2,   0.9,  -0.3,
-  -1.6,  -2.9,  -4.3,  -5.7,  -7.1,  -8.6,  -10.2, -11.7, -13.4, -15.1, -16.8, -18.6, -20.5, -22.5, -24.6, -26.8,
-  -29.1, -31.6, -34.2, -37.0, -40.1, -43.4, -47.0, -51.1, -55.7, -61.0, -67.3, -75.2, -86.0, -86.0, 254.0, 254.0};
-
-    }
-    #endregion
-
-    #region ConvertHumTemp
-    public class ConvertHumTemp : IConvertTemperature
-    {
-        public override double ConvertRaw(UInt16 data)
-        {
-            // Data 6460 gives 25.0; the display unit comes from the shared temperature setting.
-            double rt = -39.60 + 0.01 * data;
-            return (rt);
-        }
-    }
-    #endregion
-
-    #region ConvertHumidity
-    public class ConvertHumidity : IConvertUnits
-    {
-        public override double ConvertRaw(DataRow row)
-        {
-            double rawhumid = base.ConvertRaw(row);
-
-            // Without either temperature column, compensation runs as if the temperature were 0.
-            double temp = 0.0;
- 
-            if (row.Table.Columns.Contains("humtemp"))
-            {
-                  temp= Units.ConvertStd(row, "humtemp");
-            }
-
-            // This is checked second, so temp_hum wins when both columns exist.
-            if (row.Table.Columns.Contains("temp_hum"))
-            {
-                  temp= Units.ConvertStd(row, "temp_hum");
-            }
-
-            // The value is linearised, then compensated around 25 degrees. rawhumid 1000 at 25
-            // gives -4 + 40.5 - 2.8 = 33.7. The result is not clamped to 0..100.
-            double HumLin  = -4.0 + 0.0405*rawhumid - 0.0000028*rawhumid*rawhumid;
-            double rt =  (temp-25.0)*(0.01+0.00008*rawhumid) + HumLin;
-            return rt;
-        }
-
-        public static UnitType m_unitType = UnitType.ALL_STD;
-        public static MenuItem m_unitMenu = null;
-
-        public override MenuItem UnitMenu()
-        {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-        public override string UnitName()
-        {
-            switch( m_unitType )
-            {   case UnitType.ALL_STD: return "%";
-                case UnitType.ALL_RAW: return "";
-                default: return "";
-            }
-        }
-    }
-
-    
-    public class ConvertMEPHumidity : IConvertUnits
-    {
-        public override double ConvertRaw(DataRow row)
-        {
-            double rawhumid = base.ConvertRaw(row);
-
-            double temp = 0.0;
-
-            // read internal temperature if it is there, or read external temperature
-            // use internal temperature (sht10) when converting humidity to %
-
-            if (row.Table.Columns.Contains("inttemp") && !row.IsNull("inttemp"))
-            {
-                temp = Units.ConvertStd(row, "inttemp");
-            }
-
-            if (row.Table.Columns.Contains("temp_hum") && !row.IsNull("temp_hum"))
-            {
-                temp = Units.ConvertStd(row, "temp_hum");
-            }
-
-            double HumLin = -4.0 + 0.0405 * rawhumid - 0.0000028 * rawhumid * rawhumid;
-            double rt = (temp - 25.0) * (0.01 + 0.00008 * rawhumid) + HumLin;
-            return rt;
-        }
-
-        public static UnitType m_unitType = UnitType.ALL_STD;
-        public static MenuItem m_unitMenu = null;
-
-        public override MenuItem UnitMenu()
-        {
-            return m_unitMenu;
-        }
-        public override UnitType ConvertTo()
-        {
-            return m_unitType;
-        }
-        public override string UnitName()
-        {
-            switch (m_unitType)
-            {
-                case UnitType.ALL_STD: return "%";
-                case UnitType.ALL_RAW: return "";
-                default: return "";
-            }
-        }
-    }
-    #endregion
-
-    #region ConvertHumTemp
-    public class ConvertHumTempWB : IConvertTemperature
-    {
-        public override double ConvertRaw(UInt16 data)
-        {
-            // Data 7700 gives (77 - 32) * 5/9 = 25. The division by 100 is done in float.
-            double t = (data / 100.0f - 32.0f)*5.0f/9.0f;
-            return (t);
-        }
-    }
-    #endregion
-    #region ConvertHumidity
-    public class ConvertHumidityWB : IConvertUnits
-    {
-        public override double ConvertRaw(UInt16 data)
-        {
-            // Data 4550 gives 45.5.
-            double rt = data / 100.0;
-            return rt;
-        }
-        public override string UnitName()
-        {
-            return "%";
-        }
-    }
-    #endregion
-    #region IConvertThermResistance
-    // Precision Epoxy Thermister
-    // http://www.bapihvac.com/Data/Sheets/NTCProbes.pdf
-    // Manufactured by BAPI BA 10K 3A1 (I) (44005)
-    public class IConvertThermResistance : IConvertUnits
-    {
-        public override double ConvertRaw(DataRow row)
-        {
-            double rt = base.ConvertRaw(row);
-
-            return rt;
-        }
-    };
-    #endregion
-    #region IConvertMEPThermResistance
-    // 100K Ohm Thermistor NTC
-    // http://www.cantherm.com/temp/tab3.html
-    // See Steinhart-Hart Equation Calculation
-    public class IConvertMEPThermResistance : IConvertTemperature
-    {
-        public override double ConvertRaw(DataRow row)
-        {
-            // Reads the fixed "thermister" column, not m_sensor. There is no try/catch, so a
-            // missing or null value throws to the caller.
-            UInt16 rt = Convert.ToUInt16(row["thermister"]);
-            double x = rt;
-
-            // x of 511.5 gives 10000 ohms; x of 1023 makes R infinite.
-            double R = 10000 * x / (1023.0 - x);
-
-            double a, b, c;
-
-            double T;
-            a = 0.00130705;
-            b = 0.000214381;
-            c = .000000093;
-            // Steinhart-Hart in kelvin: R of 10000 gives about 298.13 K, so 24.98 after the
-            // offset. x of 0 or 1023 yields -273.15.
-            T = 1 / (a + b * Math.Log(R) + c * (Math.Pow(Math.Log(R), 3)));
-            T = T - 273.15;
-
-
-            return T;
-        }
-    };
-    #endregion
-    #region ConvertIntersemaTemp
-    public class ConvertIntersemaTemp : IConvertTemperature
-    {
-        public override double ConvertRaw(DataRow row)
-        {
-            double T_ADC = base.ConvertRaw(row);
             
-            UInt16 sensorId;
-            // Calibration is looked up per node, from the "Id" column if present, otherwise from
-            // "nodeid".
-            if (row.Table.Columns.Contains("Id"))
-                sensorId = Convert.ToUInt16(row["Id"]);
+            MoteInfo currMote = (MoteInfo)theMoteTable.Instance[nodeid];
+            if (currMote == null)
+            {
+                ushort[] temp = new ushort[6];
+                temp[0] = 0;
+                temp[1] = 0;
+                temp[2] = 0;
+                temp[3] = 0;
+                temp[4] = 0;
+                temp[5] = 0;
+                return temp;
+            }
+            if (currMote.m_calib == null)
+            {
+                ushort[] value = new ushort[6];
+                // The byte array must hold at least eight bytes (four words), or the unpacking
+                // loop throws.
+                byte[] ret = theOdbcManager.Instance.GetMTS400Calibrate(nodeid);
+
+                // The raw bytes are kept alongside the unpacked values.
+                currMote.m_calib_original = ret;
+
+                ushort[] raw = new ushort[4];
+                // Each word is little-endian: the byte at 2*i is the low byte and the byte at
+                // 2*i+1 the high byte. Bytes 0x35, 0x12 give word 0x1235.
+                for (int index = 0; index < 4; ++index)
+                {
+                    raw[index] = 0;
+                    raw[index] += ret[index * 2 + 1];
+                    raw[index] <<= 8;
+                    raw[index] |= ret[index * 2];
+                }
+                if (raw != null && raw.Length >= 4)
+                {
+                    ushort[] ararray = new ushort[4];
+                    for (int i = 0; i < raw.Length && i < 4; ++i)
+                    {
+                        ararray[i] = raw[i];
+                    }
+
+                    // The four words are split into bit fields. The top 15 bits of word 0 go to
+                    // value[0]. Word 0's lowest bit becomes bit 10 of value[4], above the top 10
+                    // bits of word 1. With word 0 = 0x1235 and word 1 = 0x0040: value[0] = 0x091A
+                    // and value[4] = 0x400 | 0x001 = 0x401.
+                    value[0] = (ushort)(ararray[0] >> 1);
+                    // The low 6 bits of word 2 are the high half and the low 6 bits of word 3 the
+                    // low half, giving 12 bits. The top 10 bits of each word become value[3] and
+                    // value[2].
+                    value[1] = (ushort)(((ararray[2] & 0x3f) << 6) | (ararray[3] & 0x3f));
+                    value[2] = (ushort)(ararray[3] >> 6);
+                    value[3] = (ushort)(ararray[2] >> 6);
+                    value[4] = (ushort)(((ararray[0] & 0x1) << 10) | (ararray[1] >> 6));
+                    value[5] = (ushort)(ararray[1] & 0x3f);
+                    currMote.m_calib = value;
+
+                }
+                return value;
+
+            }
             else
-                sensorId = Convert.ToUInt16(row["nodeid"]);
-            
-            // Entries 4 and 5 are used, so the returned array needs at least six entries.
-            UInt16[] cf = Units.CalibrateMTS400(sensorId);
-
-            // If T_ADC equals T1, TEMP is 200, and the division by 10 gives 20.0.
-            double T1 = 8.0 * cf[4] + 20224.0;
-            double dT = T_ADC - T1;
-            double TEMP = 200.0 + dT * (cf[5] + 50.0) / 1024.0;
-            TEMP /= 10.0;
-
-            return (TEMP);
+            {
+                return currMote.m_calib;
+            }
         }
-    };
-    #endregion
+        #endregion
 
-    #endregion
+		#region Convert Entire Data Set Methods
+        /*
+         * Attempts to make the dSet's colums and types match the "standard" format
+         * This is mainly achieved by converting the time 
+         */
+        public static DataSet Convert2Std(DataSet dSet)
+        {
+            // Converts to standard units by switching the twelve unit settings below to ALL_STD
+            // for one ConvertDataSet call, then restoring them. Other settings (quality, path
+            // cost, packets, power sum, battery) keep their current values during the call. The
+            // settings are static, so other code converting at the same time sees ALL_STD.
+            DataSet retSet;
+            UnitType voltType = VoltageType;
+            UnitType tempType = TempType;
+            UnitType speedType = SpeedType;
+            UnitType pressType = PressType;
+            UnitType photocType = PhotoCType;
+            UnitType magnetometerType = MagnetometerType;
+            UnitType humidityType = HumidityType;
+            UnitType echo20Type = Echo20Type;
+            UnitType echo10Type = Echo10Type;
+            UnitType accelType = AccelType;
+            UnitType lightType = LightType;
+            UnitType lightcType = LightCType;
+            VoltageType = UnitType.ALL_STD;
+            TempType = UnitType.ALL_STD;
+            SpeedType = UnitType.ALL_STD;
+            PressType = UnitType.ALL_STD;
+            PhotoCType = UnitType.ALL_STD;
+            MagnetometerType = UnitType.ALL_STD;
+            HumidityType = UnitType.ALL_STD;
+            Echo20Type = UnitType.ALL_STD;
+            Echo10Type = UnitType.ALL_STD;
+            AccelType = UnitType.ALL_STD;
+            LightType = UnitType.ALL_STD;
+            LightCType = UnitType.ALL_STD;
+            retSet = ConvertDataSet(dSet);
+            VoltageType = voltType;
+            TempType = tempType;
+            SpeedType = speedType;
+            PressType = pressType;
+            PhotoCType = photocType;
+            MagnetometerType = magnetometerType;
+            HumidityType = humidityType;
+            Echo20Type = echo20Type;
+            Echo10Type = echo10Type;
+            AccelType = accelType;
+            LightType = lightType;
+            LightCType = lightcType;
+            return retSet;
+        }
+        
+		/*
+		 * Attempts to make the dSet's colums and types match the "standard" format
+		 * This is mainly achieved by converting the time 
+		 */
+		public static DataSet ConvertDataSet( DataSet dSet )
+		{
+            DataSet retSet = new DataSet();
+            DataTable retTable = new DataTable(dSet.Tables[0].TableName);
+            retSet.Tables.Add(retTable);
+            bool hasTime = false;
+            // Convert the columns
+            foreach (DataColumn c in dSet.Tables[0].Columns)
+            {
+                string name = c.ColumnName;
+                DataColumn newCol = new DataColumn(name);
+                switch (name)
+                {
+                    case "hours":
+                    case "minutes":
+                    case "latitudeminutes":
+                    case "longitudeminute":
+                    case "sensortype":
+                        break;
+                    case "Time":
+                    case "result_time":
+					{
+                        newCol.DataType = c.DataType;
+                        newCol.ColumnName = "Time";
+                        hasTime = true;
+						break;
+					}
+                    case "parent":
+                    case "Sample #":
+                    case "Id":
+                    case "epoch":
+					{
+						newCol.DataType = c.DataType;
+						break;
+					}
+                    case "taosch0":
+					{
+                        // lightc is derived from the taosch0 reading and is placed just before it.
+                        DataColumn tmp = new DataColumn("lightc");
+                        tmp.DataType = Type.GetType("System.Double");
+                        retTable.Columns.Add(tmp);
+                        newCol.DataType = Type.GetType("System.Double");
+                        break;
+                    }
+                   
+                    case "seconds":
+                    {
+                        newCol.ColumnName = "gps_time";
+                        newCol.DataType = Type.GetType("System.String");
+                        break;
+                    }
+                    case "latitudedegree":
+                    {
+                        newCol.ColumnName = "latitude";
+                        newCol.DataType = Type.GetType("System.String");
+                        break;
+                    }
+                    case "longitudedegree":
+                    {
+                        newCol.ColumnName = "longitude";
+                        newCol.DataType = Type.GetType("System.String");
+                        break;
+                    }
+                    case "fixed":
+                    {
+                        newCol.ColumnName = "gps_fixed";
+                        newCol.DataType = Type.GetType("System.String");
+                        break;
+                    }
+                    case "nodeid":
+                    {
+                        newCol.DataType = c.DataType;
+                        newCol.ColumnName = "Id";
+                        break;
+                    }
+                    case "quad":
+                    {
+                        newCol.DataType = Type.GetType("System.String");
+                        break;
+                    }
+                    default:
+                    {
+						newCol.DataType = Type.GetType("System.Double");
+						break;
+                    }
+                }
+                retTable.Columns.Add(newCol);
+            }
+            // Without a source time column, Time is appended last, typed as the database's
+            // times so live rows merge into the grid's rows, and filled at conversion time.
+            if (!hasTime)
+            {
+                DataColumn c = new DataColumn("Time");
+                c.DataType = Type.GetType("System.DateTime");
+                retTable.Columns.Add(c);
+            }
+            // Convert the data
+            foreach (DataRow r in dSet.Tables[0].Rows)
+            {
+                DataRow newRow = retTable.NewRow();
+                string latdeg = null;
+                string londeg = null;
+                string gps_time = null;
+                string lat = null;
+                string lon = null;
+                // Cells are read in source column order, and the GPS and position text is built up
+                // across cells. hours must come before minutes, minutes before seconds, and
+                // degrees before minutes. nsewind must come after all four position columns,
+                // because it is the cell that writes latitude and longitude. Without an nsewind
+                // cell neither is written.
+                foreach (DataColumn c in dSet.Tables[0].Columns)
+                {
+
+                    // Each cell has its own try, so a bad value is logged and leaves only that
+                    // cell empty. The rest of the row is still added.
+                    try
+                    {
+                        string name = c.ColumnName;
+
+                        switch (name)
+                        {
+                            // These columns exist in the output but are never filled.
+                            case "epoch":
+                            case "Sample #":
+                                {
+                                    break;
+                                }
+                            case "Id":
+                            case "nodeid":
+                                {
+									// The result is discarded. This only makes an Id outside
+									// 0..65535, or one that is not numeric, throw, so that Id is
+									// logged and left empty.
+									Convert.ToUInt16(r[c]);
+									newRow["Id"] = r[c]; 
+                                    break;
+                                }
+                            case "Time":
+                            case "result_time":
+                                {
+                                    newRow["Time"] = r[c];
+                                    break;
+                                }
+                            case "parent":
+                                {
+                                    newRow["parent"] = r[c];
+                                    break;
+                                }
+                            case "taosch0":
+                                {
+                                    // A value of -666 from the conversion means no lightc value,
+                                    // and the cell is left empty.
+                                    double temp = ConvertEng(r, "lightc");
+                                    if (temp != -666)
+                                    {
+                                        newRow["lightc"] = temp;
+                                    }
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        newRow[c.ColumnName] = dbNull;
+                                    }
+                                    else
+                                    {
+                                        newRow[c.ColumnName] = ConvertEng(r, name);
+                                    }
+                                    break;
+                                }
+                            case "hours":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        break;
+                                    }
+                                    ushort temp = Convert.ToUInt16(r[c]);
+                                    if (temp < 10)
+                                    {
+                                        gps_time = "0" + Convert.ToString(temp);
+                                    }
+                                    else
+                                    {
+                                        gps_time = Convert.ToString(temp);
+                                    }
+                                    gps_time = gps_time + ":";
+                                    break;
+                                }
+                            case "minutes":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        break;
+                                    }
+                                    ushort temp = Convert.ToUInt16(r[c]);
+                                    if (temp < 10)
+                                    {
+                                        gps_time = gps_time + "0" + Convert.ToString(temp);
+                                    }
+                                    else
+                                    {
+                                        gps_time = gps_time + Convert.ToString(temp);
+                                    }
+                                    gps_time = gps_time + ":";
+                                    break;
+                                }
+                            case "seconds":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        break;
+                                    }
+                                    // Seconds are stored in thousandths and cut down to whole
+                                    // seconds. Hours 9, minutes 5 and seconds 7250 give "09:05:07
+                                    // UTC". A null hours or minutes cell leaves its part out of
+                                    // the text.
+                                    uint temp = Convert.ToUInt32(r[c]);
+                                    temp = temp / 1000;
+                                    if (temp < 10)
+                                    {
+                                        gps_time = gps_time + "0" + Convert.ToString(temp);
+                                    }
+                                    else
+                                    {
+                                        gps_time = gps_time + Convert.ToString(temp);
+                                    }
+                                    gps_time = gps_time + " UTC";
+                                    newRow["gps_time"] = gps_time;
+                                    break;
+                                }
+                            case "latitudeminutes":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        break;
+                                    }
+                                    // Stored minutes are divided by 10000 and cut to six
+                                    // characters. 123456 gives "12.3456", then "12.345". Text
+                                    // shorter than six characters, such as 50000 giving "5", is
+                                    // dropped, leaving only "deg, ". The separator follows the
+                                    // current culture.
+                                    double latdig = (double)Convert.ToDouble(r[c]) / 10000.0000;
+                                    string latdig_str = Convert.ToString(latdig);
+                                    if( latdig_str.Length < 6)
+                                    {
+                                        break;
+                                    }
+                                    latdig_str = latdig_str.Substring(0, 6);
+                                    latdeg = latdeg + latdig_str;
+                                    break;
+
+                                }
+                            case "latitudedegree":
+                                {
+                                    object dbNull = r[name];
+                                    // A degree of zero counts as no fix, so latitude is written as
+                                    // "0". This assigns rather than appends, so degrees must be
+                                    // read before the minutes are added.
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull") || Convert.ToInt16(r[c]) == 0)
+                                    {
+                                        break;
+                                    }
+                                    latdeg = Convert.ToString(r[c]);
+                                    latdeg = latdeg + ", ";
+                                    break;
+                                }
+                            case "longitudedegree":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull") || Convert.ToInt16(r[c]) == 0)
+                                    {
+                                        break;
+                                    }
+                                    londeg = londeg + Convert.ToString(r[c]);
+                                    londeg = londeg + ", ";
+                                    break;
+                                }
+                            case "longitudeminute":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        break;
+                                    }
+                                    double londig = (double)Convert.ToDouble(r[c]) / 10000.0000;
+                                    string londig_str = Convert.ToString(londig);
+                                    if (londig_str.Length < 6)
+                                    {
+                                        break;
+                                    }
+                                    londig_str = londig_str.Substring(0, 6);
+
+                                    londeg = londeg + londig_str;
+                                    break;
+                                }
+                            case "fixed":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        break;
+                                    }
+                                    short fixed_rx = Convert.ToInt16(r[c]);
+                                    // Only 1 is treated as a valid fix; any other number is
+                                    // Invalid.
+                                    if (fixed_rx == 1)
+                                    {
+                                        newRow["gps_fixed"] = "Valid";
+                                    }
+                                    else
+                                    {
+                                        newRow["gps_fixed"] = "Invalid";
+                                    }
+                                    break;
+
+                                }
+                            case "nsewind":
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull") )
+                                    {
+                                        break;
+                                    }
+                                    newRow["nsewind"] = r[c];
+
+                                    // Bit 0x10 selects N (otherwise S) and bit 0x01 selects W
+                                    // (otherwise E). Latitude for 12 degrees with minutes 123456
+                                    // and nsewind 0x11 becomes "N12, 12.345".
+                                    int nsewind = Convert.ToInt16(r[c]);
+                                    if (latdeg != null)
+                                    {
+                                        if ((nsewind & 0x10) == 0x10)
+                                        {
+                                            lat = "N" + latdeg;
+                                        }
+                                        else
+                                        {
+                                            lat = "S" + latdeg;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        lat = "0";
+                                    }
+
+                                    if (londeg != null)
+                                    {
+
+                                        if ((nsewind & 0x01) == 0x01)
+                                        {
+                                            lon = "W" + londeg;
+                                        }
+                                        else
+                                        {
+                                            lon = "E" + londeg;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        lon = "0";
+                                    }
+                                    newRow["latitude"] = lat;
+                                    newRow["longitude"] = lon;
+
+                                    break;
+
+								}
+							case "quad":
+							{
+                                // Shows the low four bits as binary, padded with zeros to four
+                                // digits: 5 gives "0101" and 22 gives "0110". A null cell throws
+                                // here and is logged.
+                                int temp = Convert.ToInt16(r[c]); 
+                                string quad = Convert.ToString(temp,2);
+                                //need 4 digits 
+                                if ( quad.Length > 4 )
+                                {
+                                    quad = quad.Substring((quad.Length - 4),4);
+                                }
+                                if ( quad.Length == 1 )
+                                {
+                                    quad = "000"+quad;
+                                }
+                                if ( quad.Length == 2 )
+                                {
+                                    quad = "00" + quad;
+                                }
+                                if(quad.Length == 3 )
+                                {
+                                    quad = "0" + quad;
+                                }
+                                newRow["quad"] = quad;
+								break;
+							}
+
+                            default:
+                                {
+                                    object dbNull = r[name];
+                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    {
+                                        newRow[name] = dbNull;
+                                    }
+                                    else
+                                    {
+                                        newRow[name] = ConvertEng(r, name);
+                                    }
+                                    break;
+                                }
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        theErrorLog.Msg(e);
+                    }
+
+                }
+                if (!hasTime)
+                {
+                    // Every row converted without a source time gets the local time at the moment
+                    // of conversion.
+                    newRow["Time"] = DateTime.Now;
+                }
+                retTable.Rows.Add(newRow);
+            }
+            return retSet;
+        }
+		#endregion
+
+		#region Convert Single Row Methods
+		/// <summary>
+		/// Converts one row with the sensor's own ConvertRaw. Without a registered converter, the
+		/// raw cell is returned. It must fit in 0..65535, and a null cell throws.
+		/// </summary>
+		public static double ConvertStd(DataRow row, string sensor)
+		{
+			SensorInfo sensorInfo = (SensorInfo)theSensorTable.Instance[sensor];
+			if(sensorInfo != null && sensorInfo.m_convert != null)
+			{
+				return sensorInfo.m_convert.ConvertRaw(row);
+			}
+			// Get the data
+			return Convert.ToUInt16(row[sensor]);
+		}
+
+		/*
+		 * Convert one row.
+		 * Will convert the row as per the sensor table entry with given sensor name.
+		 */
+		public static double ConvertEng(DataRow row, string sensor)
+		{
+            // Map upper-case channel names to their sensor keys
+            if (sensor == "CH1_reading") sensor = "ch1_reading";
+            else if (sensor == "CH2_reading") sensor = "ch2_reading";
+            else if (sensor == "CH3_reading") sensor = "ch3_reading";
+
+			// The converter's m_sensor is overwritten on every call, so it always holds the last
+			// name it converted for.
+			SensorInfo sensorInfo = (SensorInfo)theSensorTable.Instance[sensor];
+			if(sensorInfo != null && sensorInfo.m_convert != null)
+			{
+				sensorInfo.m_convert.m_sensor = sensor;
+				return sensorInfo.m_convert.ConvertRow(row);
+			}
+			else
+			{
+				// Same fallback as ConvertStd: the raw cell must be a 16-bit unsigned value.
+				return Convert.ToUInt16(row[sensor]); 
+			}
+		}
+
+		public static double ConvertEng(double raw, string sensor)
+		{
+			SensorInfo sensorInfo = (SensorInfo)theSensorTable.Instance[sensor];
+			if(sensorInfo != null && sensorInfo.m_convert != null)
+			{
+				sensorInfo.m_convert.m_sensor = sensor;
+				return sensorInfo.m_convert.ConvertEng(raw);
+			}
+			else
+			{
+				// An unknown sensor, or one with no converter, passes the raw value through
+				// unchanged.
+				return raw; 
+			}
+		}
+
+
+		public static void SetConversion(string sensor, IConvertUnits conversion)
+		{
+			// The sensor must already be in the sensor table, or setting the converter throws.
+			SensorInfo info = (SensorInfo)theSensorTable.Instance[sensor];
+			info.m_convert = conversion;			
+		}
+
+		/*
+		 * Get the display string for a measurement by sensor name.
+		 */
+		public static string GetName(string sensor)
+		{
+			String retString ="";
+			SensorInfo sensorInfo = (SensorInfo)theSensorTable.Instance[sensor];
+			if(sensorInfo != null && sensorInfo.m_convert != null)
+			{
+				// An unknown sensor, or one with no converter, gets an empty display name.
+				return sensorInfo.m_convert.UnitName();
+			}
+			return retString;
+		}
+        #endregion
+    }
 }

@@ -2,7 +2,7 @@ namespace CTLISTLib {
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// The members of _DctList.2.cs and _DctListEvents_Event, implemented by the control itself.
+    /// The members of _DctList.Properties.cs and _DctListEvents_Event, implemented by the control itself.
     /// </summary>
     public partial class ctListClass {
         [DispId(-501)] public virtual extern uint BackColor { get; set; }
