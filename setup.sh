@@ -26,7 +26,7 @@ su postgres -c "psql -qtAc \"select 1 from pg_roles where rolname='tele'\"" | gr
 su postgres -c "psql -qtAc \"select 1 from pg_database where datname='task'\"" | grep -q 1 ||
   su postgres -c "psql -qc 'create database task owner tele'"
 # The tables MoteView reads (CREATE TABLE IF NOT EXISTS, so loading again changes nothing).
-PGOPTIONS='-c client_min_messages=warning' psql -h localhost -U tele -d task -q -v ON_ERROR_STOP=1 -f 004_GarveZalib/sql/schema.sql
+PGOPTIONS='-c client_min_messages=warning' psql -h localhost -U tele -d task -q -v ON_ERROR_STOP=1 -f GarveZa.lib/sql/schema.sql
 # File > Import/Export SQL run psql.exe and pg_dump.exe from the bin folder beside the PostgreSQL data
 # folder named in the registry (Mono's store): links to Debian's client tools.
 pgbin=$(ls -d /usr/lib/postgresql/*/bin | tail -n 1)

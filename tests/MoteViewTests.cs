@@ -61,8 +61,8 @@ static class App
             Directory.CreateDirectory(dir + server + "/bin");
             File.Copy(root + "bin/" + server + "/bin/xserve.exe", dir + server + "/bin/xserve.exe", true);
         }
-        File.Copy(root + "007_PelmetraMoteView/XServeConnect.xml", dir + "XServeConnect.xml", true);
-        File.Copy(root + "007_PelmetraMoteView/resetdb.cmd", dir + "resetdb.cmd", true);
+        File.Copy(root + "Pelmetra.MoteView/XServeConnect.xml", dir + "XServeConnect.xml", true);
+        File.Copy(root + "Pelmetra.MoteView/resetdb.cmd", dir + "resetdb.cmd", true);
         Environment.CurrentDirectory = dir;
         Sql("DELETE FROM mda100_results WHERE nodeid IN (61001, 61002);"
             + "INSERT INTO mda100_results (nodeid, result_time, temp) VALUES (61001, ?, 500), (61002, ?, 500)", T, T.AddDays(-3));
