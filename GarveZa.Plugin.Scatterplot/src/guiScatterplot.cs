@@ -330,8 +330,8 @@ namespace GarveZa.Plugin.Scatterplot
 
 		public void ChartUpdate(DataSet dSet)
 		{
-			double[] temp1;	//histdataX;
-			double[] temp2;	//histdataY;
+			double[] xData;
+			double[] yData;
 
 			string sensorX=m_chartSensorX;
 			string sensorY=m_chartSensorY;
@@ -353,19 +353,19 @@ namespace GarveZa.Plugin.Scatterplot
 			foreach(MoteInfo mi in theMoteTable.Instance.Values)
 			{
 				//filter
-				ushort ii=mi.m_nodeid;
+				ushort nodeId=mi.m_nodeid;
 
-				if (((int)mi.m_flags & 4) > 0)
+				if ((mi.m_flags & MoteFlags.MF_PLOT) > 0)
 				{
 					// A plot is built only when the node has none on the chart; an existing plot
 					// is not refilled with new data.
-					if ((!m_plots.ContainsKey("N"+ii.ToString())) || 
-						(!m_chart.Plots.Contains( (ScatterPlot)m_plots["N" + ii.ToString()])))
+					if ((!m_plots.ContainsKey("N"+nodeId.ToString())) || 
+						(!m_chart.Plots.Contains( (ScatterPlot)m_plots["N" + nodeId.ToString()])))
 					{
-						FillNode(dSet,mi,sensorX,sensorY,out temp1,out temp2);
+						FillNode(dSet,mi,sensorX,sensorY,out xData,out yData);
 
 
-						if(temp1.Length > 0)
+						if(xData.Length > 0)
 						{
 							ScatterPlot newplot=new ScatterPlot(m_xAxes, m_yAxes);
 
@@ -394,7 +394,7 @@ namespace GarveZa.Plugin.Scatterplot
 								Monitor.Enter(m=this);
 								try
 								{
-									newplot.PlotXY(temp1,temp2);
+									newplot.PlotXY(xData,yData);
 										m_chart.Plots.Add(newplot);
 				
 									newplot.CanScaleXAxis=true;
@@ -410,14 +410,13 @@ namespace GarveZa.Plugin.Scatterplot
 								theErrorLog.Msg(e);
 							}
 
-							if (m_plots.ContainsKey("N" + ii.ToString()))
+							if (m_plots.ContainsKey("N" + nodeId.ToString()))
 							{
-								m_plots["N" + ii.ToString()] = newplot;
+								m_plots["N" + nodeId.ToString()] = newplot;
 							}
 							else
 							{
-								string s = "N" + ii.ToString();
-								m_plots.Add(s, newplot);
+								m_plots.Add("N" + nodeId.ToString(), newplot);
 							}
 
 							m_chart.InteractionMode = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY | GraphInteractionModes.PanX | GraphInteractionModes.PanY;
@@ -431,12 +430,11 @@ namespace GarveZa.Plugin.Scatterplot
 				{
 					// The Hashtable indexer gives null for a missing key, so nodes never plotted
 					// are skipped.
-					object chartplot = m_plots["N" + ii.ToString()];
+					object chartplot = m_plots["N" + nodeId.ToString()];
 					if (chartplot != null)
 					{
-						ScatterPlot o = (ScatterPlot)chartplot;
-						m_chart.Plots.Remove(o);
-						m_plots.Remove("N" + ii.ToString());
+						m_chart.Plots.Remove((ScatterPlot)chartplot);
+						m_plots.Remove("N" + nodeId.ToString());
 					}
 				}
 			}
@@ -599,30 +597,30 @@ namespace GarveZa.Plugin.Scatterplot
 		public static void SubChart(double[]xData,double[]yData,out double[]xtemp,out double[]ytemp,double t)
 		{
 
-			int unop=yData.Length;
+			int count=yData.Length;
 
 			ArrayList inserted=new ArrayList();
 
 			inserted.Add(0);	//0,end always need to be plotted
-			inserted.Add(unop-1);	
+			inserted.Add(count-1);	
 
 			//invisible for ploting
-			for(int a=1;a<=unop-3;a+=3)
+			for(int a=1;a<=count-3;a+=3)
 			{
-				ArrayList uu=new ArrayList();
-				uu.Add(yData[a]);
-				uu.Add(yData[a+1]);
-				uu.Add(yData[a+2]);
-				uu.Sort();
+				ArrayList triple=new ArrayList();
+				triple.Add(yData[a]);
+				triple.Add(yData[a+1]);
+				triple.Add(yData[a+2]);
+				triple.Sort();
 				// With equal y values the earliest matching branch wins.
-				if((double)uu[1]==yData[a])
+				if((double)triple[1]==yData[a])
 				{
 					if(xData[a+1]>t)
 						inserted.Add(a+1);
 					if(xData[a+2]>t)
 						inserted.Add(a+2);
 				}
-				else if((double)uu[1]==yData[a+1])
+				else if((double)triple[1]==yData[a+1])
 				{
 					if(xData[a]>t)
 						inserted.Add(a);
@@ -630,7 +628,7 @@ namespace GarveZa.Plugin.Scatterplot
 						inserted.Add(a+2);
 				}
 
-				else if((double)uu[1]==yData[a+2])
+				else if((double)triple[1]==yData[a+2])
 				{
 					if(xData[a]>t)
 						inserted.Add(a);

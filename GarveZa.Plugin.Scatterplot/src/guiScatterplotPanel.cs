@@ -698,7 +698,7 @@ namespace GarveZa.Plugin.Scatterplot
             if (m_chartCount == 0)
             {
                 // No Charts to print.  Just draw the legend.
-                if ((object)LegendBitmap != null)
+                if (LegendBitmap != null)
                 {
                     g.DrawImage(LegendBitmap, BoundX + DisplayLeft, BoundY);
                 }
@@ -711,7 +711,7 @@ namespace GarveZa.Plugin.Scatterplot
 
 
             // Draw the charts
-            if ((object)GraphBitmap != null)
+            if (GraphBitmap != null)
             {
                 g.DrawImage(GraphBitmap, BoundX, BoundY);
                 DisplayTop += sub_height;
@@ -720,7 +720,7 @@ namespace GarveZa.Plugin.Scatterplot
             }
 
             // Draw the legend
-            if ((object)LegendBitmap != null)
+            if (LegendBitmap != null)
             {
                 g.DrawImage(LegendBitmap, BoundX + DisplayLeft, BoundY);
             }
@@ -744,9 +744,7 @@ namespace GarveZa.Plugin.Scatterplot
             {
                 // Throws InvalidCastException if handed anything other than this panel's config
                 // type.
-                ConfigInfoPluginChart info = (ConfigInfoPluginChart)value;
-
-                m_config = info;
+                m_config = (ConfigInfoPluginChart)value;
                 UpdateFromConfig();
             }
         }
