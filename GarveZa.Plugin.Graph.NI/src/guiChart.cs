@@ -175,8 +175,8 @@ namespace GarveZa.Plugin.Graph.NI
  			ushort	id = moteInfo.m_nodeid;
 			int		rows=0;
 			int		count=0,i;
-			double[]	dtemp;
-			double[]	ftemp;
+			double[]	xTemp;
+			double[]	yTemp;
 			DateTime	time;
 
             xData = new double[0];
@@ -186,8 +186,8 @@ namespace GarveZa.Plugin.Graph.NI
 			try {
 				rows = dSet.Tables[0].Rows.Count;
 				if (rows<0) rows=0;
-				dtemp = new double[rows];
-				ftemp = new double[rows];
+				xTemp = new double[rows];
+				yTemp = new double[rows];
 
 				foreach (DataRow row in dSet.Tables[0].Rows)
 				{
@@ -226,10 +226,10 @@ namespace GarveZa.Plugin.Graph.NI
 						// -666 from ConvertEng means the row has no value to plot.
 						if (Units.ConvertEng(row,sensor) != -666)
 						{
-							ftemp[count] = Units.ConvertEng(row,sensor);
-							dtemp[count] = (double)NationalInstruments.DataConverter.Convert(time,typeof(double));
+							yTemp[count] = Units.ConvertEng(row,sensor);
+							xTemp[count] = (double)NationalInstruments.DataConverter.Convert(time,typeof(double));
 							// A NaN leaves count unchanged, so the next row overwrites that slot.
-							if(!double.IsNaN(ftemp[count]) && !double.IsNaN(dtemp[count]))
+							if(!double.IsNaN(yTemp[count]) && !double.IsNaN(xTemp[count]))
 								count++;
 						}
 					}
@@ -240,8 +240,8 @@ namespace GarveZa.Plugin.Graph.NI
 				yData = new double[count];
 				for (i=0;i<count;i++)
 				{
-					xData[i] = dtemp[i];
-					yData[i] = ftemp[i];
+					xData[i] = xTemp[i];
+					yData[i] = yTemp[i];
 				}
 
 
@@ -259,27 +259,27 @@ namespace GarveZa.Plugin.Graph.NI
 			b_request = true;
 			m_yAxes.Caption = m_chartSensor +" ["+Units.GetName( m_chartSensor)+"]";
 			m_xAxes.AutoSpacing =true;
-			foreach (MoteInfo i in theMoteTable.Instance.Values)
+			foreach (MoteInfo mote in theMoteTable.Instance.Values)
 			{
 				ushort	nodeid;
-				nodeid = i.m_nodeid;
+				nodeid = mote.m_nodeid;
 
-				// Only nodes with flag bit 4 set are plotted; plots for the other nodes are
+				// Only nodes flagged MF_PLOT are plotted; plots for the other nodes are
 				// removed.
-				if (((int)i.m_flags & 4) > 0)	
+				if ((mote.m_flags & MoteFlags.MF_PLOT) > 0)	
 				{
 					// A plot is built only when the node has none or its plot has been cleared
 					// from the chart, such as after a sensor change.
 					if (!m_plots.Contains("N"+nodeid.ToString()) || !m_chart.Plots.Contains((ScatterPlot)m_plots["N"+nodeid.ToString()]))
 					{
- 						FillNode(dSet,i,m_chartSensor, out xData, out yData);
+ 						FillNode(dSet,mote,m_chartSensor, out xData, out yData);
 						if (xData.Length>0)
 						{
 							ScatterPlot plot = new ScatterPlot(m_xAxes,m_yAxes);
 							plot.HistoryCapacity = MVData.max_plot_size;
 							plot.LineWidth = 2.0f;
-							plot.LineColor = i.m_color; 
-							plot.PointColor = i.m_color;
+							plot.LineColor = mote.m_color; 
+							plot.PointColor = mote.m_color;
 							plot.PointStyle = NationalInstruments.UI.PointStyle.SolidCircle;
 							try
 							{
@@ -316,8 +316,7 @@ namespace GarveZa.Plugin.Graph.NI
 								m_plots["N"+nodeid.ToString()] = plot;
 							else
 							{
-								string plottemp = "N"+nodeid.ToString();
-								m_plots.Add(plottemp,plot);
+								m_plots.Add("N"+nodeid.ToString(),plot);
 							}
 							m_chart.InteractionMode = GraphInteractionModes.ZoomX | GraphInteractionModes.ZoomY | GraphInteractionModes.PanX | GraphInteractionModes.PanY;
 							// Called directly to clear the zoom/pan state after a new line is
@@ -331,8 +330,7 @@ namespace GarveZa.Plugin.Graph.NI
 					object tem =m_plots["N"+nodeid.ToString()];
 					if(tem!=null)
 					{
-						ScatterPlot removeplot = (ScatterPlot) tem;
-						m_chart.Plots.Remove(removeplot);
+						m_chart.Plots.Remove((ScatterPlot) tem);
 						m_plots.Remove("N"+nodeid.ToString());
 					}	
 
@@ -348,12 +346,12 @@ namespace GarveZa.Plugin.Graph.NI
 		/// </summary>
 		public void FillLatest(MoteInfo moteInfo, string sensor, ref double xData, ref double yData)
 		{
-			DataTable dSet = null;
+			DataTable table = null;
 			lock(MVData.NodeData)
 			{
-				dSet = MVData.NodeData;
+				table = MVData.NodeData;
 			}
-			foreach (DataRow row in dSet.Rows)
+			foreach (DataRow row in table.Rows)
 			{
 				try
 				{
@@ -394,8 +392,7 @@ namespace GarveZa.Plugin.Graph.NI
 		{
 			// BeginInvoke marshals the work onto the control's thread, so the control's handle
 			// must already exist.
-			ThreadedCall _ThreadedCall = new ThreadedCall(ThreadedChartLiveUpdate);
-			BeginInvoke(_ThreadedCall); 
+			BeginInvoke(new ThreadedCall(ThreadedChartLiveUpdate));
 		}
 		/// <summary>
 		/// Runs on the UI thread through ChartLiveUpdate. It is skipped while ChartUpdate rebuilds
@@ -411,18 +408,18 @@ namespace GarveZa.Plugin.Graph.NI
 				return;
 			// Iterates over a copy of the mote table, not the live instance.
 			SortedList sl = (SortedList)theMoteTable.Instance.Clone();
-			foreach (MoteInfo i in sl.Values)
+			foreach (MoteInfo mote in sl.Values)
 			{
-				if (((int)i.m_flags & 4) > 0)	
+				if ((mote.m_flags & MoteFlags.MF_PLOT) > 0)	
 				{
 					// FillLatest leaves both values untouched when no usable row is found, so -666
 					// on either one means there is nothing to append.
 					xData = -666;
 					yData = -666;
 					int	id;
-					id = i.m_nodeid;
+					id = mote.m_nodeid;
 					
-					FillLatest(i, sensor, ref xData,ref yData);
+					FillLatest(mote, sensor, ref xData,ref yData);
 					if(xData!=-666 && yData !=-666)
 					{
 						ScatterPlot plot = null;
@@ -433,11 +430,10 @@ namespace GarveZa.Plugin.Graph.NI
 							plot = new ScatterPlot(m_xAxes,m_yAxes);
 							plot.HistoryCapacity = MVData.max_plot_size;
 							plot.LineWidth = 2.0f;
-							plot.LineColor = i.m_color; 
-							plot.PointColor = i.m_color;
+							plot.LineColor = mote.m_color; 
+							plot.PointColor = mote.m_color;
 							plot.PointStyle = NationalInstruments.UI.PointStyle.SolidCircle;
-							string plottemp = "N"+id.ToString();
-							m_plots.Add(plottemp,plot);
+							m_plots.Add("N"+id.ToString(),plot);
 							if(m_xaxis_start == m_xaxis_end)
 							{
 								m_xaxis_start -= 10000;
@@ -639,12 +635,12 @@ namespace GarveZa.Plugin.Graph.NI
 		private void m_chart_XAxisRangeChanged(object sender, XAxisEventArgs e)
 		{
 			e.XAxis.AutoSpacing = false;
-			Range range1 = e.XAxis.Range;
-			double num1 = range1.Maximum - range1.Minimum;
-			e.XAxis.MinorDivisions.Base = range1.Minimum;
-			e.XAxis.MajorDivisions.Base = range1.Minimum;
-			e.XAxis.MinorDivisions.Interval = num1/18;
-			e.XAxis.MajorDivisions.Interval = num1/6;
+			Range axisRange = e.XAxis.Range;
+			double range = axisRange.Maximum - axisRange.Minimum;
+			e.XAxis.MinorDivisions.Base = axisRange.Minimum;
+			e.XAxis.MajorDivisions.Base = axisRange.Minimum;
+			e.XAxis.MinorDivisions.Interval = range/18;
+			e.XAxis.MajorDivisions.Interval = range/6;
 		}
 
 		/// <summary>
@@ -681,9 +677,9 @@ namespace GarveZa.Plugin.Graph.NI
 			for(int i = 1; i <= (num-3);i+=3)
 			{
 				ArrayList tempsort = new ArrayList();
-				tempsort.Add((double)yData[i]);
-				tempsort.Add((double)yData[i+1]);
-				tempsort.Add((double)yData[i+2]);
+				tempsort.Add(yData[i]);
+				tempsort.Add(yData[i+1]);
+				tempsort.Add(yData[i+2]);
 				tempsort.Sort();
 				if((double)tempsort[1] == yData[i])
 				{
@@ -738,8 +734,8 @@ namespace GarveZa.Plugin.Graph.NI
 				b_zoompan = true;
 				for (int i=0;i<m_chart.Plots.Count;i++)
 				{
-					((ScatterPlot)m_chart.Plots[i]).CanScaleYAxis = false;
-					((ScatterPlot)m_chart.Plots[i]).CanScaleXAxis = false;
+					m_chart.Plots[i].CanScaleYAxis = false;
+					m_chart.Plots[i].CanScaleXAxis = false;
 				}
 			}
 		}
@@ -767,8 +763,8 @@ namespace GarveZa.Plugin.Graph.NI
 					{
 						for (int i=0;i<m_chart.Plots.Count;i++)
 						{
-							((ScatterPlot)m_chart.Plots[i]).CanScaleYAxis = false;
-							((ScatterPlot)m_chart.Plots[i]).CanScaleXAxis = false;
+							m_chart.Plots[i].CanScaleYAxis = false;
+							m_chart.Plots[i].CanScaleXAxis = false;
 						}
 						m_chart.Focus();
 						return;
@@ -810,8 +806,8 @@ namespace GarveZa.Plugin.Graph.NI
 				b_zoompan = true;
 				for (int i=0;i<m_chart.Plots.Count;i++)
 				{
-					((ScatterPlot)m_chart.Plots[i]).CanScaleYAxis = false;
-					((ScatterPlot)m_chart.Plots[i]).CanScaleXAxis = false;
+					m_chart.Plots[i].CanScaleYAxis = false;
+					m_chart.Plots[i].CanScaleXAxis = false;
 				}
 			}
 		}

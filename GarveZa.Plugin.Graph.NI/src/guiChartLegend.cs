@@ -101,7 +101,7 @@ namespace GarveZa.Plugin.Graph.NI
 			finally
 			{
 				if( g1 != null )
-					((IDisposable)g1).Dispose();
+					g1.Dispose();
 			}
 			return b1;
 		}
@@ -118,8 +118,8 @@ namespace GarveZa.Plugin.Graph.NI
 				MoteTable mt = theMoteTable.Instance;
 				foreach( MoteInfo mi in mt.Values )
 				{
-					// Only motes with the 4 bit of m_flags set get an item.
-					if( ( (int)mi.m_flags & 4 ) > 0 )
+					// Only motes flagged MF_PLOT get an item.
+					if( ( mi.m_flags & MoteFlags.MF_PLOT ) > 0 )
 					{
 
 						NationalInstruments.UI.LegendItem li = new NationalInstruments.UI.LegendItem();

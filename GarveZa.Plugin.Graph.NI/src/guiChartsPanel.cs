@@ -451,7 +451,7 @@ namespace GarveZa.Plugin.Graph.NI
 
         /// <summary>
         /// The persisted panel state. Chart1 to Chart3 hold sensor names (null or "(none)" for no
-        /// sensor), and PlottedNodes holds the ids of motes flagged CHART.
+        /// sensor), and PlottedNodes holds the ids of motes flagged MF_PLOT.
         /// </summary>
         [Serializable]
         public class ConfigInfoPluginChart
@@ -844,8 +844,7 @@ namespace GarveZa.Plugin.Graph.NI
             set
             {
                 // Any value that is not a ConfigInfoPluginChart throws InvalidCastException here.
-                ConfigInfoPluginChart info = (ConfigInfoPluginChart)value;
-                m_config = info;
+                m_config = (ConfigInfoPluginChart)value;
                 UpdateFromConfig();
             }
         }
@@ -864,7 +863,7 @@ namespace GarveZa.Plugin.Graph.NI
             foreach (ushort node in info.PlottedNodes)
             {
                 // Node ids missing from theMoteTable are skipped. Existing flags are kept and
-                // CHART is added.
+                // MF_PLOT is added.
                 MoteInfo moteEntry = (MoteInfo)theMoteTable.Instance[node];
 
                 if (moteEntry != null)
