@@ -15,7 +15,7 @@ namespace GarveZa.lib {
     public delegate void dataBind();
 
     /// <summary>
-    /// Used only by SaveAsJpeg: each image row is the font size plus this, e.g. 8 pt gives 18 px.
+    /// Each printed or saved row is the font size plus this, e.g. 8 pt gives 18 px.
     /// </summary>
     const int k_vertLeeway = 10;	// Amount of free vertical space after cell text
 
@@ -208,10 +208,8 @@ namespace GarveZa.lib {
     } // healthUpdateQuery()
 
     public void healthUpdateFinish() {
-      DataSet	results = m_resultsRaw;
-
       // The grid shows the unit-converted copy; m_resultsRaw keeps the unconverted readings.
-      CurrentResults = Units.ConvertDataSet(results);
+      CurrentResults = Units.ConvertDataSet(m_resultsRaw);
       HealthGridBind();
       			
       // Set a new table style
@@ -396,12 +394,12 @@ namespace GarveZa.lib {
       RectangleHeader.X = m_HealthGrid.Location.X;
       RectangleHeader.Y = m_HealthGrid.Location.Y + TopMargin;
       // Header and rows are the font size plus 10 high.
-      RectangleHeader.Height = m_HealthGrid.Font.SizeInPoints + 10;
+      RectangleHeader.Height = m_HealthGrid.Font.SizeInPoints + k_vertLeeway;
       RectangleHeader.Width = PageWidth;
       g.FillRectangle(BrushBackground, RectangleHeader);
       for (int i = 0; i < m_HealthGrid.TableStyles[0].GridColumnStyles.Count; i++) {
         string header = m_HealthGrid.TableStyles[0].GridColumnStyles[i].HeaderText;
-        RectangleF bounds = new RectangleF(left, m_HealthGrid.Location.Y + TopMargin, columnwidth, m_HealthGrid.HeaderFont.SizeInPoints + 10);
+        RectangleF bounds = new RectangleF(left, m_HealthGrid.Location.Y + TopMargin, columnwidth, m_HealthGrid.HeaderFont.SizeInPoints + k_vertLeeway);
         RectangleToDraw = bounds;
         // A column that would cross the page edge is not drawn, but left still advances past it.
         if (left + columnwidth <= PageWidth) {
@@ -421,8 +419,7 @@ namespace GarveZa.lib {
       int TopMargin = e.PageSettings.Margins.Top;
       int BottomMargin = e.PageSettings.Margins.Bottom;
       Graphics g = e.Graphics;
-      bool morePages = Output(g, PageWidth, PageHeight, TopMargin, BottomMargin);
-      return morePages;
+      return Output(g, PageWidth, PageHeight, TopMargin, BottomMargin);
     }
 
     /// <summary>
@@ -456,8 +453,8 @@ namespace GarveZa.lib {
           int left = m_HealthGrid.Location.X;
 
           RectangleToDraw.X = m_HealthGrid.Location.X;
-          RectangleToDraw.Y = m_HealthGrid.Location.Y + TopMargin + ((linesPrinted - startLine + 1) * (m_HealthGrid.Font.SizeInPoints + 10));
-          RectangleToDraw.Height = m_HealthGrid.Font.SizeInPoints + 10;
+          RectangleToDraw.Y = m_HealthGrid.Location.Y + TopMargin + ((linesPrinted - startLine + 1) * (m_HealthGrid.Font.SizeInPoints + k_vertLeeway));
+          RectangleToDraw.Height = m_HealthGrid.Font.SizeInPoints + k_vertLeeway;
           RectangleToDraw.Width = PageWidth;
           // Row bottoms are kept so the grid lines are drawn after all fills.
           lines.Add(RectangleToDraw.Bottom);
@@ -477,9 +474,9 @@ namespace GarveZa.lib {
               int columnCount = m_HealthGrid.TableStyles[0].GridColumnStyles.Count;
               int time_left = columnwidth * (columnCount - 1);
               int widthLeft = PageWidth - ((columnCount - 1) * columnwidth);
-              bounds = new RectangleF(time_left, m_HealthGrid.Location.Y + TopMargin + ((linesPrinted - startLine + 1) * (m_HealthGrid.Font.SizeInPoints + 10)), widthLeft, m_HealthGrid.Font.SizeInPoints + 10);
+              bounds = new RectangleF(time_left, m_HealthGrid.Location.Y + TopMargin + ((linesPrinted - startLine + 1) * (m_HealthGrid.Font.SizeInPoints + k_vertLeeway)), widthLeft, m_HealthGrid.Font.SizeInPoints + k_vertLeeway);
             } else {
-              bounds = new RectangleF(left, m_HealthGrid.Location.Y + TopMargin + ((linesPrinted - startLine + 1) * (m_HealthGrid.Font.SizeInPoints + 10)), columnwidth, m_HealthGrid.Font.SizeInPoints + 10);
+              bounds = new RectangleF(left, m_HealthGrid.Location.Y + TopMargin + ((linesPrinted - startLine + 1) * (m_HealthGrid.Font.SizeInPoints + k_vertLeeway)), columnwidth, m_HealthGrid.Font.SizeInPoints + k_vertLeeway);
             }
 
             if (left + columnwidth <= PageWidth) {
@@ -508,7 +505,7 @@ namespace GarveZa.lib {
           // A page ends when the rows' height exceeds the page less both margins. With 18 px rows,
           // a 1100 page and margins of 100 each, the limit is 900, so the page ends after row 51
           // (918 > 900).
-          if (linesPrinted * (m_HealthGrid.Font.SizeInPoints + 10) > (PageHeight * pageCount) - (BottomMargin + TopMargin)) {
+          if (linesPrinted * (m_HealthGrid.Font.SizeInPoints + k_vertLeeway) > (PageHeight * pageCount) - (BottomMargin + TopMargin)) {
             DrawHorizontalLines(g, lines, PageWidth);
             DrawVerticalGridLines(g, TheLinePen, columnwidth, TopMargin, bottom);
             return true;
