@@ -18,7 +18,7 @@ namespace GarveZa.Plugin.Command
 
             processCaller.FileName = exeFile;
             processCaller.Arguments = args;
-            ((ProcessAsync)processCaller).Start();
+            processCaller.Start();
 
             return 0;
         }

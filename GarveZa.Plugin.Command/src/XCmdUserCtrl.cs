@@ -1061,9 +1061,7 @@ namespace GarveZa.Plugin.Command
 	        {
 		        return "";
 	        }
-	        string str="";
-	        str = line.Substring(startpos+1,stoppos-startpos-1);
-	        return str;
+	        return line.Substring(startpos+1,stoppos-startpos-1);
          }
         
         // Main command creator and sender.
@@ -1082,14 +1080,13 @@ namespace GarveZa.Plugin.Command
             }
 
             string destid;
-            string mote;
-            string mote2;
-            int mote3;
+            string paramValue;
+            int paramIndex;
             string groupid;
             bool causesShortCmd = false;
 
-            mote2 = this.motecfgedit.Text;
-            mote3 = this.motecfgcomb.SelectedIndex;
+            paramValue = this.motecfgedit.Text;
+            paramIndex = this.motecfgcomb.SelectedIndex;
             destid = this.SetMote.Text.Trim();
             groupid = this.SetGroup.Text;
             ParameterType paraType = ParameterType.NODE_ID;
@@ -1109,7 +1106,7 @@ namespace GarveZa.Plugin.Command
                 }
                 // For Node ID and Radio Power the target may not be node 0. For Data Rate node 0
                 // is accepted. 65535 parses but is refused as a target in both branches.
-                if (mote3 != 0)
+                if (paramIndex != 0)
                 {
                     if (Convert.ToUInt16(destid, 10) <= 65534)
                     {
@@ -1138,7 +1135,7 @@ namespace GarveZa.Plugin.Command
                     }
 
                 }
-                else if (mote3 == 0)
+                else if (paramIndex == 0)
                 {
                     if (Convert.ToUInt16(destid) > 65534 || Convert.ToUInt16(destid) < 0)
                     {
@@ -1167,14 +1164,14 @@ namespace GarveZa.Plugin.Command
                 return;
             }
 
-            switch (mote3)
+            switch (paramIndex)
             {
                 case 1:
-                    if (mote2 != "")
+                    if (paramValue != "")
                     {
                         try
                         {
-                            Convert.ToUInt16(mote2, 10);
+                            Convert.ToUInt16(paramValue, 10);
                         }
                         catch (Exception)
                         {
@@ -1184,15 +1181,15 @@ namespace GarveZa.Plugin.Command
 
                         // "00" parses to 0 but differs from "0", so it gets the generic message.
                         // Exactly "0" reaches the "can't be changed" message below.
-                        if (Convert.ToUInt16(mote2, 10) == 0 && mote2 != "0")
+                        if (Convert.ToUInt16(paramValue, 10) == 0 && paramValue != "0")
                         {
                             this.AppendMsg("Please input correct values for the command." + '\n');
                             return;
                         }
 
-                        if ((Convert.ToUInt16(mote2, 10) > 65534) || (Convert.ToUInt16(mote2, 10) <= 0))
+                        if ((Convert.ToUInt16(paramValue, 10) > 65534) || (Convert.ToUInt16(paramValue, 10) <= 0))
                         {
-                            if (Convert.ToUInt16(mote2, 10) == 0)
+                            if (Convert.ToUInt16(paramValue, 10) == 0)
                             {
                                 this.AppendMsg("Node 0 can't be changed." + '\n');
                                 return;
@@ -1208,16 +1205,16 @@ namespace GarveZa.Plugin.Command
                     }
                     causesShortCmd = true;
                     // The new ID is normalised, so "0042" is sent as "42".
-                    mote2 = Convert.ToString(System.Convert.ToUInt16(mote2, 10), 10);
+                    paramValue = Convert.ToString(System.Convert.ToUInt16(paramValue, 10), 10);
                     paraType = ParameterType.NODE_ID;
                     break;
 
                 case 2:
-                    if (mote2 != "")
+                    if (paramValue != "")
                     {
                         try
                         {
-                            Convert.ToUInt16(mote2, 10);
+                            Convert.ToUInt16(paramValue, 10);
                         }
                         catch (Exception)
                         {
@@ -1227,7 +1224,7 @@ namespace GarveZa.Plugin.Command
 
                         // Values from 256 to 65535 get this message. Larger ones already failed in
                         // the catch above.
-                        if (Convert.ToUInt16(mote2, 10) > 255 || Convert.ToUInt16(mote2, 10) < 0)
+                        if (Convert.ToUInt16(paramValue, 10) > 255 || Convert.ToUInt16(paramValue, 10) < 0)
                         {
                             this.AppendMsg("RF_POWER must be from 0 to 255." + '\n');
                             return;
@@ -1239,17 +1236,17 @@ namespace GarveZa.Plugin.Command
                         return;
                     }
                     causesShortCmd = true;
-                    mote2 = Convert.ToString(System.Convert.ToUInt16(mote2, 10), 10);
+                    paramValue = Convert.ToString(System.Convert.ToUInt16(paramValue, 10), 10);
                     paraType = ParameterType.RADIO_POWER;
                     break;
 
                 case 0:
-                    if (mote2 != "")
+                    if (paramValue != "")
                     {
                         
                         try
                         {
-                            Convert.ToInt32(Convert.ToDouble(mote2) * 1000);
+                            Convert.ToInt32(Convert.ToDouble(paramValue) * 1000);
                         }
                         catch (Exception)
                         {
@@ -1257,21 +1254,21 @@ namespace GarveZa.Plugin.Command
                             return;
                         }
                         // The accepted range is 300 to 86400000 ms inclusive.
-                        if (Convert.ToInt32(Convert.ToDouble(mote2) * 1000) < 300)
+                        if (Convert.ToInt32(Convert.ToDouble(paramValue) * 1000) < 300)
                         {
                             this.AppendMsg("Update Rate must be greater than 300ms." + '\n');
                             return;
                         }
-                        else if (Convert.ToInt32(Convert.ToDouble(mote2) * 1000) > 86400000)
+                        else if (Convert.ToInt32(Convert.ToDouble(paramValue) * 1000) > 86400000)
                         {
                             this.AppendMsg("Update Rate must be less than 1 day (86400s)." + '\n');
                             return;
                         }
                         else
                         {
-                            // From here mote2 holds milliseconds, while the messages below print
+                            // From here paramValue holds milliseconds, while the messages below print
                             // motecfgedit.Text in seconds.
-                            mote2 = Convert.ToString(Convert.ToInt32(Convert.ToDouble(mote2) * 1000), 10);
+                            paramValue = Convert.ToString(Convert.ToInt32(Convert.ToDouble(paramValue) * 1000), 10);
                         }
                     }
                     else
@@ -1328,7 +1325,7 @@ namespace GarveZa.Plugin.Command
                         this.AppendMsg(" seconds");
                     }
                     ArrayList txlist;
-                    txlist = clsCmd.getAllCmd(paraType, Convert.ToInt32(mote2));
+                    txlist = clsCmd.getAllCmd(paraType, Convert.ToInt32(paramValue));
 
                     clsCommand[] csarray = null;
                     if (txlist.Count > 0)
@@ -1375,7 +1372,7 @@ namespace GarveZa.Plugin.Command
 
                 // A single node uses the shared clsCmd. For Data Rate the value is in
                 // milliseconds. groupid is the text of the hidden SetGroup, 125 by default.
-                clsCmd.SetPara(paraType, Convert.ToUInt64(mote2), Convert.ToInt32(destid), Convert.ToInt32(groupid));
+                clsCmd.SetPara(paraType, Convert.ToUInt64(paramValue), Convert.ToInt32(destid), Convert.ToInt32(groupid));
 
                 str2 = "node " + destid.ToString() + ":";
                 this.AppendMsg("\n" + str1 + str2 + str3 + this.motecfgedit.Text);
