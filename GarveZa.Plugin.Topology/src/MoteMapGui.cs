@@ -71,8 +71,7 @@ namespace GarveZa.Plugin.Topology
 			{
 				// A value of any other type throws InvalidCastException before m_config is
 				// replaced.
-				ConfigInfoPluginGuiMoteMap config = (ConfigInfoPluginGuiMoteMap)value;
-				m_config = config;
+				m_config = (ConfigInfoPluginGuiMoteMap)value;
 				this.UpdateFromConfig();
 			}
 		}
@@ -469,7 +468,7 @@ namespace GarveZa.Plugin.Topology
 			MoteInfo info = new MoteInfo();
 			info.m_flags = (MoteFlags)0;
 			info.m_nodeid = newNodeId;
-			info.m_parent = 0xFFFF;
+			info.m_parent = MoteInfo.MF_NO_PARENT;
 
 			info.m_name = "Node " + newNodeId;
 			// The mouse position is divided by the current scale so the stored position does not
@@ -519,7 +518,7 @@ namespace GarveZa.Plugin.Topology
 			}
 
 			int offset = 20;
-			int span = (1000-offset*2)/x_grid;
+			int span = (MoteMap.k_mapSize-offset*2)/x_grid;
 
 			int y = 10;
 			// Starting one span left of 10 makes the first step land on x = 10. A row wraps only
@@ -529,16 +528,16 @@ namespace GarveZa.Plugin.Topology
 			foreach(MoteInfo motetmp in theMoteTable.Instance.Values)
 			{
 				x += span;
-				if( x > 1000)
+				if( x > MoteMap.k_mapSize)
 				{
 					x = offset;
 					y += span;
 				}
 				// Once rows run past 1000, every remaining node is stacked at (990, 990).
-				if(y > 1000)
+				if(y > MoteMap.k_mapSize)
 				{
-					x = 1000-10;
-					y = 1000-10;
+					x = MoteMap.k_mapSize-10;
+					y = MoteMap.k_mapSize-10;
 				}
 				// Node 0 is always centred at (500, 500) but still uses up a grid slot, because x
 				// has already advanced.

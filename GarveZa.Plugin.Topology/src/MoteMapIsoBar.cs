@@ -80,8 +80,7 @@ namespace GarveZa.Plugin.Topology
 			// These names are bookkeeping columns, not sensor readings.
 			if(sensor=="(none)" || sensor=="epoch" || sensor=="nodeid" || sensor=="parent") 
 			{
-				res=Brushes.Gray;
-				return res;
+				return Brushes.Gray;
 			}
 			
 			try 
@@ -91,8 +90,7 @@ namespace GarveZa.Plugin.Topology
 				DataTable nodesTab = MVData.NodeData;
 				if(nodesTab.Rows==null) 
 				{
-					res=Brushes.Gray;
-					return res;
+					return Brushes.Gray;
 				}
 
 				// If several rows share this Id, the last readable one decides the colour.
@@ -240,9 +238,9 @@ namespace GarveZa.Plugin.Topology
 						{
 							UInt16 p=m.m_parent;
 							Pen pen = this.GetLinkColor(m);
-							// 0xffff marks a mote with no parent. A parent missing from the table
-							// is skipped.
-							if (p != 0xffff)
+							// MF_NO_PARENT marks a mote with no parent. A parent missing from the
+							// table is skipped.
+							if (p != MoteInfo.MF_NO_PARENT)
 							{
 								MoteInfo mPar = (MoteInfo)tab[p];
 								if (mPar == null) continue;
@@ -338,7 +336,7 @@ namespace GarveZa.Plugin.Topology
                     /// call the hook to draw overlays
                     DrawMoteHook(g, moteInfo);
 
-                    Brush color = this.DrawMoteGlow((ushort)nodeid, m_motemapSensor);
+                    Brush color = this.DrawMoteGlow(nodeid, m_motemapSensor);
                     // The glow is drawn first, so the node circle sits on top of it.
                     g.FillEllipse(color, x - motegOffset, y - motegOffset, motegSize, motegSize);
                     g.FillEllipse(m_node_color, x - moteOffset, y - moteOffset, moteSize, moteSize);
@@ -415,7 +413,7 @@ namespace GarveZa.Plugin.Topology
 							foreach (DataColumn col in data.Columns)
 							{
 								string colName = col.ColumnName;
-								if(dr[colName].GetType() != Type.GetType("System.Null")
+								if(dr[colName].GetType() != Type.GetType("System.DBNull")
 									&& colName == sensor_info.m_name)
 								{
 									double sensorValueConvert = Convert.ToDouble(dr[colName]);
@@ -478,8 +476,8 @@ namespace GarveZa.Plugin.Topology
 						// still shows a sliver, and one above it overshoots slightly.
 						if(sensorDelta > 1) sensorDelta = 1.02;
 						if(sensorDelta < 0.05) sensorDelta = 0.05;
-						Rectangle bg_sensorBar = new Rectangle(x-1, y, Convert.ToInt16(BarWidth+1), (int)BarHeight);
-						Rectangle sensorBar = new Rectangle(x, y-8+fontHeight, Convert.ToInt16(BarWidth*sensorDelta), (int)BarHeight);
+						Rectangle bg_sensorBar = new Rectangle(x-1, y, Convert.ToInt16(BarWidth+1), BarHeight);
+						Rectangle sensorBar = new Rectangle(x, y-8+fontHeight, Convert.ToInt16(BarWidth*sensorDelta), BarHeight);
 					
 						//create a linearGradientBrush which is filled with the	gradient color between min and max sensor value
 						Color e1 = Color.FromArgb(m_maxOfColor);
@@ -531,21 +529,18 @@ namespace GarveZa.Plugin.Topology
 			// The range checks come before the zero-range check, so delta always lies in 0..1.
 			if(rawColorValue < minValue)//for low than min
 			{
-				SolidBrush backMinColor = new SolidBrush(Color.FromArgb(180, (int)minColor.R, (int)minColor.G, (int)minColor.B));
-				return backMinColor;
+				return new SolidBrush(Color.FromArgb(180, minColor.R, minColor.G, minColor.B));
 			}
 		
 			if(rawColorValue > maxValue)//for high than max
 			{
-				SolidBrush backMaxColor = new SolidBrush(Color.FromArgb(180, (int)maxColor.R, (int)maxColor.G, (int)maxColor.B));
-				return backMaxColor;
+				return new SolidBrush(Color.FromArgb(180, maxColor.R, maxColor.G, maxColor.B));
 			}
 			
 			//if max = min
 			if(maxValue - minValue == 0)
 			{
-				SolidBrush backColor = new SolidBrush(Color.FromArgb(180, (int)maxColor.R, (int)maxColor.G, (int)maxColor.B));
-				return backColor;
+				return new SolidBrush(Color.FromArgb(180, maxColor.R, maxColor.G, maxColor.B));
 			}
 			else 
 			{
@@ -558,9 +553,7 @@ namespace GarveZa.Plugin.Topology
 			//calculate interporlation
 			Color resultColor = calculColorInterporlation(minColor, maxColor, delta);
 		
-			SolidBrush backColorSensor = new SolidBrush(Color.FromArgb(180, (int)resultColor.R, (int)resultColor.G, (int)resultColor.B));
-		
-			return backColorSensor;
+			return new SolidBrush(Color.FromArgb(180, resultColor.R, resultColor.G, resultColor.B));
 		}
 
         /// <summary>
@@ -572,8 +565,8 @@ namespace GarveZa.Plugin.Topology
 		{
 			// Interpolates in HSV rather than RGB. Midpoints therefore pass through intermediate
 			// hues instead of greying out.
-			ColorHandler.RGB startRGB = new ColorHandler.RGB((int)startColor.R, (int)startColor.G, (int)startColor.B);
-			ColorHandler.RGB endRGB = new ColorHandler.RGB((int)endColor.R, (int)endColor.G, (int)endColor.B);
+			ColorHandler.RGB startRGB = new ColorHandler.RGB(startColor.R, startColor.G, startColor.B);
+			ColorHandler.RGB endRGB = new ColorHandler.RGB(endColor.R, endColor.G, endColor.B);
 
 			double hDouble,sDouble,vDouble;         /*  HSV value  */
 			double hStart,sStart,vStart;             /*  HSV value   */
@@ -698,7 +691,7 @@ namespace GarveZa.Plugin.Topology
 			double[] xCoorMoteInfo = new double[matrixlenth];
 			double[] yCoorMoteInfo = new double[matrixlenth];
 			double[,] matrix = new double[matrixlenth, matrixlenth];
-			double[] m_Matrix = new double[matrixlenth * matrixlenth];
+			double[] flatMatrix = new double[matrixlenth * matrixlenth];
 
 			//compute the matrix we need to do the Gaussian elimination 
 			motecount = 0;
@@ -791,7 +784,7 @@ namespace GarveZa.Plugin.Topology
 				{
 					for(i = 0; i < matrixlenth; i++)
 					{
-						m_Matrix[t] = matrix[motecount, i];
+						flatMatrix[t] = matrix[motecount, i];
 						t++;
 					}
 				}
@@ -801,7 +794,7 @@ namespace GarveZa.Plugin.Topology
 			try
 			{
 				// If the solve reports a zero pivot, nothing is drawn onto the bitmap.
-				if(2 != calculateFormula(m_Matrix, matrixlenth, 1, matrixA))//solve the matrixA
+				if(2 != calculateFormula(flatMatrix, matrixlenth, 1, matrixA))//solve the matrixA
 				{ 
 					return;
 				}
@@ -1014,24 +1007,19 @@ namespace GarveZa.Plugin.Topology
 
 			// The bounds are converted to engineering units before the interpolated value is
 			// compared with them.
-			double maxValue = Units.ConvertEng((double)sensor_info.m_maxValue, m_motemapSensor);
-			double minValue = Units.ConvertEng((double)sensor_info.m_minValue, m_motemapSensor);
+			double maxValue = Units.ConvertEng(sensor_info.m_maxValue, m_motemapSensor);
+			double minValue = Units.ConvertEng(sensor_info.m_minValue, m_motemapSensor);
 			Color maxColor = sensor_info.m_maxColor;
 			Color minColor = sensor_info.m_minColor;
 
 			double delta;
-			Color resultColor;
 			int i=0;
 		
 			double colorValue = 0;
 			
-			double xCoor;
-			
 			// The value is the sum over motes of sqrt(distance² + deltaSqua) * alpha.
 			foreach(double xCoorM in xCoorMoteInfo)
 			{
-				xCoor = (double)xCoorM;
-
 				//use (f(x)*alpha(x)) + (f(x1)*alpha(x1)) + ....(f(xn)*alpha(xn))
 				colorValue += Math.Sqrt((xPosition-xCoorMoteInfo[i])
 					*(xPosition-xCoorMoteInfo[i])
@@ -1045,19 +1033,19 @@ namespace GarveZa.Plugin.Topology
 			//x<min
 			if(colorValue < minValue)
 			{
-				return Color.FromArgb(180,(int)minColor.R, (int)minColor.G, (int)minColor.B);
+				return Color.FromArgb(180,minColor.R, minColor.G, minColor.B);
 			}
 		
 			//x>max
 			if(colorValue > maxValue)
 			{
-				return Color.FromArgb(180,(int)maxColor.R, (int)maxColor.G, (int)maxColor.B);
+				return Color.FromArgb(180,maxColor.R, maxColor.G, maxColor.B);
 			}
 			
 			// This equal-bounds check keeps the division below from dividing by zero.
 			if(maxValue - minValue == 0)
 			{
-				return Color.FromArgb(180, (int)maxColor.R, (int)maxColor.G, (int)maxColor.B);
+				return Color.FromArgb(180, maxColor.R, maxColor.G, maxColor.B);
 			}
 			else//min < x < max
 			{
@@ -1065,9 +1053,7 @@ namespace GarveZa.Plugin.Topology
 			}
 
 			//calculate interporlation
-			resultColor = calculColorInterporlation(minColor, maxColor, delta);
-		
-			return resultColor;
+			return calculColorInterporlation(minColor, maxColor, delta);
 		}
 		
         /// <summary>
@@ -1325,7 +1311,7 @@ namespace GarveZa.Plugin.Topology
 			Bitmap bmp = null;
 			int xBmp = 20;
 			int yBmp = 20;
-			int motetableFont = 6;
+			int logoFontSize = 6;
             try
             {
                 // The bitmap is loaded from the working directory on every call. A missing file
@@ -1361,18 +1347,18 @@ namespace GarveZa.Plugin.Topology
 				// otherwise 6.
 				if(this.Parent.Parent.Width > 600)
 				{
-					motetableFont = 9; 
+					logoFontSize = 9; 
 				}
 				else if(this.Parent.Parent.Width > 450)
 				{
-					motetableFont = 7;
+					logoFontSize = 7;
 				}
 				else
 				{
-					motetableFont = 6;
+					logoFontSize = 6;
 				}
 
-				Font drawscale = new Font("Arial",motetableFont,FontStyle.Bold);
+				Font drawscale = new Font("Arial",logoFontSize,FontStyle.Bold);
 				
 
 				Rectangle logoRect = new Rectangle(
@@ -1465,20 +1451,20 @@ namespace GarveZa.Plugin.Topology
                         if (m_gatewayHasSensor == true || m.m_nodeid != 0)
                         {
                             //two-dimension graphics
-                            GraphicsPath y = new GraphicsPath();
+                            GraphicsPath circlePath = new GraphicsPath();
 
                             #region create the rectangle
                             // The circles are placed in scaled screen pixels, the same space as
                             // the bitmap.
                             Rectangle rect = new Rectangle((int)(m.m_x * m_scaleX * m_scaleNodeX - radius), (int)(m.m_y * m_scaleY * m_scaleNodeY - radius), longradius, longradius);
-                            y.AddEllipse(rect);
+                            circlePath.AddEllipse(rect);
                             #endregion
                             //create region
-                            Region region = new Region(y);
+                            Region region = new Region(circlePath);
                             //combine
                             m_sumOfRegion.Union(region);
                             region.Dispose();
-                            y.Dispose();
+                            circlePath.Dispose();
                         }
                     }
                 }
@@ -1501,7 +1487,7 @@ namespace GarveZa.Plugin.Topology
 						{
 							alpha = 0;
                             //set the tranparent color
-							nc = Color.FromArgb(alpha,(int)oc.R, (int)oc.G, (int)oc.B);
+							nc = Color.FromArgb(alpha,oc.R, oc.G, oc.B);
 							image.SetPixel(j,i,nc);
 						}
 					}

@@ -53,8 +53,8 @@ namespace GarveZa.Plugin.Topology
 			float scale = m_scaleNodeX > m_scaleNodeY ? m_scaleNodeX : m_scaleNodeY;
 			float detect_x = m_detect_radius*m_scaleX*scale;
 			float detect_y = detect_x;
-			float midX = ((float)moteInfo.m_x)*m_scaleX*m_scaleNodeX;
-			float midY = ((float)moteInfo.m_y)*m_scaleY*m_scaleNodeY;
+			float midX = moteInfo.m_x*m_scaleX*m_scaleNodeX;
+			float midY = moteInfo.m_y*m_scaleY*m_scaleNodeY;
 
 			// Bit 0x10 draws nothing, even if quadrant bits are also set.
 			if((quad&(0x10))>0) // master 1
@@ -62,16 +62,16 @@ namespace GarveZa.Plugin.Topology
 			// GDI+ angles run clockwise from the x axis. With orientation 0, pie 1 spans 225 to
 			// 315 degrees and pie 4 spans -45 to 45.
 			if((quad&(0x1))>0) // pie 1
-				g.DrawPie(m_detect_pen,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.DrawPie(m_detect_pen,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient+3) - 45,90);
 			if((quad&(0x2))>0) // pie 2
-				g.DrawPie(m_detect_pen,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.DrawPie(m_detect_pen,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient+2) - 45,90);
 			if((quad&(0x4))>0) // pie 3
-				g.DrawPie(m_detect_pen,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.DrawPie(m_detect_pen,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient+1) - 45,90);
 			if((quad&(0x8))>0) // pie 4
-				g.DrawPie(m_detect_pen,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.DrawPie(m_detect_pen,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient) - 45,90);
 		}
 		
@@ -81,22 +81,22 @@ namespace GarveZa.Plugin.Topology
 			float scale = m_scaleNodeX > m_scaleNodeY ? m_scaleNodeX : m_scaleNodeY;
 			float detect_x = m_detect_radius*m_scaleX*scale;
 			float detect_y = detect_x;
-			float midX = ((float)moteInfo.m_x)*m_scaleX*m_scaleNodeX;
-			float midY = ((float)moteInfo.m_y)*m_scaleY*m_scaleNodeY;
+			float midX = moteInfo.m_x*m_scaleX*m_scaleNodeX;
+			float midY = moteInfo.m_y*m_scaleY*m_scaleNodeY;
 
 			if((quad&(0x10))>0) // master 1
 				return;
 			if((quad&(0x1))>0) // pie 1
-				g.FillPie(m_detect_color,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.FillPie(m_detect_color,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient+3) - 45,90);
 			if((quad&(0x2))>0) // pie 2
-				g.FillPie(m_detect_color,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.FillPie(m_detect_color,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient+2) - 45,90);
 			if((quad&(0x4))>0) // pie 3
-				g.FillPie(m_detect_color,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.FillPie(m_detect_color,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient+1) - 45,90);
 			if((quad&(0x8))>0) // pie 4
-				g.FillPie(m_detect_color,(float)midX-detect_x/2,(float)midY-detect_y/2,detect_x,detect_y,
+				g.FillPie(m_detect_color,midX-detect_x/2,midY-detect_y/2,detect_x,detect_y,
 					90*(m_quad_orient) - 45,90);
 		}
 		
@@ -161,14 +161,13 @@ namespace GarveZa.Plugin.Topology
 		// this means a quad can detect motion by its neighbors
 		public bool QuadDetectValidNeighbor(MoteInfo moteInfo, Graphics g)
 		{
-			bool b_found = false;
 			DataTable dt = MVData.NodeData;
 			float scale = m_scaleNodeX > m_scaleNodeY ? m_scaleNodeX : m_scaleNodeY; // use the big one for the detection
 			// Math.Sqrt(.25)*2 is 1, so this equals radius*scaleX*scale. It is the half-width of a
 			// square window, used for both axes.
 			float detect_x = m_detect_radius*(float)Math.Sqrt(.25)*2*m_scaleX*scale;  
-			float sqrt_half_x = m_scaleX*m_scaleNodeX; 
-			float sqrt_half_y = m_scaleY*m_scaleNodeY;
+			float unitToPixelX = m_scaleX*m_scaleNodeX; 
+			float unitToPixelY = m_scaleY*m_scaleNodeY;
 
 			foreach(DataRow row in dt.Rows)
 			{
@@ -182,10 +181,10 @@ namespace GarveZa.Plugin.Topology
 					if((quad_id >0) && (nodeid != moteInfo.m_nodeid))
 					{
 						MoteInfo o_mote = (MoteInfo)theMoteTable.Instance[nodeid];
-						if(((o_mote.m_x*sqrt_half_x > moteInfo.m_x*sqrt_half_x-detect_x) && 
-							(o_mote.m_x*sqrt_half_x < moteInfo.m_x*sqrt_half_x+detect_x) && 
-							(o_mote.m_y*sqrt_half_y > moteInfo.m_y*sqrt_half_y-detect_x) && 
-							(o_mote.m_y*sqrt_half_y < moteInfo.m_y*sqrt_half_y+detect_x) ))
+						if(((o_mote.m_x*unitToPixelX > moteInfo.m_x*unitToPixelX-detect_x) && 
+							(o_mote.m_x*unitToPixelX < moteInfo.m_x*unitToPixelX+detect_x) && 
+							(o_mote.m_y*unitToPixelY > moteInfo.m_y*unitToPixelY-detect_x) && 
+							(o_mote.m_y*unitToPixelY < moteInfo.m_y*unitToPixelY+detect_x) ))
 						{
 							return true;
 						}
@@ -193,7 +192,7 @@ namespace GarveZa.Plugin.Topology
 				}
 				catch(Exception ex) {theErrorLog.Msg(ex);}
 			}
-			return b_found;
+			return false;
 		}
 
 		// function to draw the motion detect pies around a mote
