@@ -24,7 +24,7 @@ namespace CTLISTLib
             // m_ConnectionPoint stays null and the list is left as it was, so the add that called
             // Init fails before any sink is advised.
             m_ConnectionPointContainer.FindConnectionPoint(ref _Uuid, out tempCP);
-            m_ConnectionPoint = (UCOMIConnectionPoint)tempCP;
+            m_ConnectionPoint = tempCP;
             // The list is created only after the connection point was found. A failed lookup
             // therefore leaves the provider in its unsubscribed state, and the next add retries
             // Init.

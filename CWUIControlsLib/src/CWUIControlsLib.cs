@@ -147,7 +147,7 @@ namespace CWUIControlsLib {
             // A failing HRESULT is raised as an exception, which leaves m_ConnectionPoint null so
             // the next add_ call runs Init again.
             m_ConnectionPointContainer.FindConnectionPoint(ref IID_DCWButtonEvents, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             // A fresh list each time, because the previous one was discarded when the last handler
             // was removed.
             m_aEventSinkHelpers = new System.Collections.ArrayList();

@@ -20,7 +20,7 @@ namespace CWUIControlsLib
         {
             if (m_CWBindingStatusUpdatedDelegate != null)
             {
-                m_CWBindingStatusUpdatedDelegate((System.Int16)a, (System.Int32)b, (System.Int32)c, (System.String)d);
+                m_CWBindingStatusUpdatedDelegate(a, b, c, d);
             }
         }
         public _DCWKnobEvents_CWBindingStatusUpdatedEventHandler m_CWBindingStatusUpdatedDelegate;
@@ -31,7 +31,7 @@ namespace CWUIControlsLib
         {
             if (m_CWBindingDataUpdatedDelegate != null)
             {
-                m_CWBindingDataUpdatedDelegate((System.Int16)a, b, ref c);
+                m_CWBindingDataUpdatedDelegate(a, b, ref c);
             }
         }
         public _DCWKnobEvents_CWBindingDataUpdatedEventHandler m_CWBindingDataUpdatedDelegate;
@@ -43,7 +43,7 @@ namespace CWUIControlsLib
         {
             if (m_PointerValueCommittedDelegate != null)
             {
-                m_PointerValueCommittedDelegate((System.Int32)a, ref b);
+                m_PointerValueCommittedDelegate(a, ref b);
             }
         }
         public _DCWKnobEvents_PointerValueCommittedEventHandler m_PointerValueCommittedDelegate;
@@ -51,7 +51,7 @@ namespace CWUIControlsLib
         {
             if (m_MouseUpDelegate != null)
             {
-                m_MouseUpDelegate((System.Int16)a, (System.Int16)b, (System.Int32)c, (System.Int32)d);
+                m_MouseUpDelegate(a, b, c, d);
             }
         }
         public _DCWKnobEvents_MouseUpEventHandler m_MouseUpDelegate;
@@ -59,7 +59,7 @@ namespace CWUIControlsLib
         {
             if (m_MouseMoveDelegate != null)
             {
-                m_MouseMoveDelegate((System.Int16)a, (System.Int16)b, (System.Int32)c, (System.Int32)d);
+                m_MouseMoveDelegate(a, b, c, d);
             }
         }
         public _DCWKnobEvents_MouseMoveEventHandler m_MouseMoveDelegate;
@@ -67,7 +67,7 @@ namespace CWUIControlsLib
         {
             if (m_MouseDownDelegate != null)
             {
-                m_MouseDownDelegate((System.Int16)a, (System.Int16)b, (System.Int32)c, (System.Int32)d);
+                m_MouseDownDelegate(a, b, c, d);
             }
         }
         public _DCWKnobEvents_MouseDownEventHandler m_MouseDownDelegate;
@@ -79,7 +79,7 @@ namespace CWUIControlsLib
         {
             if (m_KeyUpDelegate != null)
             {
-                m_KeyUpDelegate(ref a, (System.Int16)b);
+                m_KeyUpDelegate(ref a, b);
             }
         }
         public _DCWKnobEvents_KeyUpEventHandler m_KeyUpDelegate;
@@ -109,7 +109,7 @@ namespace CWUIControlsLib
         {
             if (m_KeyDownDelegate != null)
             {
-                m_KeyDownDelegate(ref a, (System.Int16)b);
+                m_KeyDownDelegate(ref a, b);
             }
         }
         public _DCWKnobEvents_KeyDownEventHandler m_KeyDownDelegate;
@@ -136,7 +136,7 @@ namespace CWUIControlsLib
         {
             if (m_PointerValueChangedDelegate != null)
             {
-                m_PointerValueChangedDelegate((System.Int32)a, ref b);
+                m_PointerValueChangedDelegate(a, ref b);
             }
         }
         public _DCWKnobEvents_PointerValueChangedEventHandler m_PointerValueChangedDelegate;
@@ -198,7 +198,7 @@ namespace CWUIControlsLib
             Guid g = new Guid(new byte[] { 0xd4, 0xe4, 0x40, 0xd9, 0x79, 0x60, 0xce, 0x11, 0x88, 0xcb, 0x00, 0x20, 0xaf, 0x68, 0x45, 0xf6 });
             // If this lookup throws, m_ConnectionPoint stays null and the next add retries Init.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
-            m_ConnectionPoint = (UCOMIConnectionPoint)tmp;
+            m_ConnectionPoint = tmp;
             m_aEventSinkHelpers = new ArrayList();
         }
         /// <summary>

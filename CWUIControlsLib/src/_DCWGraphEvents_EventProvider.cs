@@ -33,13 +33,13 @@ namespace CWUIControlsLib
             // The Guid byte-array constructor needs exactly 16 bytes and throws ArgumentException
             // for any other length. The container is asked for this identifier, so it has to match
             // the event interface the sink helper implements.
-            Guid CLSID_Events = new Guid(new byte[] {0xad, 0xbf, 0x8d, 0xb6, 0xa0, 0x16, 0xCE, 0x11, 
+            Guid IID_DCWGraphEvents = new Guid(new byte[] {0xad, 0xbf, 0x8d, 0xb6, 0xa0, 0x16, 0xCE, 0x11, 
             0x80, 0xbf, 0x0, 0x20, 0xaf, 0x31, 0xCE, 0xf9});
             // If the container has no connection point for this identifier, the call throws. Both
             // fields then stay as they were, so the add that triggered it registers nothing, and a
             // later add tries the lookup again.
-            m_ConnectionPointContainer.FindConnectionPoint(ref CLSID_Events, out tmp);
-            this.m_ConnectionPoint = (UCOMIConnectionPoint) tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref IID_DCWGraphEvents, out tmp);
+            this.m_ConnectionPoint = tmp;
 
             // Create the stockpile of helper-stored delegates
             this.m_aEventSinkHelpers = new ArrayList();

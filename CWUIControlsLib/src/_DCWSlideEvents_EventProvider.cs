@@ -157,7 +157,7 @@ namespace CWUIControlsLib
 			// Changing it asks the control for a different one.
 			System.Guid tmpIID = new System.Guid (0xD940E4CA, 0x6079, 0x11CE, 0x88, 0xCB, 0x00, 0x20, 0xAF, 0x68, 0x45, 0xF6);
 			m_ConnectionPointContainer.FindConnectionPoint (ref tmpIID, out tmpConnectionPoint);
-			m_ConnectionPoint = (UCOMIConnectionPoint)tmpConnectionPoint;
+			m_ConnectionPoint = tmpConnectionPoint;
 
 			m_aEventSinkHelpers = new ArrayList ();
 		}
