@@ -15,7 +15,7 @@ using Xunit;
 
 // The Alerts menu's dialogs as a user works them, on the rules of mda100_results under a database
 // name of the tests' own; AlertConf.xml (in the working folder) is removed afterwards.
-[Collection("database")]
+[Collection("Database")]
 public class AlertTests : IDisposable
 {
     FormAlerts alerts => theFormAlert.GetInstance();

@@ -13,7 +13,7 @@ using Xunit;
 
 // The File menu as a user works it, on a result table of the tests' own (filetest_results, made
 // like mda100_results), with the file names typed into the file dialogs.
-[Collection("database")]
+[Collection("Database")]
 public class FileTests : IDisposable
 {
     readonly OdbcConnection sql = new OdbcConnection("Driver={PostgreSQL};Server=localhost;Port=5432;Uid=tele;Database=task;");

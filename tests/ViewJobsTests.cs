@@ -13,7 +13,7 @@ using Xunit;
 // MoteView's Data and Health tabs, Units and Settings menus, time bar, Tools and Help as a user
 // runs them (menus clicked, dialogs answered), on mda100_results and node_health of the database
 // task with nodes 62001 to 62003 of the test's own, in the hour before T.
-[Collection("database")]
+[Collection("Database")]
 public class ViewJobsTests : IDisposable
 {
     static readonly DateTime T = new DateTime(2031, 1, 1, 12, 0, 0);

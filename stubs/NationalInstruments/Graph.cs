@@ -1,6 +1,6 @@
 // Stand-in for the charting control library's Windows Forms controls (namespace
 // NationalInstruments.UI.WindowsForms: ScatterGraph, Legend), which cannot be had here. Own code written
-// from the calls of parts 011 (GarveZa.Plugin.Graph.NI) and 001 (GarveZa.Plugin.Scatterplot), with only
+// from the calls of GarveZa.Plugin.Graph.NI and GarveZa.Plugin.Scatterplot, with only
 // the members they use: the graph draws its plots as lines and points on its axes (ticks, grid, labels,
 // captions), fits each axis to the plots that may scale it, zooms and pans with a left drag as
 // InteractionModeDefault says, keeps the ranges before each zoom or pan for UndoZoomPan and

@@ -1,7 +1,7 @@
 // Stand-in for the charting control library's data side (namespaces NationalInstruments and
 // NationalInstruments.UI: DataConverter, ScatterPlot, XAxis/YAxis, Range, the enums and event types),
-// which cannot be had here. Own code written from the calls of parts 011 (GarveZa.Plugin.Graph.NI) and
-// 001 (GarveZa.Plugin.Scatterplot), with only the members they use. The graph and legend controls that
+// which cannot be had here. Own code written from the calls of GarveZa.Plugin.Graph.NI and
+// GarveZa.Plugin.Scatterplot, with only the members they use. The graph and legend controls that
 // draw these are in Graph.cs.
 using System;
 using System.Collections.Generic;

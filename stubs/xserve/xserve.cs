@@ -89,9 +89,9 @@ static class XServe
         Listen(9001, delegate (Socket s) { if (SfHello(s)) lock (sfClients) sfClients.Add(s); });
         if (upstream != null)
         {
-            byte[] len;
-            while ((len = Read(upstream, 1)) != null && (len = Read(upstream, len[0])) != null)
-                Packet(len);
+            byte[] len, packet;
+            while ((len = Read(upstream, 1)) != null && (packet = Read(upstream, len[0])) != null)
+                Packet(packet);
             Console.WriteLine("xserve: serial forwarder " + sf + " closed");
             return 1;
         }
