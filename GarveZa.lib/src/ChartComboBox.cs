@@ -28,7 +28,7 @@ namespace GarveZa.lib
                     foreach (String att in tbl.m_querySensors)
                     {
                         // A continue inside the switch skips to the next sensor in the foreach.
-                        switch (((String)att))
+                        switch (att)
                         {
                                 //these data fields are excluded from the plot list
                             case ("result_time"):
@@ -67,7 +67,7 @@ namespace GarveZa.lib
 				continue;
                             case("taosch1"):
 				continue;
-			    //oct24 print lightc in chart's drop-down
+			    // show lightc in the chart's drop-down
 			    case("taosch0"):
 				// The list shows lightc in place of taosch0, so the selected text is not the
 				// column name.

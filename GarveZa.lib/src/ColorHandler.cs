@@ -164,7 +164,7 @@ namespace GarveZa.lib
             double hue, saturation, value;
             double cmax, cmin, delta;
 
-            double r = (double)RGB.Red/255.0,        g = (double)RGB.Green/255.0,        b = (double)RGB.Blue/255.0;
+            double r = RGB.Red/255.0,        g = RGB.Green/255.0,        b = RGB.Blue/255.0;
  
 
             cmin = Math.Min(Math.Min(r, g), b);

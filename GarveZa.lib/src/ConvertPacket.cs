@@ -34,10 +34,10 @@ namespace GarveZa.lib
 				case UnitType.ALL_STD:
 				default:
 					forwarded = System.Convert.ToInt32(row["forwarded"]);
-					double pktsslp = System.Convert.ToInt32(row["dropped"]);
+					double dropped = System.Convert.ToInt32(row["dropped"]);
 					// Example: 30 local, 50 node, 40 forwarded, 10 dropped gives 30 / 100 * 100 =
 					// 30.
-					return (local / (node_pkts + forwarded + pktsslp)) * 100;
+					return (local / (node_pkts + forwarded + dropped)) * 100;
 			}
 		}
 

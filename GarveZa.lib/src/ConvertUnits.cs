@@ -159,9 +159,7 @@ namespace GarveZa.lib
             double sens = calib[0] + (calib[2]*diff)/1024 + 24576;
     
             double press = (sens*((rawCalc-7168)))/16384.0 - off;
-            double temp = press/32.0 + 250.0;
-
-            return temp;
+            return press/32.0 + 250.0;
         }
     }
 
@@ -213,8 +211,7 @@ namespace GarveZa.lib
                     // 12832 / 16384 - 5000 = 18496.1, and the method returns 18496.1 / 32 + 250 =
                     // 828.0.
                     float press = (float)((sens * (d1 - 7168.0)) / 16384.0 - off);
-                    float temperature = (float)(press / 32.0 + 250.0);
-                    return temperature;
+                    return (float)(press / 32.0 + 250.0);
                 }
 
                 //load up constants and put into this shar variable
@@ -269,8 +266,7 @@ namespace GarveZa.lib
                 float off_2 = (float)((c2_2 * 4) + ((c4_2 - 512.0) * dt_2) / 1024.0);
                 float sens_2 = c1_2 + (c3_2 * dt_2) / 1024 + 24576;
                 float press_2 = (float)((sens_2 * (d1_s - 7168.0) / 16384.0) - off_2);
-                float temperature_2 = (float)(press_2 / 32.0 + 250.0);
-                return temperature_2;
+                return (float)(press_2 / 32.0 + 250.0);
             }
 
             //184 and MICA2
@@ -391,8 +387,8 @@ namespace GarveZa.lib
                         // count of 417 gives 1251.1 / 417 ≈ 3.0 V.
                         return (double)1251.1f/(float)volts;
                     case MVTableType.T_MEP410:
-                        int temp = Convert.ToInt32(row["board_id"]);
-                        if (temp == 4)
+                        int boardId = Convert.ToInt32(row["board_id"]);
+                        if (boardId == 4)
                         {
                             return (double)1251.1f / (float)volts; //use the typed formula
                         }
@@ -618,15 +614,14 @@ namespace GarveZa.lib
                 // gives 1252352 / 417 = 3003. A voltage of 19 or less, including 0 (which gives
                 // infinity), overflows the UInt16 conversion, and the catch returns -666.
                 int vref = Convert.ToUInt16((1252.352f * 1000) / _v);//calculate it
-                int result = Convert.ToUInt16(row[sensor]);
+                int reading = Convert.ToUInt16(row[sensor]);
                 //formula in datasheet
-                double value = Convert.ToDouble((vref * result) / 1024.0);
-                return value;
+                return (vref * reading) / 1024.0;
 
             }
             catch
             {
-                return (double)-666;
+                return -666;
             }
 
             
@@ -669,7 +664,7 @@ namespace GarveZa.lib
                 float c0f, c1f;
                 // In ALL_RAW mode the column values go straight into the lux formula without
                 // decoding.
-                if ((int)this.ConvertTo() == (int)UnitType.ALL_RAW)
+                if (this.ConvertTo() == UnitType.ALL_RAW)
                 {
                     c0f = c0;
                     c1f = c1;
@@ -686,7 +681,7 @@ namespace GarveZa.lib
                     exponent = (chord & 0x70) >> 4;
                     float tmp1 = exponent;
                     float tmp2 = 1 << (int)tmp1;
-                    float tmp3 = (((float)16.5f) * (tmp2 - 1)) + (mantissa * tmp2);
+                    float tmp3 = ((16.5f) * (tmp2 - 1)) + (mantissa * tmp2);
                     c0f = (float)tmp3;
                     //c1f > Compute Channel 1 register value
                     chord = ((c1 & 0xFF) >> 0);
@@ -694,7 +689,7 @@ namespace GarveZa.lib
                     exponent = (chord & 0x70) >> 4;
                     tmp1 = exponent;
                     tmp2 = 1 << (int)tmp1;
-                    tmp3 = (((float)16.5f) * (tmp2 - 1)) + (mantissa * tmp2);
+                    tmp3 = ((16.5f) * (tmp2 - 1)) + (mantissa * tmp2);
                     c1f = (float)tmp3;
                 }
 
@@ -719,7 +714,7 @@ namespace GarveZa.lib
             }
             catch
             {
-                return (double)-666;
+                return -666;
 
             }
         }
@@ -824,7 +819,7 @@ namespace GarveZa.lib
             }
             catch
             {
-                return (double)-666;
+                return -666;
             }
         }
 
@@ -903,7 +898,7 @@ namespace GarveZa.lib
             }
             catch
             {
-                return (double)-666;
+                return -666;
             }
         }
 
@@ -976,7 +971,7 @@ namespace GarveZa.lib
             }
             catch
             {
-                return (double)-666;
+                return -666;
             }
         }
 

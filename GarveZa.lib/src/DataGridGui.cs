@@ -161,11 +161,11 @@ namespace GarveZa.lib
       
       m_updating = true;
       OdbcManager oman = theOdbcManager.Instance;
-      DataSet p_t = oman.CreateResultDataSet(oman.GetLastResultInRangeCommand());
+      DataSet rawSet = oman.CreateResultDataSet(oman.GetLastResultInRangeCommand());
             
       
       // A null query result clears all three data sets and releases the guard.
-      if(p_t == null)
+      if(rawSet == null)
       {
         this.m_results = null;
         this.CurrentResults = null;
@@ -174,18 +174,18 @@ namespace GarveZa.lib
         return;
       }
      
-      m_resultsRaw = p_t;
-      MVData.rawResults = p_t;
+      m_resultsRaw = rawSet;
+      MVData.rawResults = rawSet;
       
       if (MVTime.Mode == MVMode.LIVE)
       {
         // Alerts are checked against the standard-unit conversion, not the display one, and only
         // in LIVE mode.
-        DataSet SensorSTD = Units.Convert2Std(p_t);
+        DataSet SensorSTD = Units.Convert2Std(rawSet);
         Alert.AlertManager alertManager = Alert.theAlertManager.GetInstance();
         alertManager.SensorDataCheck(SensorSTD);
       }
-      CurrentResults = Units.ConvertDataSet(p_t);
+      CurrentResults = Units.ConvertDataSet(rawSet);
 
       MVData.NodeData = CurrentResults.Tables[0];
       
@@ -256,16 +256,16 @@ namespace GarveZa.lib
 
     public void LiveUpdateNew()
     {
-      DataSet p_t;
+      DataSet rawSet;
       
       if(MVData.XmlrawResults == null)
         return;
 
-      p_t = MVData.XmlrawResults;
+      rawSet = MVData.XmlrawResults;
 
       if (MVTime.Mode == MVMode.LIVE)
       {
-        DataSet SensorSTD = Units.Convert2Std(p_t);
+        DataSet SensorSTD = Units.Convert2Std(rawSet);
         Alert.AlertManager alertManager = Alert.theAlertManager.GetInstance();
         alertManager.SensorDataCheck(SensorSTD);
         SensorSTD.Dispose();
@@ -276,14 +276,14 @@ namespace GarveZa.lib
 
     public void xmlDatabind()
     {
-      DataSet p_t;
+      DataSet rawSet;
 
       if (MVData.XmlrawResults == null)
         return;
       
-      p_t = MVData.XmlrawResults;
+      rawSet = MVData.XmlrawResults;
       
-      DataSet convResults = Units.ConvertDataSet(p_t);
+      DataSet convResults = Units.ConvertDataSet(rawSet);
       // XmlconvResults is the data set already behind the grid, so the grid must hold a DataView
       // data source before the first call, or this cast fails.
       MVData.XmlconvResults = ((DataView)m_dataGrid.DataSource).Table.DataSet;
@@ -559,7 +559,7 @@ namespace GarveZa.lib
           return;
         int jcol = theinfo.Column;
         DataGridTableStyle theStyle = TheGrid.TableStyles[0];
-        DataGridTextBoxColumn theColumn = (DataGridTextBoxColumn) (Object)theStyle.GridColumnStyles[theinfo.Column];
+        DataGridTextBoxColumn theColumn = (DataGridTextBoxColumn)theStyle.GridColumnStyles[theinfo.Column];
         if (this.m_results == null)
           return;
         // Compares a grid style index with a table column count. With 15 table columns, only style
@@ -619,7 +619,7 @@ namespace GarveZa.lib
         if (theinfo.Column < 0)
           return;
         DataGridTableStyle theStyle = TheGrid.TableStyles[0];
-        DataGridTextBoxColumn theColumn = (DataGridTextBoxColumn) (Object)theStyle.GridColumnStyles[theinfo.Column];
+        DataGridTextBoxColumn theColumn = (DataGridTextBoxColumn)theStyle.GridColumnStyles[theinfo.Column];
        
         // Clicking a column toggles the sort. "pressure" becomes "pressure DESC", and a third
         // click turns it back to "pressure", because "pressure DESC" does not equal "pressure".
@@ -773,7 +773,7 @@ namespace GarveZa.lib
           r.Y = this.m_dataGrid.Location.Y + TopMargin + ((rownumber-iRowStart+1) * (this.m_dataGrid.Font.SizeInPoints + k_vertLeeway));
           r.Height = this.m_dataGrid.Font.SizeInPoints + k_vertLeeway;
           r.Width = PageWidth ; 
-          lines.Add((float)r.Bottom);
+          lines.Add(r.Bottom);
           // Even table rows use BackColor and odd rows use AlternatingBackColor.
           if ((iRep % 2) == 0)
           {
@@ -864,18 +864,18 @@ namespace GarveZa.lib
 /// <returns></returns>
     public bool SaveAsJpeg(string path)
     {
-      // 85 per column style, plus one row for the header. With 10 styles, 100 rows and the 8 pt
+      // 85 wide per column style, and one row high per row plus one for the header. With 10 styles, 100 rows and the 8 pt
       // font the image is 850 x 1818.
-      int columnwidth = this.m_dataGrid.TableStyles[0].GridColumnStyles.Count * 85;
+      int imageWidth = this.m_dataGrid.TableStyles[0].GridColumnStyles.Count * 85;
       int tableheight =  ((this.m_results.Tables[0].Rows.Count + 1) * (int)(this.m_dataGrid.Font.SizeInPoints + k_vertLeeway));
         
-      Image image = new Bitmap(columnwidth, tableheight);
+      Image image = new Bitmap(imageWidth, tableheight);
       Graphics ga = Graphics.FromImage(image);
       SolidBrush brush3 = new SolidBrush(Color.FromArgb(255,255,255));
-      ga.FillRectangle(brush3,0,0,columnwidth, tableheight);
+      ga.FillRectangle(brush3,0,0,imageWidth, tableheight);
       // Page height equals the image height and the margins are zero, so every row fits without a
       // page break.
-      Output(ga,columnwidth, tableheight,0,0);
+      Output(ga,imageWidth, tableheight,0,0);
 
       // An existing file at the path is deleted before the save.
       if (File.Exists(path))

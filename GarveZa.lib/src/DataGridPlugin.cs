@@ -5,7 +5,7 @@ namespace GarveZa.lib
   using System.Windows.Forms;
 
   /// <summary>
-  /// An plugin class that encapsulates a DataGridViewer set up as a plugin
+  /// An plugin class that encapsulates a DataGridGui set up as a plugin
   /// </summary>
   public class DataGridPlugin : DataGridGui, IPlugin
   {

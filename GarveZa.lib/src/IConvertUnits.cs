@@ -305,8 +305,8 @@ namespace GarveZa.lib
             }
             // Raw 2048 gives (2048*250/4096 - 125)/10 = 0.
             if( MVTable.m_selectedTable == MVTableType.T_MDA300P )
-            { double temp = raw;
-              return Convert.ToDouble(((temp * 250)/4096 - 125)/10);
+            { double count = raw;
+              return ((count * 250)/4096 - 125)/10;
             }
             else // MICA2, MICAz
             { return (raw * 2500.0 / 4096.0);
@@ -618,8 +618,8 @@ static double[] SpectrumLookUpTable =
         {
             // Reads the fixed "thermister" column, not m_sensor. There is no try/catch, so a
             // missing or null value throws to the caller.
-            UInt16 rt = Convert.ToUInt16(row["thermister"]);
-            double x = rt;
+            UInt16 raw = Convert.ToUInt16(row["thermister"]);
+            double x = raw;
 
             // x of 511.5 gives 10000 ohms; x of 1023 makes R infinite.
             double R = 10000 * x / (1023.0 - x);

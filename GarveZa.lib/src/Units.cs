@@ -443,7 +443,7 @@ namespace GarveZa.lib
         /// </summary>
         public static IConvertUnits Create( string sensor)
 		{
-			IConvertUnits lc = null;
+			IConvertUnits converter = null;
 
 			//In MDA300, search relative strings first
 			switch (MVTable.m_selectedTable)
@@ -462,7 +462,7 @@ namespace GarveZa.lib
 						case "p_adc1":
 						case "p_adc2":
 						case "p_adc3":
-							lc = MDA300CustomConvert.Instance.GetConversionBySensor(sensor);
+							converter = MDA300CustomConvert.Instance.GetConversionBySensor(sensor);
 							break;
 					}
 					break;
@@ -477,7 +477,7 @@ namespace GarveZa.lib
                         case "digi1":
                         case "digi2":
                         case "digi3":
-                            lc = MDA320CustomConvert.Instance.GetConversionBySensor(sensor);
+                            converter = MDA320CustomConvert.Instance.GetConversionBySensor(sensor);
                             break;
                     }
                     break;
@@ -492,7 +492,7 @@ namespace GarveZa.lib
                         case "digi1":
                         case "digi2":
                         case "digi3":
-                            lc = MDA325CustomConvert.Instance.GetConversionBySensor(sensor);
+                            converter = MDA325CustomConvert.Instance.GetConversionBySensor(sensor);
                             break;
                     }
                     break;
@@ -505,7 +505,7 @@ namespace GarveZa.lib
                         case "adc4":
                         case "adc5":
                         case "adc6":
-                            lc = MDA100CustomConvert.Instance.GetConversionBySensor(sensor);
+                            converter = MDA100CustomConvert.Instance.GetConversionBySensor(sensor);
                             break;
                     }
                     break;
@@ -518,18 +518,18 @@ namespace GarveZa.lib
                         case "adc5":
                         case "adc6":
                         case "adc7":
-                            lc = MDA500CustomConvert.Instance.GetConversionBySensor(sensor);
+                            converter = MDA500CustomConvert.Instance.GetConversionBySensor(sensor);
                             break;
                     }
                     break;
 				default:
-					lc = null;
+					converter = null;
 					break;
 			}
 
 			// Reached both for boards without a custom mapping and when a board's lookup returned
 			// null for one of its own channels.
-			if(lc == null)
+			if(converter == null)
 			{
 				switch (sensor)
 				{
@@ -541,84 +541,84 @@ namespace GarveZa.lib
 					case "adc5":
 					case "adc6":
 					case "adc7":
-						lc = new ConvertADCSingle();
+						converter = new ConvertADCSingle();
 						break;
 
 					case "voltage":
-						lc = new ConvertVoltage();
+						converter = new ConvertVoltage();
 						break;
 					
 					case "temp":
-						lc = new ConvertTemp();
+						converter = new ConvertTemp();
 						break;
 
 					case "light":
-						lc = new ConvertLight();
+						converter = new ConvertLight();
 						break;
 
 					case "accel_x":
-						lc = new ConvertAccel();
+						converter = new ConvertAccel();
 						break;
 
 					case "accel_y":
-						lc = new ConvertAccel();
+						converter = new ConvertAccel();
 						break;	
 
 					case "speed":
-						lc = new ConvertSpeed();
+						converter = new ConvertSpeed();
 						break;
 
 					case "humid":
 					case "inthum":
-						lc = new ConvertHumidity();
+						converter = new ConvertHumidity();
 						break;
 
 					case "humtemp":
 					case "inttemp":
-						lc = new ConvertHumTemp();
+						converter = new ConvertHumTemp();
 						break;
                     case "echo10":
-                        lc = new ConvertEcho10();
+                        converter = new ConvertEcho10();
                         break;
 
                     case "echo20":
-                        lc = new ConvertEcho20();
+                        converter = new ConvertEcho20();
 						break;
 
 					case "soiltemp":
-						lc = new ConvertSpectrum();			
+						converter = new ConvertSpectrum();			
 						break;
 
 					case "press":	
-						lc = new ConvertIntersemaPress();
+						converter = new ConvertIntersemaPress();
 						break;
 
 					case "prtemp":
-						lc = new ConvertIntersemaTemp();
+						converter = new ConvertIntersemaTemp();
 						break;
 
 					case "thmtemp":
-						lc = new IConvertTemperature();
+						converter = new IConvertTemperature();
 						break;
 
 					case "therm":		
-						lc = new IConvertThermResistance();
+						converter = new IConvertThermResistance();
 						break;
 
 					case "mag_x":
 					case "mag_y":
-						lc = new ConvertMagnetometer();
+						converter = new ConvertMagnetometer();
 						break;
 
 					case "par_bottom":
 					case "tsr_bottom":
 					case "par_top":				
 					case "tsr_top":
-						lc = new ConvertPhotoC();
+						converter = new ConvertPhotoC();
 						break;
 
 					case "lightc":
-						lc = new ConvertLightC();
+						converter = new ConvertLightC();
 						break;
 
                     case "taosbot":
@@ -626,48 +626,48 @@ namespace GarveZa.lib
 					case "hamatop":				
 					case "hamabot":
                     case "seconds":
-						lc = new IConvertUnitsU32();
+						converter = new IConvertUnitsU32();
 						break;
 
                     case "humidity":
-						lc = new ConvertMEPHumidity();
+						converter = new ConvertMEPHumidity();
 						break;
 
                     case "temp_hum":
-						lc = new ConvertHumTemp();
+						converter = new ConvertHumTemp();
 						break;
 
                     case "pressure":
-						lc = new ConvertMEPIntersemaPress();
+						converter = new ConvertMEPIntersemaPress();
 						break;
 
                     case "temp_pr":
-						lc = new ConvertMEPIntersemaTemp();
+						converter = new ConvertMEPIntersemaTemp();
 						break;
 
                     case "thermister":
-						lc = new IConvertMEPThermResistance();
+						converter = new IConvertMEPThermResistance();
 						break;
 
                     case "ch1_reading":
-                        lc = new ConvertMtp400CH1();
+                        converter = new ConvertMtp400CH1();
                         break;
 
                     case "ch2_reading":
-                        lc = new ConvertMtp400CH2();
+                        converter = new ConvertMtp400CH2();
                         break;
 
                     case "ch3_reading":
-                        lc = new ConvertMtp400CH3();
+                        converter = new ConvertMtp400CH3();
                         break;
 
                     case "gas":
-                        lc = new ConvertGas();
+                        converter = new ConvertGas();
                         break;
 
                     case "quality_rx":
                     case "quality_tx":
-                        lc = new ConvertQuality();
+                        converter = new ConvertQuality();
                         break;
 
                     case "health_pkts":
@@ -675,31 +675,31 @@ namespace GarveZa.lib
                     case "forwarded":
                     case "dropped":
                     case "retries":
-                        lc = new ConvertPacket();
+                        converter = new ConvertPacket();
                         break;
 
                     case "path_cost":
-                        lc = new ConvertPathcost();
+                        converter = new ConvertPathcost();
                         break;
 
                     case "battery":
-                        lc = new ConvertBatteryt();
+                        converter = new ConvertBatteryt();
                         break;
 
                     case "power_sum":
-                        lc = new ConvertPowersum();
+                        converter = new ConvertPowersum();
                         break;
 
 					default:
-						lc = new IConvertUnits();
+						converter = new IConvertUnits();
 						break;
 				}
 			}
 
             // The name is stored on every result, including converters returned by the board
             // singletons.
-            lc.m_sensor = sensor;
-			return lc;
+            converter.m_sensor = sensor;
+			return converter;
 		}
 		#endregion
 
@@ -729,10 +729,10 @@ namespace GarveZa.lib
                 ushort[] value = new ushort[6];
                 // The byte array must hold at least eight bytes (four words), or the unpacking
                 // loop throws.
-                byte[] ret = theOdbcManager.Instance.GetMTS400Calibrate(nodeid);
+                byte[] calibBytes = theOdbcManager.Instance.GetMTS400Calibrate(nodeid);
 
                 // The raw bytes are kept alongside the unpacked values.
-                currMote.m_calib_original = ret;
+                currMote.m_calib_original = calibBytes;
 
                 ushort[] raw = new ushort[4];
                 // Each word is little-endian: the byte at 2*i is the low byte and the byte at
@@ -740,31 +740,31 @@ namespace GarveZa.lib
                 for (int index = 0; index < 4; ++index)
                 {
                     raw[index] = 0;
-                    raw[index] += ret[index * 2 + 1];
+                    raw[index] += calibBytes[index * 2 + 1];
                     raw[index] <<= 8;
-                    raw[index] |= ret[index * 2];
+                    raw[index] |= calibBytes[index * 2];
                 }
                 if (raw != null && raw.Length >= 4)
                 {
-                    ushort[] ararray = new ushort[4];
+                    ushort[] words = new ushort[4];
                     for (int i = 0; i < raw.Length && i < 4; ++i)
                     {
-                        ararray[i] = raw[i];
+                        words[i] = raw[i];
                     }
 
                     // The four words are split into bit fields. The top 15 bits of word 0 go to
                     // value[0]. Word 0's lowest bit becomes bit 10 of value[4], above the top 10
                     // bits of word 1. With word 0 = 0x1235 and word 1 = 0x0040: value[0] = 0x091A
                     // and value[4] = 0x400 | 0x001 = 0x401.
-                    value[0] = (ushort)(ararray[0] >> 1);
+                    value[0] = (ushort)(words[0] >> 1);
                     // The low 6 bits of word 2 are the high half and the low 6 bits of word 3 the
                     // low half, giving 12 bits. The top 10 bits of each word become value[3] and
                     // value[2].
-                    value[1] = (ushort)(((ararray[2] & 0x3f) << 6) | (ararray[3] & 0x3f));
-                    value[2] = (ushort)(ararray[3] >> 6);
-                    value[3] = (ushort)(ararray[2] >> 6);
-                    value[4] = (ushort)(((ararray[0] & 0x1) << 10) | (ararray[1] >> 6));
-                    value[5] = (ushort)(ararray[1] & 0x3f);
+                    value[1] = (ushort)(((words[2] & 0x3f) << 6) | (words[3] & 0x3f));
+                    value[2] = (ushort)(words[3] >> 6);
+                    value[3] = (ushort)(words[2] >> 6);
+                    value[4] = (ushort)(((words[0] & 0x1) << 10) | (words[1] >> 6));
+                    value[5] = (ushort)(words[1] & 0x3f);
                     currMote.m_calib = value;
 
                 }
@@ -872,9 +872,9 @@ namespace GarveZa.lib
                     case "taosch0":
 					{
                         // lightc is derived from the taosch0 reading and is placed just before it.
-                        DataColumn tmp = new DataColumn("lightc");
-                        tmp.DataType = Type.GetType("System.Double");
-                        retTable.Columns.Add(tmp);
+                        DataColumn lightcColumn = new DataColumn("lightc");
+                        lightcColumn.DataType = Type.GetType("System.Double");
+                        retTable.Columns.Add(lightcColumn);
                         newCol.DataType = Type.GetType("System.Double");
                         break;
                     }
@@ -986,15 +986,15 @@ namespace GarveZa.lib
                                 {
                                     // A value of -666 from the conversion means no lightc value,
                                     // and the cell is left empty.
-                                    double temp = ConvertEng(r, "lightc");
-                                    if (temp != -666)
+                                    double lightc = ConvertEng(r, "lightc");
+                                    if (lightc != -666)
                                     {
-                                        newRow["lightc"] = temp;
+                                        newRow["lightc"] = lightc;
                                     }
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
-                                        newRow[c.ColumnName] = dbNull;
+                                        newRow[c.ColumnName] = cell;
                                     }
                                     else
                                     {
@@ -1004,46 +1004,46 @@ namespace GarveZa.lib
                                 }
                             case "hours":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
                                         break;
                                     }
-                                    ushort temp = Convert.ToUInt16(r[c]);
-                                    if (temp < 10)
+                                    ushort hours = Convert.ToUInt16(r[c]);
+                                    if (hours < 10)
                                     {
-                                        gps_time = "0" + Convert.ToString(temp);
+                                        gps_time = "0" + Convert.ToString(hours);
                                     }
                                     else
                                     {
-                                        gps_time = Convert.ToString(temp);
+                                        gps_time = Convert.ToString(hours);
                                     }
                                     gps_time = gps_time + ":";
                                     break;
                                 }
                             case "minutes":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
                                         break;
                                     }
-                                    ushort temp = Convert.ToUInt16(r[c]);
-                                    if (temp < 10)
+                                    ushort minutes = Convert.ToUInt16(r[c]);
+                                    if (minutes < 10)
                                     {
-                                        gps_time = gps_time + "0" + Convert.ToString(temp);
+                                        gps_time = gps_time + "0" + Convert.ToString(minutes);
                                     }
                                     else
                                     {
-                                        gps_time = gps_time + Convert.ToString(temp);
+                                        gps_time = gps_time + Convert.ToString(minutes);
                                     }
                                     gps_time = gps_time + ":";
                                     break;
                                 }
                             case "seconds":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
                                         break;
                                     }
@@ -1051,15 +1051,15 @@ namespace GarveZa.lib
                                     // seconds. Hours 9, minutes 5 and seconds 7250 give "09:05:07
                                     // UTC". A null hours or minutes cell leaves its part out of
                                     // the text.
-                                    uint temp = Convert.ToUInt32(r[c]);
-                                    temp = temp / 1000;
-                                    if (temp < 10)
+                                    uint seconds = Convert.ToUInt32(r[c]);
+                                    seconds = seconds / 1000;
+                                    if (seconds < 10)
                                     {
-                                        gps_time = gps_time + "0" + Convert.ToString(temp);
+                                        gps_time = gps_time + "0" + Convert.ToString(seconds);
                                     }
                                     else
                                     {
-                                        gps_time = gps_time + Convert.ToString(temp);
+                                        gps_time = gps_time + Convert.ToString(seconds);
                                     }
                                     gps_time = gps_time + " UTC";
                                     newRow["gps_time"] = gps_time;
@@ -1067,8 +1067,8 @@ namespace GarveZa.lib
                                 }
                             case "latitudeminutes":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
                                         break;
                                     }
@@ -1077,7 +1077,7 @@ namespace GarveZa.lib
                                     // shorter than six characters, such as 50000 giving "5", is
                                     // dropped, leaving only "deg, ". The separator follows the
                                     // current culture.
-                                    double latdig = (double)Convert.ToDouble(r[c]) / 10000.0000;
+                                    double latdig = Convert.ToDouble(r[c]) / 10000.0000;
                                     string latdig_str = Convert.ToString(latdig);
                                     if( latdig_str.Length < 6)
                                     {
@@ -1090,11 +1090,11 @@ namespace GarveZa.lib
                                 }
                             case "latitudedegree":
                                 {
-                                    object dbNull = r[name];
+                                    object cell = r[name];
                                     // A degree of zero counts as no fix, so latitude is written as
                                     // "0". This assigns rather than appends, so degrees must be
                                     // read before the minutes are added.
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull") || Convert.ToInt16(r[c]) == 0)
+                                    if (cell.GetType() == Type.GetType("System.DBNull") || Convert.ToInt16(r[c]) == 0)
                                     {
                                         break;
                                     }
@@ -1104,8 +1104,8 @@ namespace GarveZa.lib
                                 }
                             case "longitudedegree":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull") || Convert.ToInt16(r[c]) == 0)
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull") || Convert.ToInt16(r[c]) == 0)
                                     {
                                         break;
                                     }
@@ -1115,12 +1115,12 @@ namespace GarveZa.lib
                                 }
                             case "longitudeminute":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
                                         break;
                                     }
-                                    double londig = (double)Convert.ToDouble(r[c]) / 10000.0000;
+                                    double londig = Convert.ToDouble(r[c]) / 10000.0000;
                                     string londig_str = Convert.ToString(londig);
                                     if (londig_str.Length < 6)
                                     {
@@ -1133,15 +1133,15 @@ namespace GarveZa.lib
                                 }
                             case "fixed":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
                                         break;
                                     }
-                                    short fixed_rx = Convert.ToInt16(r[c]);
+                                    short fixFlag = Convert.ToInt16(r[c]);
                                     // Only 1 is treated as a valid fix; any other number is
                                     // Invalid.
-                                    if (fixed_rx == 1)
+                                    if (fixFlag == 1)
                                     {
                                         newRow["gps_fixed"] = "Valid";
                                     }
@@ -1154,8 +1154,8 @@ namespace GarveZa.lib
                                 }
                             case "nsewind":
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull") )
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull") )
                                     {
                                         break;
                                     }
@@ -1208,8 +1208,8 @@ namespace GarveZa.lib
                                 // Shows the low four bits as binary, padded with zeros to four
                                 // digits: 5 gives "0101" and 22 gives "0110". A null cell throws
                                 // here and is logged.
-                                int temp = Convert.ToInt16(r[c]); 
-                                string quad = Convert.ToString(temp,2);
+                                int quadBits = Convert.ToInt16(r[c]); 
+                                string quad = Convert.ToString(quadBits,2);
                                 //need 4 digits 
                                 if ( quad.Length > 4 )
                                 {
@@ -1233,10 +1233,10 @@ namespace GarveZa.lib
 
                             default:
                                 {
-                                    object dbNull = r[name];
-                                    if (dbNull.GetType() == Type.GetType("System.DBNull"))
+                                    object cell = r[name];
+                                    if (cell.GetType() == Type.GetType("System.DBNull"))
                                     {
-                                        newRow[name] = dbNull;
+                                        newRow[name] = cell;
                                     }
                                     else
                                     {
@@ -1335,14 +1335,13 @@ namespace GarveZa.lib
 		 */
 		public static string GetName(string sensor)
 		{
-			String retString ="";
 			SensorInfo sensorInfo = (SensorInfo)theSensorTable.Instance[sensor];
 			if(sensorInfo != null && sensorInfo.m_convert != null)
 			{
 				// An unknown sensor, or one with no converter, gets an empty display name.
 				return sensorInfo.m_convert.UnitName();
 			}
-			return retString;
+			return "";
 		}
         #endregion
     }

@@ -20,7 +20,7 @@ public class XSocketSerialForwarder : XSocketProtocol
         }
         protected override int LengthTokenGet(byte[] buffer)
         {
-            return ( System.Convert.ToInt32(buffer[0]) );
+            return buffer[0];
         }
         protected override byte[] LengthTokenSet(int len)
         {

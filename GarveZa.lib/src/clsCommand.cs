@@ -23,12 +23,12 @@ namespace GarveZa.lib
 		/// </summary>
 		public static int    m_xcmd_seq =5000; 
 
-		private ShowMsgToClient v=null;
+		private ShowMsgToClient showMsg=null;
 		public event ShowMsgToClient ShowMsg {
 
-			add { v += value; }
+			add { showMsg += value; }
 
-			remove { v -= value; }
+			remove { showMsg -= value; }
 
 		}
 
@@ -87,7 +87,7 @@ namespace GarveZa.lib
 		{
 			// Copied to a local first so a listener removed on another thread between the null
 			// check and the call cannot leave a null delegate to invoke.
-			ShowMsgToClient handler = v;
+			ShowMsgToClient handler = showMsg;
 			if(handler != null)
 			{
 				handler (packet,this);
@@ -267,9 +267,9 @@ namespace GarveZa.lib
 				ArrayList cmdvaluelist =new ArrayList();
 
 				MoteTable mt=theMoteTable.Instance;
-				foreach(MoteInfo ptr in mt.Values)
+				foreach(MoteInfo mote in mt.Values)
 				{
-					ushort node_id=ptr.m_nodeid;
+					ushort node_id=mote.m_nodeid;
 					cmdvalue  =this.getCmd( vt, val, node_id, 0);
 					cmdvaluelist.Add(cmdvalue);
 				}
@@ -284,7 +284,7 @@ namespace GarveZa.lib
 			// The enums' numeric values are what goes on the wire, so renumbering LedType or
 			// LedStatus changes what a node receives.
 			int type =System.Convert.ToInt32(vt);
-			int v =System.Convert.ToInt32(val);
+			int state =System.Convert.ToInt32(val);
 			
 			string cmd;
 			cmd ="<?xml version=\"1.0\" encoding=\"UTF-8\"?> "+
@@ -311,7 +311,7 @@ namespace GarveZa.lib
 
 				"<member>"+		
 				"<name>actState</name>"+		
-				"<value><int>"+v+"</int></value>"+
+				"<value><int>"+state+"</int></value>"+
 				"</member>"+
 				
 				
@@ -330,9 +330,9 @@ namespace GarveZa.lib
 			string cmd ="";
 
 				MoteTable mt=theMoteTable.Instance;
-				foreach(MoteInfo ptr in mt.Values)
+				foreach(MoteInfo mote in mt.Values)
 				{
-				    ushort node_id   =ptr.m_nodeid;
+				    ushort node_id   =mote.m_nodeid;
 				    cmd  =this.getLEDCmd(vt,val,node_id,0);
 					cmdvaluelist.Add(cmd);
 				}
@@ -362,9 +362,9 @@ namespace GarveZa.lib
 				}
 				SendCmd(cmd);
 			}
-			catch(Exception cc)
+			catch(Exception e)
 			{
-				theErrorLog.Msg(cc);
+				theErrorLog.Msg(e);
 			}
 
 			try
@@ -387,9 +387,9 @@ namespace GarveZa.lib
 				}
 
 			}
-			catch(Exception cc)
+			catch(Exception e)
 			{
-				theErrorLog.Msg(cc);
+				theErrorLog.Msg(e);
 
 			}
 
@@ -429,9 +429,9 @@ namespace GarveZa.lib
 				}
 				SendCmd(cmd);
 			}
-			catch(Exception cc)
+			catch(Exception e)
 			{
-				theErrorLog.Msg(cc);
+				theErrorLog.Msg(e);
 			}
 
 
@@ -458,21 +458,21 @@ namespace GarveZa.lib
 			{
 				xmlDoc.LoadXml(str);
 				// Output is "name value " pairs in reply order, for example "seqNumber 5000 ".
-				System.Xml.XmlNodeList bb =xmlDoc.SelectNodes("/methodResponse/params/param/value/struct/member");  
+				System.Xml.XmlNodeList members =xmlDoc.SelectNodes("/methodResponse/params/param/value/struct/member");  
 
-				XmlNode  aa;
-				foreach( XmlNode result in bb)
+				XmlNode  child;
+				foreach( XmlNode result in members)
 				{
 
-					for (aa = result.FirstChild; aa != null; aa = aa.NextSibling)
+					for (child = result.FirstChild; child != null; child = child.NextSibling)
 					{
-						switch (aa.LocalName)
+						switch (child.LocalName)
 						{
 							case "name":
-									m_output += aa.InnerText+" ";
+									m_output += child.InnerText+" ";
 								break;
 							case "value":
-								m_output +=   aa.FirstChild.InnerText+" ";
+								m_output +=   child.FirstChild.InnerText+" ";
 								break;
 							default:
 								break;
@@ -481,11 +481,11 @@ namespace GarveZa.lib
 				}
 
 			}
-			catch(Exception cc)
+			catch(Exception e)
 			{
 				// Parse errors are only logged. m_output keeps whatever was appended before the
 				// failure.
-				theErrorLog.Msg(cc);
+				theErrorLog.Msg(e);
 			}
 
 

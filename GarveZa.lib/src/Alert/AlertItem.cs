@@ -247,7 +247,7 @@ namespace GarveZa.lib.Alert
 		private bool alerted = false;
 
         // Duration
-        private bool starttick = true; // flag for timecount use first time
+        private bool firstTimeFlag = true; // flag for timecount use first time
         private long durationcount = 0L;
         private AlertDuration alertduration = null;
 
@@ -367,11 +367,11 @@ namespace GarveZa.lib.Alert
         {
             get
             {
-                return starttick;
+                return firstTimeFlag;
             }
             set
             {
-                starttick = value;
+                firstTimeFlag = value;
             }
         }
 
@@ -447,8 +447,8 @@ namespace GarveZa.lib.Alert
             SensorInfo si = (SensorInfo)theSensorTable.Instance[alertitem.Sensor];
             // The raw reading is converted to engineering units before display; "0.####" keeps at
             // most four decimals, so 3.14159 becomes "3.1416".
-            double eng = si.m_convert.ConvertEng((double)sensorvalue);
-            string doub = eng.ToString("0.####");
+            double eng = si.m_convert.ConvertEng(sensorvalue);
+            string engText = eng.ToString("0.####");
             
 
             System.Windows.Forms.ListViewItem item = GetItem(alertitem.AlertID.ToString());
@@ -459,7 +459,7 @@ namespace GarveZa.lib.Alert
                 "\r\n\r\nAlert on " + DateTime.Now.ToString() + " : " + 
 				nodename + " " + 
 				alertitem.Sensor + " value was " + 
-				doub + " " + 
+				engText + " " + 
 				(alertitem.Condi.ToString()) + " " + 
                 (item.SubItems[4].Text) + (item.SubItems[5].Text));
 			alertitem.Alerted = true;
@@ -468,11 +468,9 @@ namespace GarveZa.lib.Alert
 
 		public void SensorDataCheck(System.Data.DataSet dSet)
 		{
-            // find current datetime
-            DateTime timetick = DateTime.Now;
             // Whole seconds counted from DateTime's zero tick (10,000,000 ticks per second), the
             // same unit as the interval and duration values.
-            long now = timetick.Ticks / 10000000L;   // changed to second
+            long now = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;   // changed to second
 
             FormAlerts falert = theFormAlert.GetInstance();
             // An empty alert list is reloaded from the previously selected database and table
@@ -632,10 +630,10 @@ namespace GarveZa.lib.Alert
             // the table wins; no match leaves null.
             for (int i = 0; i < len; i++)
             {
-                MoteInfo motet = (MoteInfo)theMoteTable.Instance.GetByIndex(i);
-                if (id == motet.m_nodeid)
+                MoteInfo mote = (MoteInfo)theMoteTable.Instance.GetByIndex(i);
+                if (id == mote.m_nodeid)
                 {
-                    NodeName = motet.m_name;
+                    NodeName = mote.m_name;
                 }
             }
 

@@ -464,7 +464,7 @@ namespace GarveZa.lib.Alert
 			string unit;
 
 			SensorInfo sensor;
-			UnitType vt, tt, rt, pt, lt, mt, ht, e2t, et, at, lht;
+			UnitType voltType, tempType, speedType, pressType, photocType, magnetometerType, humidityType, echo20Type, echo10Type, accelType, lightType;
 			if (e.SubItem == 2 && e.Item.SubItems[2].Text != null && !e.Item.SubItems[2].Text.Equals("")) {
 				unit = null;
 				sensor = (SensorInfo)GarveZa.lib.theSensorTable.Instance[e.Item.SubItems[e.SubItem].Text];
@@ -472,9 +472,9 @@ namespace GarveZa.lib.Alert
 				// just for the GetName call and then restored, so the unit reads as standard
 				// without changing the user's global choice.
 				if (sensor.m_convert.ConvertTo() == Constants.ConvertType.ConvertToRaw) {
-					 vt = Units.VoltageType; tt = Units.TempType; rt = Units.SpeedType; pt = Units.PressType; lt = Units.PhotoCType;
-					mt = Units.MagnetometerType; ht = Units.HumidityType; e2t = Units.Echo20Type; et = Units.Echo10Type;
-						at = Units.AccelType; lht = Units.LightType;
+					 voltType = Units.VoltageType; tempType = Units.TempType; speedType = Units.SpeedType; pressType = Units.PressType; photocType = Units.PhotoCType;
+					magnetometerType = Units.MagnetometerType; humidityType = Units.HumidityType; echo20Type = Units.Echo20Type; echo10Type = Units.Echo10Type;
+						accelType = Units.AccelType; lightType = Units.LightType;
 					
 					Units.VoltageType = UnitType.ALL_STD; Units.TempType = UnitType.ALL_STD;
 					Units.SpeedType = UnitType.ALL_STD; Units.PressType = UnitType.ALL_STD;
@@ -484,9 +484,9 @@ namespace GarveZa.lib.Alert
 					Units.LightType = UnitType.ALL_STD;
 	
 					unit = Units.GetName(e.Item.SubItems[2].Text);
-					Units.VoltageType = vt; Units.TempType = tt; Units.SpeedType = rt; Units.PressType = pt;
-					Units.PhotoCType = lt; Units.MagnetometerType = mt; Units.HumidityType = ht; Units.Echo20Type = e2t;
-					Units.Echo10Type = et; Units.AccelType = at; Units.LightType = lht;
+					Units.VoltageType = voltType; Units.TempType = tempType; Units.SpeedType = speedType; Units.PressType = pressType;
+					Units.PhotoCType = photocType; Units.MagnetometerType = magnetometerType; Units.HumidityType = humidityType; Units.Echo20Type = echo20Type;
+					Units.Echo10Type = echo10Type; Units.AccelType = accelType; Units.LightType = lightType;
 				} else {
 					unit = Units.GetName(e.Item.SubItems[2].Text);
 				}
@@ -554,7 +554,7 @@ namespace GarveZa.lib.Alert
 			sItems[3] = alert.Condi.ToString();
 			SensorInfo sensor;
 			double y ;
-			UnitType vt, tt, rt, pt, lt, mt, ht, e2t, et, at, lht;
+			UnitType voltType, tempType, speedType, pressType, photocType, magnetometerType, humidityType, echo20Type, echo10Type, accelType, lightType;
 			if (!(sItems[2].Equals("") || sItems[2] == null)) 
 			{
 				
@@ -578,17 +578,17 @@ namespace GarveZa.lib.Alert
 						sItems[4] = "";
 					sItems[5] = Units.GetName(sItems[2]);
 
-					vt = Units.VoltageType; tt = Units.TempType; rt = Units.SpeedType; pt = Units.PressType;
-					lt = Units.PhotoCType; mt = Units.MagnetometerType; ht = Units.HumidityType; e2t = Units.Echo20Type;
-					et = Units.Echo10Type; at = Units.AccelType; lht = Units.LightType;
+					voltType = Units.VoltageType; tempType = Units.TempType; speedType = Units.SpeedType; pressType = Units.PressType;
+					photocType = Units.PhotoCType; magnetometerType = Units.MagnetometerType; humidityType = Units.HumidityType; echo20Type = Units.Echo20Type;
+					echo10Type = Units.Echo10Type; accelType = Units.AccelType; lightType = Units.LightType;
 					Units.VoltageType = UnitType.ALL_STD; Units.TempType = UnitType.ALL_STD; Units.SpeedType = UnitType.ALL_STD;
 					Units.PressType = UnitType.ALL_STD; Units.PhotoCType = UnitType.ALL_STD; Units.MagnetometerType = UnitType.ALL_STD;
 					Units.HumidityType = UnitType.ALL_STD; Units.Echo20Type = UnitType.ALL_STD; Units.Echo10Type = UnitType.ALL_STD;
 					Units.AccelType = UnitType.ALL_STD; Units.LightType  = UnitType.ALL_STD;
 					sItems[5] = Units.GetName(alert.Sensor);
-					Units.VoltageType = vt; Units.TempType = tt; Units.SpeedType = rt; Units.PressType = pt;
-					Units.PhotoCType = lt; Units.MagnetometerType = mt; Units.HumidityType = ht; Units.Echo20Type = e2t;
-					Units.Echo10Type = et; Units.AccelType = at; Units.LightType = lht;
+					Units.VoltageType = voltType; Units.TempType = tempType; Units.SpeedType = speedType; Units.PressType = pressType;
+					Units.PhotoCType = photocType; Units.MagnetometerType = magnetometerType; Units.HumidityType = humidityType; Units.Echo20Type = echo20Type;
+					Units.Echo10Type = echo10Type; Units.AccelType = accelType; Units.LightType = lightType;
 				}
 			}
 			else 
@@ -743,12 +743,12 @@ namespace GarveZa.lib.Alert
 					// The next sibling is read before each removal, because removing a node ends
 					// its sibling chain. The table is then rebuilt from scratch from the alert
 					// manager.
-					XmlNode nod = node.FirstChild;
-					XmlNode pNode = null;
-					for (; nod != null; nod = pNode) 
+					XmlNode child = node.FirstChild;
+					XmlNode next = null;
+					for (; child != null; child = next) 
 					{
-						pNode = nod.NextSibling;
-						node.RemoveChild(nod);
+						next = child.NextSibling;
+						node.RemoveChild(child);
 					}
 				}
 				UInt32 max_id = 0;
@@ -887,8 +887,8 @@ namespace GarveZa.lib.Alert
 			this.NodeBox.Items.Clear();
 			// "All" is always the first choice, ahead of the named motes.
 			this.NodeBox.Items.Add("All");
-			MoteTable m_table = GarveZa.lib.theMoteTable.Instance;
-			foreach(MoteInfo mi in m_table.Values)
+			MoteTable motes = GarveZa.lib.theMoteTable.Instance;
+			foreach(MoteInfo mi in motes.Values)
 			{
 				this.NodeBox.Items.Add(mi.m_name);
 			}
@@ -916,18 +916,18 @@ namespace GarveZa.lib.Alert
 							string unit = Units.GetName(item.SubItems[2].Text);
 							item.SubItems[5].Text = unit;
 						} else {
-							UnitType vt, tt, rt, pt, lt, mt, ht, e2t, et, at, lht;
-							vt = Units.VoltageType; tt = Units.TempType; rt = Units.SpeedType; pt = Units.PressType;
-							lt = Units.PhotoCType; mt = Units.MagnetometerType; ht = Units.HumidityType; e2t = Units.Echo20Type;
-							et = Units.Echo10Type; at = Units.AccelType; lht = Units.LightType;
+							UnitType voltType, tempType, speedType, pressType, photocType, magnetometerType, humidityType, echo20Type, echo10Type, accelType, lightType;
+							voltType = Units.VoltageType; tempType = Units.TempType; speedType = Units.SpeedType; pressType = Units.PressType;
+							photocType = Units.PhotoCType; magnetometerType = Units.MagnetometerType; humidityType = Units.HumidityType; echo20Type = Units.Echo20Type;
+							echo10Type = Units.Echo10Type; accelType = Units.AccelType; lightType = Units.LightType;
 							Units.VoltageType = UnitType.ALL_STD; Units.TempType = UnitType.ALL_STD; Units.SpeedType = UnitType.ALL_STD;
 							Units.PressType = UnitType.ALL_STD; Units.PhotoCType = UnitType.ALL_STD; Units.MagnetometerType = UnitType.ALL_STD;
 							Units.HumidityType = UnitType.ALL_STD; Units.Echo20Type = UnitType.ALL_STD; Units.Echo10Type = UnitType.ALL_STD;
 							Units.AccelType = UnitType.ALL_STD; Units.LightType  = UnitType.ALL_STD;
 							string unit = Units.GetName(item.SubItems[2].Text);
-							Units.VoltageType = vt; Units.TempType = tt; Units.SpeedType = rt; Units.PressType = pt;
-							Units.PhotoCType = lt; Units.MagnetometerType = mt; Units.HumidityType = ht; Units.Echo20Type = e2t;
-							Units.Echo10Type = et; Units.AccelType = at; Units.LightType = lht;
+							Units.VoltageType = voltType; Units.TempType = tempType; Units.SpeedType = speedType; Units.PressType = pressType;
+							Units.PhotoCType = photocType; Units.MagnetometerType = magnetometerType; Units.HumidityType = humidityType; Units.Echo20Type = echo20Type;
+							Units.Echo10Type = echo10Type; Units.AccelType = accelType; Units.LightType = lightType;
 							
 							item.SubItems[5].Text = unit;
 							y = alert.Threshold;

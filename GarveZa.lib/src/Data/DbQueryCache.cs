@@ -11,7 +11,7 @@ namespace GarveZa.lib.Data
 {
   public class DbQueryCache
   {
-    private const int FLAG_CHECKED = 4;
+    private const int FLAG_CHECKED = (int)MoteFlags.MF_PLOT;
     private const int STATUS_DB = 1;
 
     public event ThreadedCallString _updateSensorDone;
@@ -196,7 +196,7 @@ namespace GarveZa.lib.Data
       {
         for (int i = 0; i < dt.Rows.Count; i++)
         {
-          DataRow dr = (DataRow)dt.Rows[i];
+          DataRow dr = dt.Rows[i];
           if (System.Convert.ToUInt16(dr["nodeid"]) == nodeid)
           {
             numRemoved ++;

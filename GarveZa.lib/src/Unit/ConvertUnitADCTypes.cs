@@ -140,11 +140,11 @@ namespace GarveZa.lib.Unit
         public double ConvertFloat(double raw)
         {
             double y, Rt;
-            double V = (double)table[5].realValue;
-            double R = (double)table[4].realValue;
-            double A = (double)table[3].realValue;
-            double B = (double)table[2].realValue;
-            double C = (double)table[1].realValue;
+            double V = table[5].realValue;
+            double R = table[4].realValue;
+            double A = table[3].realValue;
+            double B = table[2].realValue;
+            double C = table[1].realValue;
 
             try
             {

@@ -244,8 +244,6 @@ namespace GarveZa.lib.Unit
 
 		public override double ConvertEng(double stdUnits)
 		{									
-			double raw = stdUnits;
-
 			switch (m_unitType)
 			{
 				
@@ -258,7 +256,7 @@ namespace GarveZa.lib.Unit
 
 				case UnitType.ALL_RAW:
 				default:
-					return raw;
+					return stdUnits;
 					
 			}
 		}
@@ -335,11 +333,11 @@ namespace GarveZa.lib.Unit
 		{					
 			double result = 0;
 			// An empty table throws here, outside the try.
-			double vn = (double) table[0].realValue;
-			double in1 = (double) table[0].index;
+			double prevValue = table[0].realValue;
+			double prevIndex = table[0].index;
 
-			if (raw < in1)
-				return vn;
+			if (raw < prevIndex)
+				return prevValue;
 			if (raw > table[table.Length - 1].index)
 				return table[table.Length - 1].realValue;
 
@@ -354,12 +352,12 @@ namespace GarveZa.lib.Unit
 					}
 					if (table[i].index > raw)
 					{
-						double r = (table[i].realValue - vn) / (table[i].index - in1);
+						double r = (table[i].realValue - prevValue) / (table[i].index - prevIndex);
 						result = ((raw - table[i-1].index) * r) + (table[i-1].realValue);
 						break;
 					}
-					vn = table[i].realValue;
-					in1 = table[i].index;
+					prevValue = table[i].realValue;
+					prevIndex = table[i].index;
 				}
 				return result;
 
