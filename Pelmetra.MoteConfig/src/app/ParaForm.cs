@@ -268,7 +268,7 @@ namespace Pelmetra.MoteConfig.app
         {
             theMainForm.Instance.ctrlMoteConfig1.MCConfig.PartName = "ATmega128";
             theMainForm.Instance.ctrlMoteConfig1.MCConfig.mibBaud = comboBaud.Text;
-            theMainForm.Instance.ctrlMoteConfig1.MCConfig.HOST = (string)this.sHostName.Text;
+            theMainForm.Instance.ctrlMoteConfig1.MCConfig.HOST = this.sHostName.Text;
             theMainForm.Instance.ctrlMoteConfig1.MCConfig.Port1 = this.textBoxPort1.Text;
             theMainForm.Instance.ctrlMoteConfig1.MCConfig.Port2 = this.textBoxPort2.Text;
             theMainForm.Instance.ctrlMoteConfig1.MCConfig.COMPort = (int)this.numSerialPort.Value;

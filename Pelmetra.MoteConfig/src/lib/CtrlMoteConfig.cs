@@ -1092,20 +1092,20 @@ namespace Pelmetra.MoteConfig.lib {
 
          string exe  = "xotap.exe";
          string args = "";
-         string prog = "";
+         string baud = "";
 
          if (textBoxPlatform.Text == "Mica2Dot") {
-            prog = "19200";
+            baud = "19200";
          } else {
-            prog = "57600";
+            baud = "57600";
          }
 
          if (MCConfig.IB == "mib520") {
-            args     = "-s " + prog;
+            args     = "-s " + baud;
             args    += " -c ";
             args    += "/dev/ttyS" + MCConfig.COMPort;
          } else if (MCConfig.IB == "mib510") {
-            args     = "-s " + prog;
+            args     = "-s " + baud;
             args    += " -c ";
             args    += "/dev/ttyS" + (MCConfig.COMPort - 1);
          } else if (MCConfig.IB == "mib600") {
@@ -1819,10 +1819,10 @@ namespace Pelmetra.MoteConfig.lib {
       private void comboBoxRadioBand_SelectedIndexChanged(object sender, System.EventArgs e) {
          comboBox4.Items.Clear();
 
-         int ra = System.Convert.ToInt32(textBoxRadioBand.Text);
+         int band = System.Convert.ToInt32(textBoxRadioBand.Text);
 
          for (int i = 0; i < theChannelSet.Instance.getLength(); i++) {
-            if (ra == theChannelSet.Instance.getBand(i))
+            if (band == theChannelSet.Instance.getBand(i))
                comboBox4.Items.Add(theChannelSet.Instance.getChannelName(i));
          }
 
@@ -1968,10 +1968,10 @@ namespace Pelmetra.MoteConfig.lib {
       private void textBoxRadioBand_TextChanged(object sender, System.EventArgs e) {
          comboBox4.Items.Clear();
 
-         int ra = System.Convert.ToInt32(textBoxRadioBand.Text);
+         int band = System.Convert.ToInt32(textBoxRadioBand.Text);
 
          for (int i = 0; i < theChannelSet.Instance.getLength(); i++) {
-            if (ra == theChannelSet.Instance.getBand(i))
+            if (band == theChannelSet.Instance.getBand(i))
                comboBox4.Items.Add(theChannelSet.Instance.getChannelName(i));
          }
 

@@ -1448,7 +1448,7 @@ namespace Pelmetra.MoteConfig.lib
 			// Advances the displayed elapsed time by one second per tick, using the 1000 ms
 			// interval.
 			dt=dt.AddSeconds(1);
-			Pelmetra.MoteConfig.app.theMainForm.Instance.statusBarPanel4.Text="" + ((Enum)Status).ToString() + ":" + dt.TimeOfDay;
+			Pelmetra.MoteConfig.app.theMainForm.Instance.statusBarPanel4.Text="" + Status.ToString() + ":" + dt.TimeOfDay;
 		}
 
 		private void tmrTimeOut_Tick(object sender, System.EventArgs e)
@@ -1562,7 +1562,7 @@ namespace Pelmetra.MoteConfig.lib
 			string volt="0";
 			from="";
 			to="";
-			bool bad=false;
+			bool goldenImage=false;
 			bool bHeartbeat=false;
 			XmlNodeList nodes=xmldoc.SelectNodes("/MotePacket/ParsedDataElement");
 			foreach (XmlNode node in nodes)
@@ -1583,16 +1583,16 @@ namespace Pelmetra.MoteConfig.lib
 				{
 					// A value of 224 in any of these fields flags the packet. A flagged packet
 					// still updates the tree, but it marks the node Gold instead of GreenYellow.
-					if(tmpval=="224")
+					if(tmpval==PacketFormat.GoldenImage)
 					{
-						bad=true;
+						goldenImage=true;
 					}
 				}
 
 				// detect if it is a heart beat
 				if(tmpname.ToUpper()=="AMTYPE")
 				{
-					if(tmpval=="253") // heart beat
+					if(tmpval==PacketFormat.Heartbeat) // heart beat
 					{
 						bHeartbeat=true;
 						HeartBeatReceived();
@@ -1622,7 +1622,7 @@ namespace Pelmetra.MoteConfig.lib
 					this.BeginInvoke(dlgt, new object[] {from,volt});
 
 					// Nodes being prepared keep their LightBlue colour until they report as ready.
-					if(Status!=OperationType.Prepare && bad==false)
+					if(Status!=OperationType.Prepare && goldenImage==false)
 					{
 						SetNodeColor(from,Color.GreenYellow);
 					}
@@ -1633,7 +1633,7 @@ namespace Pelmetra.MoteConfig.lib
 
 			// The ready mark is applied only while no reboot or programming is running. Otherwise
 			// a late flagged packet could turn a node Gold in the middle of the operation.
-			if(from!="" && bad==true && rebooting==false && programming==false)
+			if(from!="" && goldenImage==true && rebooting==false && programming==false)
 			{
 				// This packet could be a ParamResp, Revp. 
 				SetForPrepared(true);

@@ -13,12 +13,12 @@ namespace Pelmetra.MoteConfig.lib
         public string m_channelname;
         public double m_freq;
 
-        public ChannelInfo(int num1, int num2, string str2, double str3)
+        public ChannelInfo(int channelNum, int band, string channelName, double freq)
         {
-            m_channelNum = num1;
-            m_band = num2;
-            m_channelname = str2;
-            m_freq = str3;
+            m_channelNum = channelNum;
+            m_band = band;
+            m_channelname = channelName;
+            m_freq = freq;
         }
     }
 
@@ -254,12 +254,12 @@ namespace Pelmetra.MoteConfig.lib
         /// Needs an exact band and power pair. Anything unlisted, such as band 916 with power 200,
         /// returns 0, which is also the real value for 2420 power 31 or 916 power 128.
         /// </summary>
-        public int getDbm(int feq, int pa)
+        public int getDbm(int band, int power)
         {
             int dbm = 0;
             foreach (powerInfo p in dbmInfo)
             {
-                if (feq == p.band && pa == p.power)
+                if (band == p.band && power == p.power)
                 {
                     dbm = p.dbm;
                     break;
