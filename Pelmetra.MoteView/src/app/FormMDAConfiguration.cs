@@ -1903,7 +1903,7 @@ namespace Pelmetra.MoteView.app
 			MDA320CustomConvert.Instance.SaveCustomConvert();
 			MDA325CustomConvert.Instance.SaveCustomConvert();
 			MDA500CustomConvert.Instance.SaveCustomConvert();
-			((SensorTable)theSensorTable.Instance).ResetConversions();
+			theSensorTable.Instance.ResetConversions();
 		}
 
 		//Store the combo box's selection as its board's channel mapping, then validate it.

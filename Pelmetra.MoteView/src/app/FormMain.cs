@@ -2034,9 +2034,7 @@ namespace Pelmetra.MoteView.app
 
           // Posts the rebuild to the node list's thread and returns at once. Callers such as
           // ForceRefresh therefore update the grid and plugins before the node list has redrawn.
-          ThreadedCall TempDel = new ThreadedCall(NodeList1.nodelistInvoke);
-
-          NodeList1.BeginInvoke(TempDel);
+          NodeList1.BeginInvoke(new ThreadedCall(NodeList1.nodelistInvoke));
         }
 
         public void ResetNodeList()
@@ -2164,9 +2162,9 @@ namespace Pelmetra.MoteView.app
         /// BeginInvoke needs the form's window handle, so a call made before the handle exists
         /// throws.
         /// </summary>
-        public void drawStatusText(int m_chart, string str)
+        public void drawStatusText(int panel, string str)
         {
-            switch (m_chart)
+            switch (panel)
             {
                 case 1:
                     {
@@ -3013,43 +3011,43 @@ namespace Pelmetra.MoteView.app
 
         private void MnConnectNodeHealth_Click(object sender, System.EventArgs e)
         {
-				OdbcManager _test = theOdbcManager.Instance;
-				_test.m_Driver = "{PostgreSQL}";
-				_test.m_Server = "localhost";
-				_test.m_Port = "5432";
-				_test.m_User = "tele";
-				_test.m_Password = "DB_PASSWORD";
-				_test.m_Database = "task";
-				_test.m_Table = "node_health";
+				OdbcManager db = theOdbcManager.Instance;
+				db.m_Driver = "{PostgreSQL}";
+				db.m_Server = "localhost";
+				db.m_Port = "5432";
+				db.m_User = "tele";
+				db.m_Password = "DB_PASSWORD";
+				db.m_Database = "task";
+				db.m_Table = "node_health";
 				this.Reconnect();
 			
         }
 
         private void MnConnectSampleHealth_Click(object sender, System.EventArgs e)
         {
-            OdbcManager _test = theOdbcManager.Instance;
-            _test.m_Driver = "{PostgreSQL}";
-            _test.m_Server = "localhost";
-            _test.m_Port = "5432";
-            _test.m_User = "tele";
-            _test.m_Password = "DB_PASSWORD";
+            OdbcManager db = theOdbcManager.Instance;
+            db.m_Driver = "{PostgreSQL}";
+            db.m_Server = "localhost";
+            db.m_Port = "5432";
+            db.m_User = "tele";
+            db.m_Password = "DB_PASSWORD";
 
-            _test.m_Database = "task";
-            _test.m_Table = "sample_nodeHealth";
+            db.m_Database = "task";
+            db.m_Table = "sample_nodeHealth";
             this.Reconnect();
 			
         }
 
         private void MnConnectSampleData_Click(object sender, System.EventArgs e)
         {
-				OdbcManager _test = theOdbcManager.Instance;
-				_test.m_Driver = "{PostgreSQL}";
-				_test.m_Server = "localhost";
-				_test.m_Port = "5432";
-				_test.m_User = "tele";
-				_test.m_Password = "DB_PASSWORD";
-				_test.m_Database = "task";
-				_test.m_Table = "sample_mts300";
+				OdbcManager db = theOdbcManager.Instance;
+				db.m_Driver = "{PostgreSQL}";
+				db.m_Server = "localhost";
+				db.m_Port = "5432";
+				db.m_User = "tele";
+				db.m_Password = "DB_PASSWORD";
+				db.m_Database = "task";
+				db.m_Table = "sample_mts300";
 				this.Reconnect();
 				
 				
@@ -3123,21 +3121,21 @@ namespace Pelmetra.MoteView.app
             // The file dialog can move the process working directory, so the directory saved
             // before it is put back. olddir is then reused to hold the tool path.
             Environment.CurrentDirectory = olddir;
-            OdbcManager tempman = theOdbcManager.Instance;
+            OdbcManager db = theOdbcManager.Instance;
             // The open connection is closed before the external tool runs. Nothing in this method
             // opens it again.
-            if (tempman.m_connected == ConnectionState.Open)
+            if (db.m_connected == ConnectionState.Open)
             {
-                tempman.Disconnect();
+                db.Disconnect();
             }
 
 
 
-            if (tempman.Server != "127.0.0.1" && tempman.Server != "localhost")
+            if (db.Server != "127.0.0.1" && db.Server != "localhost")
           {
               String title = "Warning";
               String warning;
-              warning = " You are about to modify the postgres database on " + tempman.Server
+              warning = " You are about to modify the postgres database on " + db.Server
               + ". Do you want to continue?";
               DialogResult result = MessageBox.Show(this, warning, title,
               MessageBoxButtons.YesNo, MessageBoxIcon.Warning); 
@@ -3181,7 +3179,7 @@ namespace Pelmetra.MoteView.app
             // psql gets the user, the host and the database name, and -f runs the chosen file. The
             // host and the path go through QuoteArg, so spaces or quotes in them still make one
             // argument each.
-            String arg = "-U tele -h " + QuoteArg(tempman.Server) + " task -f " + QuoteArg(strpath);
+            String arg = "-U tele -h " + QuoteArg(db.Server) + " task -f " + QuoteArg(strpath);
 
           try
           {
@@ -3228,16 +3226,16 @@ namespace Pelmetra.MoteView.app
 
 
             Environment.CurrentDirectory = olddir;
-            OdbcManager tempman = theOdbcManager.Instance;
-            if (tempman.m_connected == ConnectionState.Open)
+            OdbcManager db = theOdbcManager.Instance;
+            if (db.m_connected == ConnectionState.Open)
             {
-                tempman.Disconnect();
+                db.Disconnect();
             }
 
             
             // The trailing word is the database to dump and -f names the output file. The host and
             // the path are quoted by QuoteArg.
-            String arg = "-U tele -h " + QuoteArg(tempman.Server) + " -f " + QuoteArg(strpath) + "  task ";
+            String arg = "-U tele -h " + QuoteArg(db.Server) + " -f " + QuoteArg(strpath) + "  task ";
 
             // Get the actual key.
 
@@ -3310,13 +3308,13 @@ namespace Pelmetra.MoteView.app
             Environment.CurrentDirectory = olddir;
             // Unlike the import and the database export, this path does not close the connection
             // before dumping.
-            OdbcManager tempman = theOdbcManager.Instance;
+            OdbcManager db = theOdbcManager.Instance;
             
             
             // -t limits the dump to the table currently selected in the connection manager.
-            String arg = "-U tele -h " + QuoteArg(tempman.Server)
+            String arg = "-U tele -h " + QuoteArg(db.Server)
                 + " -t "
-                + QuoteArg(tempman.Table)
+                + QuoteArg(db.Table)
                 + " -f " + QuoteArg(strpath) + " task";
 
 
@@ -3546,7 +3544,7 @@ namespace Pelmetra.MoteView.app
             MoteInfo new_node = new MoteInfo();
             new_node.m_flags = 0;
             new_node.m_nodeid = nextNodeid;
-            new_node.m_parent = 0xffff;
+            new_node.m_parent = MoteInfo.MF_NO_PARENT;
             new_node.m_name = "Node " + nextNodeid.ToString();
             new_node.m_x = 10;
             new_node.m_y = 10;
@@ -3630,10 +3628,10 @@ namespace Pelmetra.MoteView.app
    //Tools=>Reset Database
         private void ResetDB_Click(object sender, EventArgs e)
         {
-			 OdbcManager tempma = theOdbcManager.Instance;
+			 OdbcManager db = theOdbcManager.Instance;
 
           String title,warning;
-			 if (tempma.Server != "127.0.0.1" && tempma.Server != "localhost")
+			 if (db.Server != "127.0.0.1" && db.Server != "localhost")
 		  {
               title="Warning";
               warning = "Resetting a remote database is not currently supported.";
@@ -3658,9 +3656,9 @@ namespace Pelmetra.MoteView.app
             // resetdb.cmd is looked up in the working directory as it is at the moment of the
             // click.
             String cwd = System.Environment.CurrentDirectory;
-            if (tempma.m_connected == ConnectionState.Open)
+            if (db.m_connected == ConnectionState.Open)
             {
-                tempma.Disconnect();
+                db.Disconnect();
             }
 
             // The mote table and all views are cleared before the script starts. They stay empty
@@ -3788,12 +3786,12 @@ namespace Pelmetra.MoteView.app
         //timer set
         private void menuItem15_Click(object sender, System.EventArgs e)
         {
-            FormTimeInterval _thirty = new FormTimeInterval();
-            _thirty.Initialize();
+            FormTimeInterval formInterval = new FormTimeInterval();
+            formInterval.Initialize();
 
-            _thirty.ShowDialog();
+            formInterval.ShowDialog();
             // ShowDialog returns only after the dialog has closed.
-            _thirty.Hide();
+            formInterval.Hide();
         }
 
         /*node list checkbox*/
@@ -3921,8 +3919,7 @@ namespace Pelmetra.MoteView.app
 
             // The display is posted to the UI thread with BeginInvoke. ShowStr can therefore be
             // raised without touching the alert window directly.
-            ThreadedCall act = new ThreadedCall(this.showalert);
-            this.BeginInvoke(act);
+            this.BeginInvoke(new ThreadedCall(this.showalert));
         }
 
 

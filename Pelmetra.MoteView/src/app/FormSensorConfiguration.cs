@@ -491,7 +491,7 @@ namespace Pelmetra.MoteView.app
 
 				// Load the current configuration in to the UI.
 				m_curSensorConfigName = m_boardConfig.GetChannelMapping(m_channelName);
-				m_curSensorConfig = (IXmlConvertable)(object)m_boardConfig.GetConversionByName(m_curSensorConfigName);
+				m_curSensorConfig = (IXmlConvertable)m_boardConfig.GetConversionByName(m_curSensorConfigName);
 
 				// Detached so that setting SelectedIndex does not run UpdateDisplay. It is then
 				// called once explicitly below.
@@ -734,7 +734,6 @@ namespace Pelmetra.MoteView.app
 
 		private void XBListView_SubItemClicked(object sender, GarveZa.lib.Alert.SubItemEventArgs e)
 		{
-			string channel;
 			try
 			{
 				// The coefficient name column is fixed for polynomial and thermistor, so only the
@@ -753,7 +752,7 @@ namespace Pelmetra.MoteView.app
 						this.numScaledValue.NumericScaleOnLostFocus = 6;
 						// p_adc channels get 6 decimals for voltage. Their LUT range is ±0.0125 V
 						// in LUTContainsInvalidEntries.
-						switch (channel = m_channelName)
+						switch (m_channelName)
 						{
 							case "p_adc0":
 							case "p_adc1":
@@ -818,7 +817,7 @@ namespace Pelmetra.MoteView.app
 
 		private ListViewItem[] ReadPolynomialCoeff()
 		{
-			ListViewItem[] items = new ListViewItem[4];
+			ListViewItem[] items = new ListViewItem[NUM_POLY_COEFF];
 			valuePair[] points;
 
 			// For older definitions of polynomial conversions (4 params a,b,c,d),
@@ -848,7 +847,7 @@ namespace Pelmetra.MoteView.app
 
 		private ListViewItem[] ReadThermistorCoeff()
 		{
-			ListViewItem[] items = new ListViewItem[5];
+			ListViewItem[] items = new ListViewItem[NUM_THERM_COEFF];
 			valuePair[] points;
 			
 			// For older definitions of thermistor conversions (5 params:
@@ -896,15 +895,15 @@ namespace Pelmetra.MoteView.app
 			switch (boardName)
 			{
 				case "MDA 100":
-					return MDA100CustomConvert.Instance as customConvert;
+					return MDA100CustomConvert.Instance;
 				case "MDA 300":
-					return MDA300CustomConvert.Instance as customConvert;
+					return MDA300CustomConvert.Instance;
 				case "MDA 320":
-					return MDA320CustomConvert.Instance as customConvert;
+					return MDA320CustomConvert.Instance;
 				case "MDA 325":
-					return MDA325CustomConvert.Instance as customConvert;
+					return MDA325CustomConvert.Instance;
 				case "MDA 500":
-				  return MDA500CustomConvert.Instance as customConvert;
+				  return MDA500CustomConvert.Instance;
 
 				default:
 					MessageBox.Show("Unknown MDA board type");
@@ -915,7 +914,7 @@ namespace Pelmetra.MoteView.app
 
 		private string GetNewSensorConfigName()
 		{
-			int index, max=0, tmp=1;
+			int index, max=0, suffix=1;
 	
 			foreach (string name in m_allSensorConfigNames)
 			{
@@ -927,8 +926,8 @@ namespace Pelmetra.MoteView.app
 				{
 					try
 					{
-						tmp = Int32.Parse(name.Substring(index + 10));
-						max = Math.Max(max, tmp);
+						suffix = Int32.Parse(name.Substring(index + 10));
+						max = Math.Max(max, suffix);
 					}
 					catch(Exception e)
 					{
@@ -1076,7 +1075,7 @@ namespace Pelmetra.MoteView.app
 			else
 				EnableDisplay();
 
-			m_curSensorConfig = (IXmlConvertable)(object)m_boardConfig.GetConversionByName(m_curSensorConfigName);
+			m_curSensorConfig = (IXmlConvertable)m_boardConfig.GetConversionByName(m_curSensorConfigName);
 
 			txtName.Text = m_curSensorConfig.ConversionName;
 			if (txtName.Text == null || txtName.Text == "")
@@ -1084,7 +1083,7 @@ namespace Pelmetra.MoteView.app
 			else
 				configErrorProvider.SetError(txtName, "");
 
-			txtUnits.Text = ((IConvertUnits)m_curSensorConfig).UnitName();
+			txtUnits.Text = m_curSensorConfig.UnitName();
 			if (txtUnits.Text == null || txtUnits.Text == "")
 				configErrorProvider.SetError(txtUnits, "Invalid unit type");
 			else
@@ -1360,16 +1359,16 @@ namespace Pelmetra.MoteView.app
 		{
 			string ErrorMsg = "";
 			// validate
-			IXmlConvertable MDATable = UpdateSensorConfig(true);
+			IXmlConvertable sensorConfig = UpdateSensorConfig(true);
 			// look-up table, validate the lut (ordered pair)
-			if (MDATable is MDATableConversion)
+			if (sensorConfig is MDATableConversion)
 			{
 				// Validation runs again on each edit. As in btnDone_Click, the duplicate message
 				// wins over the range message.
-				if (LUTContainsInvalidEntries(MDATable.getData()))
+				if (LUTContainsInvalidEntries(sensorConfig.getData()))
 					ErrorMsg = "Look-up table contains values outside the board's input voltage limits";
 
-				if (LUTContainsDuplicateEntries(MDATable.getData()))
+				if (LUTContainsDuplicateEntries(sensorConfig.getData()))
 					ErrorMsg = "Look-up table contains duplicate voltage values";
 			}
 
@@ -1380,14 +1379,14 @@ namespace Pelmetra.MoteView.app
 		{
 			string ErrorMsg = "";
 			// validate
-			IXmlConvertable MDATable = UpdateSensorConfig(true);
+			IXmlConvertable sensorConfig = UpdateSensorConfig(true);
 			// look-up table, validate the lut (ordered pair)
-			if (MDATable is MDATableConversion)
+			if (sensorConfig is MDATableConversion)
 			{
-				if (LUTContainsInvalidEntries(MDATable.getData()))
+				if (LUTContainsInvalidEntries(sensorConfig.getData()))
 					ErrorMsg = "Look-up table contains values outside the board's input voltage limits";
 
-				if (LUTContainsDuplicateEntries(MDATable.getData()))
+				if (LUTContainsDuplicateEntries(sensorConfig.getData()))
 					ErrorMsg = "Look-up table contains duplicate voltage values";
 			}
 

@@ -1248,8 +1248,7 @@ namespace Pelmetra.MoteView.lib
 					if (set == null)
 						return;
 
-					DataTable Table = set.Tables[0];
-					cmbDbTable.DataSource		= Table;
+					cmbDbTable.DataSource		= set.Tables[0];
 					// The column name must match what GetTablesCommand returns.
 					cmbDbTable.DisplayMember	= "table_name";
 				}
@@ -1734,7 +1733,7 @@ namespace Pelmetra.MoteView.lib
             }
             
             // The XML stream port is always added, whatever the checklist holds.
-            args += " -xmlp -xmlport=9005";
+            args += " -xmlp -xmlport=" + Pelmetra.MoteView.app.LiveStreamManager.XmlPort;
 
             if (_formLoggerAdv.checkedListBox1.GetItemChecked(5))
             {
@@ -1746,9 +1745,8 @@ namespace Pelmetra.MoteView.lib
             }
 
             // Earlier XML result sets are cleared so the new session starts empty.
-            DataSet theData = null;
             MVData.XmlconvResults = null;
-			MVData.XmlrawResults = theData;
+			MVData.XmlrawResults = null;
 
 			Pelmetra.MoteView.app.theMainForm.Instance.rdoGwStart.Checked = true;
 			Pelmetra.MoteView.app.theMainForm.Instance.LiveMode = true;
@@ -1764,7 +1762,7 @@ namespace Pelmetra.MoteView.lib
 				return;
 			// The connection was checked on the wizard's private manager first, so a failed check
 			// leaves the shared instance's settings untouched.
-			OdbcManager db = (OdbcManager)theOdbcManager.Instance;	
+			OdbcManager db = theOdbcManager.Instance;	
 			db.b_serverAvai = true;
 			ConfigSetDb(cfg, db);
 
@@ -1840,12 +1838,12 @@ namespace Pelmetra.MoteView.lib
 			_configFile.Add(cfg);
 			foreach(DbConfigTreeNode node in tvwDatabase.Nodes)
 			{
-				DbConfigInfo tmp = (DbConfigInfo)node.Settings; // update age to 1
+				DbConfigInfo saved = (DbConfigInfo)node.Settings; // update age to 1
 				// Saved tree entries are stamped with Mode 3 (HISTORICAL in enum order) and Age 1,
 				// so they go back into the tree when loaded instead of replacing the running
 				// configuration. The node's own settings object is changed in place.
-				tmp.Mode = 3;
-				tmp.Age = 1;
+				saved.Mode = (int)WizardMode.HISTORICAL;
+				saved.Age = 1;
 				_configFile.Add(node);
 			}
 			_configFile.Save("XServeConnect");

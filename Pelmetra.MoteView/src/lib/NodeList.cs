@@ -110,10 +110,10 @@ namespace Pelmetra.MoteView.lib
 
         private NodeColor GetNodeColor(MoteInfo moteInfo)
         {
-            NodeColor red = NodeColor.GREEN;
+            NodeColor color = NodeColor.GREEN;
             try
             {
-                if (((int) moteInfo.m_flags & 8) > 0)
+                if (((int) moteInfo.m_flags & (int) MoteFlags.MF_DATA) > 0)
                 {
                     // Age is measured in minutes back from MVTime.EndTime, not from the current
                     // clock.
@@ -143,9 +143,9 @@ namespace Pelmetra.MoteView.lib
                     {
                         return NodeColor.GRAY;
                     }
-                    return red;
+                    return color;
                 }
-                red = ((((int) moteInfo.m_flags & 1) > 0) ? NodeColor.GRAY : NodeColor.GRAY);
+                color = ((((int) moteInfo.m_flags & 1) > 0) ? NodeColor.GRAY : NodeColor.GRAY);
             }
             catch (Exception exception)
             {
@@ -153,7 +153,7 @@ namespace Pelmetra.MoteView.lib
                 // GREEN.
                 GarveZa.lib.theErrorLog.Msg(exception);
             }
-            return red;
+            return color;
         }
 
         public void nodelistInvoke()
@@ -191,14 +191,14 @@ namespace Pelmetra.MoteView.lib
 
         private void m_nodeList_ItemDblClick(object sender, AxCTLISTLib._DctListEvents_ItemDblClickEvent e)
         {
-            MoteInfo index = (MoteInfo) theMoteTable.Instance.GetByIndex(e.nIndex);
-            this.formMoteProperties.Initialize(index);
+            MoteInfo info = (MoteInfo) theMoteTable.Instance.GetByIndex(e.nIndex);
+            this.formMoteProperties.Initialize(info);
         }
 
         private void m_nodeList_RightClick(object sender, AxCTLISTLib._DctListEvents_RightClickEvent e)
         {
-            MoteInfo index = (MoteInfo) theMoteTable.Instance.GetByIndex(e.nIndex);
-            this.m_activeNode = index.m_nodeid;
+            MoteInfo info = (MoteInfo) theMoteTable.Instance.GetByIndex(e.nIndex);
+            this.m_activeNode = info.m_nodeid;
             // The menu is placed from the row and column: 45 px per column and 18 px per row, plus
             // 15. Row 2, column 1 opens at (45, 69).
             this.MnNodePopup.Show(this, new Point(e.nColumn * 0x2d, ((e.nIndex + 1) * 0x12) + 15));
@@ -212,7 +212,7 @@ namespace Pelmetra.MoteView.lib
             MoteInfo moteInfo = new MoteInfo();
             moteInfo.m_flags = 0;
             moteInfo.m_nodeid = count;
-            moteInfo.m_parent = 0xffff;
+            moteInfo.m_parent = MoteInfo.MF_NO_PARENT;
             moteInfo.m_name = "Node " + count.ToString();
             moteInfo.m_x = 15;
             moteInfo.m_y = 15;
@@ -232,7 +232,7 @@ namespace Pelmetra.MoteView.lib
                     {
                         theMoteTable.Instance.Remove(this.m_activeNode);
                     }
-                    ((OdbcManager) theOdbcManager.Instance).DeleteMote(this.m_activeNode);
+                    theOdbcManager.Instance.DeleteMote(this.m_activeNode);
                 }
                 catch (Exception exception)
                 {
@@ -252,8 +252,8 @@ namespace Pelmetra.MoteView.lib
             }
             else
             {
-                MoteInfo clm = theMoteTable.Instance[this.m_activeNode] as MoteInfo;
-                this.formMoteProperties.Initialize(clm);
+                MoteInfo info = theMoteTable.Instance[this.m_activeNode] as MoteInfo;
+                this.formMoteProperties.Initialize(info);
             }
         }
 
@@ -273,7 +273,7 @@ namespace Pelmetra.MoteView.lib
             int num = 0;
             foreach (MoteInfo info in theMoteTable.Instance.Values)
             {
-                nValue = (((int) info.m_flags & 4) > 0) ? ((short) 1) : ((short) 0);
+                nValue = (((int) info.m_flags & (int) MoteFlags.MF_PLOT) > 0) ? ((short) 1) : ((short) 0);
                 // Rows are assumed to follow Values order, the same order Initialize added them
                 // in.
                 this.m_nodeList.set_ListColumnCheck(num++, 1, nValue);

@@ -366,7 +366,7 @@ namespace Pelmetra.MoteView.lib
 				case ScrollEventType.ThumbTrack:
 
 				case ScrollEventType.EndScroll:
-					TimeSpan span3 = m_lastTime - m_firstTime; 
+					TimeSpan span = m_lastTime - m_firstTime; 
 					DateTime time  = m_firstTime;
 					// The divisor is the highest value a user can scroll to (Maximum - LargeChange
 					// + 1 when SmallChange is 1), so that value maps to m_lastTime. With Maximum
@@ -375,7 +375,7 @@ namespace Pelmetra.MoteView.lib
 					double dInc = ((double)e.NewValue)/(double)(this.hScrollBar1.Maximum - this.hScrollBar1.LargeChange + hScrollBar1.SmallChange);
 	
 					//Transform scroll bar value> datetime 
-					dInc = dInc * span3.TotalSeconds; 
+					dInc = dInc * span.TotalSeconds; 
 					// If a date falls out of range, the exception leaves MVTime holding the
 					// previous window.
 					try
@@ -445,7 +445,7 @@ namespace Pelmetra.MoteView.lib
 			// SynchronizingObject runs this on the UI thread. Disabling the timer first stops
 			// ticks from piling up while the main window refreshes.
 			this.timerTimeBar.Enabled = false;
-			m_endTime = m_endTime.AddSeconds((double)m_step);
+			m_endTime = m_endTime.AddSeconds(m_step);
 			// Playback stops at either end of the recording, because the timer is re-enabled from
 			// m_playback.
 			if (m_endTime > m_lastTime)
