@@ -27,7 +27,6 @@ namespace Pelmetra.MoteView.lib
         DbConfigInfo _config   = new DbConfigInfo();	// running configuration
 		DbConfigInfo _configNew= new DbConfigInfo();	// Next configuration to take effect
         ConfigFile _configFile = new ConfigFile("XServeConnect.xml");
-		bool _dbConnected = false;	// set by the last ConnectDb call
 
 		enum WizardMode
 		{
@@ -1753,13 +1752,15 @@ namespace Pelmetra.MoteView.lib
         }
 
 
-		public void ConnectDb()
+		/// <summary>
+		/// False when the database could not be reached; the error has then been shown.
+		/// </summary>
+		public bool ConnectDb()
 		{
-			_dbConnected = false;
 			DbConfigInfo cfg = _configNew = new DbConfigInfo(); // setup next configuration
 			ConfigSaveAll(ref cfg);								// Sets _configNew
 			if (!DbCheckConnect(cfg))
-				return;
+				return false;
 			// The connection was checked on the wizard's private manager first, so a failed check
 			// leaves the shared instance's settings untouched.
 			OdbcManager db = theOdbcManager.Instance;	
@@ -1769,18 +1770,18 @@ namespace Pelmetra.MoteView.lib
 			if (db.Connect()==null)
 			{
 				DbConnectError();
-				return;
+				return false;
 			}
 
 			Pelmetra.MoteView.app.theMainForm.Instance.LiveMode = false;
 			Pelmetra.MoteView.app.theMainForm.Instance.Reconnect();
 			Pelmetra.MoteView.app.theMainForm.Instance.NodeListUpdate();
 
-			_dbConnected = true;
 			theStatusBar.add_status(2, "Database: "+cfg.DbServer + ", " + cfg.DbTable);
 
 			if (NotifyDatabaseChange != null)
 				NotifyDatabaseChange(cfg.DbServer, cfg.DbTable);
+			return true;
 		}
 
 		public void ConnectGw()
@@ -1796,8 +1797,7 @@ namespace Pelmetra.MoteView.lib
 		{
 			// The remaining steps run only when ConnectDb succeeded, and ConfigTreeSave
 			// builds _configNew again from the current UI before it is promoted to _config.
-			ConnectDb();
-			if (!_dbConnected)
+			if (!ConnectDb())
 				return;
 			ConfigTreeSave();
 			this.Visible = false;
