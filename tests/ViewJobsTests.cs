@@ -124,6 +124,14 @@ public class ViewJobsTests : IDisposable
                 Pump();
                 Assert.Equal(order, string.Join(" ", ((DataView)grid.DataSource).Cast<DataRowView>().Select(r => r["Id"])));
             }
+
+            // With another board's table open, a MEP row's pressure converts as an MTS400 row's.
+            var mep = new DataTable();
+            var mts = new DataTable();
+            foreach (string name in new[] { "nodeid", "pressure", "temp_pr" }) mep.Columns.Add(name);
+            foreach (string name in new[] { "nodeid", "press", "prtemp" }) mts.Columns.Add(name);
+            Assert.Equal(Units.Create("press").ConvertRaw(mts.Rows.Add(62003, 20000, 26000)),
+                Units.Create("pressure").ConvertRaw(mep.Rows.Add(62003, 20000, 26000)), 6);
         });
     }
 

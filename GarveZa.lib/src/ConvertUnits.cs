@@ -273,10 +273,11 @@ namespace GarveZa.lib
 
             ushort[] calib2 = Units.CalibrateMTS400(nodeid);
             double up1_2_2 = 8 * calib2[4] + 20224;
-            double dt_2_2 = rawCalc - up1_2_2;
-            double temp_2_2 = 200 + (dt_2_2 * (calib2[5] + 50) / 1024);
-            temp_2_2 /= 10;
-            return temp_2_2;
+            double dt_2_2 = Convert.ToUInt16(row["temp_pr"]) - up1_2_2;
+            double off_2_2 = (calib2[1] * 4) + ((calib2[3] - 512) * dt_2_2) / 1024;
+            double sens_2_2 = calib2[0] + (calib2[2] * dt_2_2) / 1024 + 24576;
+            double press_2_2 = (sens_2_2 * (rawCalc - 7168)) / 16384.0 - off_2_2;
+            return press_2_2 / 32.0 + 250.0;
         }
     }
 
